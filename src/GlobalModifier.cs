@@ -58,7 +58,7 @@ public class GlobalModifier
         this.calcMultValue = 1d;
     }
 
-    public double DetermineBonusValue(IncreaseType modType)
+    public double DetermineBonusValue(IncreaseType modType = IncreaseType.multiplicative)
     {
         //Additive
         if (modType == IncreaseType.additive)

@@ -436,7 +436,7 @@ public class Hero : Character
           Stat maxAP = this.GetStat(Stats.maxAP);
           double restoreAmount = maxAP.calculatedValue * 0.15 * bonus;
           restoreAmount = maxAP.RestoreAP(restoreAmount);
-          Slot slot = this.GetBattleSlot(GM.exploreUI);
+          BattleSlot slot = this.GetBattleSlot(GM.exploreUI);
           slot.RestoreAP(restoreAmount);
           break;
         case (int)StanceTypes.damaging: //Die double
@@ -471,7 +471,7 @@ public class Hero : Character
           {
             double targetMulletude = this.GetEffectiveStat(Stats.mulletude, GM);
 
-            for (int i = 0; i < GM.exploreManager.activeEvent.battle.battleEnemies.Length; i++)
+            for (int i = 0; i < GM.exploreManager.activeEvent.battle.battleEnemies.Count; i++)
             {
               Enemy enemy = GM.exploreManager.activeEvent.battle.battleEnemies[i];
               duration = 15 * (float)bonus * (float)CustomFunctions.GetRandomNumber(0.9, 1.1);
@@ -1348,7 +1348,7 @@ public class Hero : Character
 
   public void SyncHeroBooks(GameManager GM)
   {
-    Feature libFeature = GM.player.GetFeature(Feature.library);
+    GameFeature libFeature = GM.player.GetFeature(Feature.library);
 
     if (libFeature.unlocked)
     {
@@ -1374,8 +1374,8 @@ public class Hero : Character
     {
       if (statName == Stats.all || statName == Stats.none) continue;
 
-      Stat stat = this.GetStat(statName);
-      stat.ResetEquipmentStats();
+      Stat statToReset = this.GetStat(statName);
+      statToReset.ResetEquipmentStats();
     }
 
     this.BuildPropertyPool();

@@ -337,7 +337,7 @@ public class Battle
         {
             if(character.type == CombatantType.Animal)
             {
-                AnimalCharacter animalCharacter = character.ConvertToAnimal();
+                Animal animalCharacter = character.ConvertToAnimal();
                 animalCharacter.SetBattleTimer(GM);
             }
         }

@@ -425,7 +425,7 @@ public class Bazaar
         int minItemQty = 3 + upgradeLevels[0]; // Never Close
         int maxItemQty = Convert.ToInt32(minItemQty + 3 + (bazaarLevel * 3 * qtyMod));
 
-        int[] IDList = GM.inventoryScript.GetRandomMaterialsToSell(storeSellItemCap, minItemLevel, maxItemLevel);
+        List<int> IDList = GM.inventoryScript.GetRandomMaterialsToSell(storeSellItemCap, minItemLevel, maxItemLevel);
         foreach (int ID in IDList)
         {
             int qty = UnityEngine.Random.Range(minItemQty, maxItemQty);

@@ -83,7 +83,7 @@ public class Enemy : Character
     {
         if (enemyType == EnemyType.normal)
         {
-            for (int i = 0; i < expUI.enemyBattleSlots.Count; i++)
+            for (int i = 0; i < expUI.enemyBattleSlots.Length; i++)
             {
                 if (expUI.enemyBattleSlots[i].character == this)
                 {
@@ -94,7 +94,7 @@ public class Enemy : Character
         else
         if (enemyType == EnemyType.minion)
         {
-            for (int i = 0; i < expUI.bossBattleSlots.Count; i++)
+            for (int i = 0; i < expUI.bossBattleSlots.Length; i++)
             {
                 if (expUI.bossBattleSlots[i].character == this)
                 {

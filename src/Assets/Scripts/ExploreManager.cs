@@ -863,7 +863,7 @@ public class ExploreManager : MonoBehaviour
                         }
                         else if (GM.player.curMap.mapType == MapType.infinityPortal)
                         {
-                            InfinityPortal tempMap = GM.player.curMap.ConvertToInfinityPortal();
+                            InfinityMap tempMap = GM.player.curMap.ConvertToInfinityPortal();
                             double damageMult = tempMap.GetEnemyPowerBoost(curMapData);
 
                             if (!GM.player.curMap.currentWaveMinibossDead)
@@ -1152,7 +1152,7 @@ public class ExploreManager : MonoBehaviour
 
     }
 
-    public void CheckExploreBoost(float duration)
+    public void CheckExploreBoost(float duration = 0)
     {
         if (GM.player.curMap == null)
         {
@@ -1411,8 +1411,8 @@ public class ExploreManager : MonoBehaviour
                 hero.rezCount = 0;
             }
         }
-        GM.cheevManager.CheckCheevProgress(GeneralCheevType.infinitySurvived);
-        GM.cheevManager.CheckCheevProgress(GeneralCheevType.infinitySurvivedTime, GM.player.curMap.metrics.GetMetricValue(MetricType.durationLast));
+        GM.cheevManager.CheckCheevProgress((int)GeneralCheevType.infinitySurvived);
+        GM.cheevManager.CheckCheevProgress((int)GeneralCheevType.infinitySurvivedTime, GM.player.curMap.metrics.GetMetricValue(MetricType.durationLast));
 
         // Reset combat stuff
         GM.combat.inCombat = false;

@@ -188,7 +188,7 @@ public class HeroManager : MonoBehaviour
                     hero.LearnSkill(default_skill);
                 }
             }
-            if(hero.passiveAbility.passiveType == PassiveType.unassigned)
+            if(hero.passiveAbility.passiveType == HeroPassiveType.unassigned)
             {
                 hero.passiveAbility.GenerateNewPassive(hero.heroRarity);
             }
@@ -337,7 +337,7 @@ public class HeroManager : MonoBehaviour
         {
             if (GM.player.GetFeature(Feature.equipment).unlocked)
             {
-                GM.GenerateHintBox(HintManager.ArrowDirection.upLeft, -99, 0, "Click your hero's picture to see their details panel");
+                GM.GenerateHintBox(ArrowDirection.upLeft, -99, 0, "Click your hero's picture to see their details panel");
                 hint.CompleteHint();
             }
         }
@@ -851,7 +851,7 @@ public class HeroManager : MonoBehaviour
         {
             if (GM.exploreManager.inMap)
             {
-                if (GM.player.curMap.mapType != MapTypes.DefaultArea)
+                if (GM.player.curMap.mapType != MapType.overworld)
                 {
                     GM.PopUpBox("Heroes cannot leave the exploring party when they're in a dungeon, tunnels, or a special map!", 3, GM.heroesGroup);
                     return false;
@@ -863,7 +863,7 @@ public class HeroManager : MonoBehaviour
         {
             if (GM.exploreManager.inMap)
             {
-                if (GM.player.curMap.mapType != MapTypes.DefaultArea)
+                if (GM.player.curMap.mapType != MapType.overworld)
                 {
                     GM.PopUpBox("Cannot join exploring heroes when they're in a dungeon, tunnels, or special map!", 3, GM.heroesGroup);
                     return false;
@@ -971,7 +971,7 @@ public class HeroManager : MonoBehaviour
                 {
                     if (GM.player.GetHint(5).completed)
                     {
-                        GM.GenerateHintBox(HintManager.ArrowDirection.up, -91, 80, "Here you can see tons of info about your hero - for now click the Equipment tab");
+                        GM.GenerateHintBox(ArrowDirection.up, -91, 80, "Here you can see tons of info about your hero - for now click the Equipment tab");
                         hint.CompleteHint();
                         signalHintBoxMade = true;
                     }
@@ -986,7 +986,7 @@ public class HeroManager : MonoBehaviour
                 {
                     if (GM.player.GetHint(112).completed)
                     {
-                        GM.GenerateHintBox(HintManager.ArrowDirection.up, 106, -194, "Here are all the currently available activities - you SHOULD choose Adventuring to give your first hero some help, but it is up to you", "Look\nHere");
+                        GM.GenerateHintBox(ArrowDirection.up, 106, -194, "Here are all the currently available activities - you SHOULD choose Adventuring to give your first hero some help, but it is up to you", "Look\nHere");
                         hint.CompleteHint();
                         signalHintBoxMade = true;
                     }
@@ -1000,7 +1000,7 @@ public class HeroManager : MonoBehaviour
                 {
                     if (GM.player.GetHint(6).completed)
                     {
-                        GM.GenerateHintBox(HintManager.ArrowDirection.right, 31, 23, "Now click the Boxers once to compare it to what you are currently wearing, and a second time to equip them");
+                        GM.GenerateHintBox(ArrowDirection.right, 31, 23, "Now click the Boxers once to compare it to what you are currently wearing, and a second time to equip them");
                         hint.CompleteHint();
                         signalHintBoxMade = true;
                     }
@@ -1016,7 +1016,7 @@ public class HeroManager : MonoBehaviour
                 hint = GM.player.GetHint(39);
                 if (!hint.completed)
                 {
-                    GM.GenerateHintBox(HintManager.ArrowDirection.upLeft, -42, -79, "This is the default skill.  Each class has its own default skill that is automatically equipped at class level 2.  You can click on any skill to see more details about it.", "Look\nHere", 114);
+                    GM.GenerateHintBox(ArrowDirection.upLeft, -42, -79, "This is the default skill.  Each class has its own default skill that is automatically equipped at class level 2.  You can click on any skill to see more details about it.", "Look\nHere", 114);
                     hint.CompleteHint();
                     signalHintBoxMade = true;
                 }
@@ -1039,7 +1039,7 @@ public class HeroManager : MonoBehaviour
             {
                 if (GM.player.GetHint(110).completed)
                 {
-                    GM.GenerateHintBox(HintManager.ArrowDirection.up, -96, 86, "Click the activity button to access the panel - you could also click the hero's activity icon to the right of their picture", "Click\nHere");
+                    GM.GenerateHintBox(ArrowDirection.up, -96, 86, "Click the activity button to access the panel - you could also click the hero's activity icon to the right of their picture", "Click\nHere");
                     hint.CompleteHint();
                 }
             }
@@ -1048,7 +1048,7 @@ public class HeroManager : MonoBehaviour
                 hint = GM.player.GetHint(38);
                 if (!hint.completed)
                 {
-                    GM.GenerateHintBox(HintManager.ArrowDirection.up, 148, 59, "Now that you have access to skills, click the 'Skills' button to go that panel and see your hero's skills", "Click\nHere");
+                    GM.GenerateHintBox(ArrowDirection.up, 148, 59, "Now that you have access to skills, click the 'Skills' button to go that panel and see your hero's skills", "Click\nHere");
                     hint.CompleteHint();
                 }
             }

@@ -414,7 +414,7 @@ public class Inventory : MonoBehaviour
         if (currentCompareEquipSlot.item != null) {
             foreach (SpecialProperty prop in currentCompareEquipSlot.item.properties) {
                 UpgradeDisplayType displayType = UpgradeDisplayType.percent;
-                if (prop.modType == ModType.Flat) {
+                if (prop.modType == ModType.flat) {
                     displayType = UpgradeDisplayType.flat;
                 }
                 stringBuilder.Append(DisplayConversions.FormatBonusForDisplay(prop.bonus, prop.value, displayType))
@@ -437,7 +437,7 @@ public class Inventory : MonoBehaviour
         stringBuilder = new System.Text.StringBuilder();
         foreach (SpecialProperty prop in checkCompareEquipSlot.item.properties) {
             UpgradeDisplayType displayType = UpgradeDisplayType.percent;
-            if (prop.modType == ModType.Flat) {
+            if (prop.modType == ModType.flat) {
                 displayType = UpgradeDisplayType.flat;
             }
             stringBuilder.Append(DisplayConversions.FormatBonusForDisplay(prop.bonus, prop.value, displayType))
@@ -1258,7 +1258,7 @@ public class Inventory : MonoBehaviour
         }
     }   
 
-    public ItemData GetRandomMaterial(int group) {
+    public ItemData GetRandomMaterial(int group = 0) {
         ItemData[] itemDatum;
         if (group > 0)
             itemDatum = itemData.Where(x => x.type == ItemType.material).Where(x => x.level >= group - 1).Where(x => x.level <= group + 1).ToArray();

@@ -660,7 +660,7 @@ public class LibraryManager : MonoBehaviour
         double remainingBookTimeFactor;
 
         //Update the bottom panel
-        if (selectedData.type == BookType.accountWide)
+        if (selectedData.type == BookType.account)
             {
             detailsChaptersComplete.text = selectedBook.chaptersComplete.ToString("n0");
             numStars = selectedBook.DetermineMasteryStars(selectedData);
@@ -769,7 +769,7 @@ public class LibraryManager : MonoBehaviour
             }
 
 
-        Hint libraryHint = GM.player.GetHint(HintType.libraryHint);
+        Hint libraryHint = GM.player.GetHint((int)HintType.libraryHint);
         
         if (libraryHint.completed == false)
             {

@@ -297,7 +297,7 @@ public class OverviewManager : MonoBehaviour
             StringBuilder sb = new StringBuilder();
             foreach (GlobalModifier global in GM.globalMods)
             {
-                if (global.modifier != GlobalModifierData.globalmod.none)
+                if (global.modifier != GlobalModTypes.none)
                 {
                     GM.player.UpdateSpecificGlobalModifier(global.modifier, GM);
                     string tmpString = CustomFunctions.GetGlobalModDescription(global.modifier);

@@ -110,7 +110,7 @@ public class Achievement
             if (data.groupId == (int) AchievementGroups.finalAchievements && tier == 7)
             {
                 GM.researchManager.UnlockNextResearchTeam();
-                GM.PopUpBox("That a cheese mint just unlocked a new research team!  Swiss and Cheddar!", 3, overviewGroup:GM.overviewGroup);
+                GM.PopUpBox("That a cheese mint just unlocked a new research team!  Swiss and Cheddar!", 3, source:GM.overviewGroup);
             }
         }
 

@@ -35,7 +35,7 @@ public class GameFeature
         }
     }
 
-    public bool GainXP(double amount, GameManager GM, Party featureParty)
+    public bool GainXP(double amount, GameManager GM, Party featureParty = null)
     { //Returns true if level up happens
         bool leveledUp = false; //we're going to pop this open repeatedly so things don't get crazy - make sure we let this false be recorded
 

@@ -35,6 +35,7 @@ public class GameManager : MonoBehaviour
     private readonly float slowTickPeriod = 13.5f;  //The number of seconds between slow ticks
     private readonly float checkServerTimeTickPeriod = 60f;  //The number of seconds between checks to the clock on the server
     public float gameSpeed = 1f;
+    public string timeServerUrl = "https://time.idlegame.example/play/time.php";  //The clock on the server
     #endregion
 
     #region Loading Screen
@@ -426,8 +427,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private IEnumerator GetServerTime()
     {
-        const string url = "https://time.idlegame.example/play/time.php";
-        UnityWebRequest webReq = UnityWebRequest.Get(url);
+        UnityWebRequest webReq = UnityWebRequest.Get(timeServerUrl);
 
         // Request and wait for the desired page.
         webReq.timeout = 5;
@@ -783,7 +783,7 @@ public class GameManager : MonoBehaviour
         int equipmentCount = equipmentIDList.Count();
         int equipmentPicked = UnityEngine.Random.Range(0, equipmentCount);
         Item gainedItem = new Item(equipmentIDList[equipmentPicked], this, inventoryScript, 1, 1, 0, 1);
-        _ = inventoryScript.AddItem(gainedItem, false, Feature.apothecary, false);
+        inventoryScript.AddItem(gainedItem, false, Feature.apothecary, false);
     }
 
     public void GenerateHintBox(ArrowDirection dir, float x_coord, float y_coord, string message, string arrowMessage = "", int nextHint = 0)
@@ -809,7 +809,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public void GeneratePlotBox(int plot, bool pause, bool review = false, bool awardParticle = true)
+    public void GeneratePlotBox(int plot, bool pause = true, bool review = false, bool awardParticle = true)
     {
         plotBoxOpen = true;
         exploreManager.roamer.StopRoamer();

@@ -571,7 +571,7 @@ public class Player {
 
 		// Check for Mullet related cheevers.
 		if (resource.type == ResourceType.mullets) {
-			GM.cheevManager.CheckCheevProgress(CheevFamily.mullet, 0);
+			GM.cheevManager.CheckCheevProgress((int)CheevFamily.mullet, 0);
 		}
 
 		return amount;
@@ -947,7 +947,7 @@ public class Player {
 	}
 
 	public GlobalModifier UpdateSpecificGlobalModifier(GlobalModTypes modType, GameManager GM) {
-		if (modType == GlobalModTypes.None) {
+		if (modType == GlobalModTypes.none) {
 			return new GlobalModifier();
 		}
 		GlobalModifier modifier = GetModifier(modType, GM);

@@ -1103,7 +1103,7 @@ public class Combat : MonoBehaviour
                 fastBuildTalent = attacker.GetTalent(69);
                 if (fastBuildTalent.level > 0)
                 {
-                    Buff battleBuff = new Buff(BuffSource.Talent, GM);
+                    Buff battleBuff = new Buff(BuffSource.Talent, GM, true);
                     battleBuff.buffDuration = (float)fastBuildTalent.calculatedValue;
                     battleBuff.modAmount = fastBuildTalent.GetTalentBonus(attacker.ConvertToHero(), false, 1);
                     attacker.AddBuff(battleBuff, GM);

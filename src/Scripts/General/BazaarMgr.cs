@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using TMPro;
-using Ookii.Dialogs;
 using System.IO.Compression;
 using UnityEngine.Networking;
 using SimpleFileBrowser;

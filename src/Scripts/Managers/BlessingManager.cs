@@ -102,7 +102,7 @@ public class BlessingManager : MonoBehaviour
         blessingFeature = GM.player.GetFeature(Feature.blessings);
         blessingAvailableSlots = GM.player.GetFeature(Feature.availableBlessingSlot);
         blessingCurrentSlots = GM.player.GetFeature(Feature.blessingSlot);
-        shrineBuilding = GM.player.GetBuilding(BuildingType.shrine);
+        shrineBuilding = GM.player.GetBuilding((int)BuildingList.shrine);
         durationBuildingUpgrade = shrineBuilding.GetBuildingUpgrade(1);
         powerBuildingUpgrade = shrineBuilding.GetBuildingUpgrade(4);
 
@@ -528,7 +528,7 @@ public class BlessingManager : MonoBehaviour
         CustomFunctions.ShowObject(bonusTypesPanel.gameObject, 0.5f);
         typesHeaderText.text = "Possible Blessings For Slot " + (slot + 1);
 
-        int exclusivityLevel = GM.player.GetBuilding(BuildingType.shrine).GetBuildingUpgrade(3).level;
+        int exclusivityLevel = GM.player.GetBuilding((int)BuildingList.shrine).GetBuildingUpgrade(3).level;
         List<GlobalModTypes> possibleTypes = CustomFunctions.GetPossibleBlessingTypes(slot, exclusivityLevel, GM);
 
         int c = 0;

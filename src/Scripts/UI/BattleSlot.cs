@@ -73,7 +73,7 @@ public class BattleSlot : MonoBehaviour
 		charImage.color = Color.white;
 		hpBar.gameObject.SetActive(true);
 
-		if (character.type == CombatantType.hero)
+		if (character.type == CombatantType.Hero)
 		{
 			apBar.gameObject.SetActive(true);
 		}
@@ -119,7 +119,7 @@ public class BattleSlot : MonoBehaviour
 
 		if (stancePanelOpen)
 		{
-			if (character.type == CombatantType.hero)
+			if (character.type == CombatantType.Hero)
 			{
 				Hero hero = character.ConvertToHero();
 				currentStaceTime.text = DisplayConversions.FormatTimeWithColons(hero.GetStance(hero.currentBattleStance).currentDuration);
@@ -186,7 +186,7 @@ public class BattleSlot : MonoBehaviour
 
 		sb.Append("<u>").Append(character.name).Append("</u>").Append(" - ");
 
-		if (character.type == CombatantType.hero)
+		if (character.type == CombatantType.Hero)
 		{
 			sb.AppendLine("Level " + character.ConvertToHero().level);
 		}
@@ -200,7 +200,7 @@ public class BattleSlot : MonoBehaviour
 			Stat hp = character.GetStat(Stats.maxHP);
 			sb.Append("HP: ").Append(hp.amountLeft.ToString("n0")).Append(" / ").AppendLine(hp.calculatedValue.ToString("n0"));
 
-			if (character.type == CombatantType.hero)
+			if (character.type == CombatantType.Hero)
 			{
 				Stat ap = character.GetStat(Stats.maxAP);
 				sb.Append("AP: ").Append(ap.amountLeft.ToString("n0")).Append(" / ").AppendLine(ap.calculatedValue.ToString("n0"));
@@ -440,7 +440,7 @@ public class BattleSlot : MonoBehaviour
 
 	public void SetCharImage()
 	{
-		if (character.type == CombatantType.hero)
+		if (character.type == CombatantType.Hero)
 		{
 			Hero hero = character.ConvertToHero();
 			charImage.sprite = Resources.Load<Sprite>("Avatars/" + hero.avatar.ToString());
@@ -487,7 +487,7 @@ public class BattleSlot : MonoBehaviour
 	{
 		hpBar.value = (float)character.GetStat(Stats.maxHP).CurrentPercentage();
 
-		if (character.type == CombatantType.hero)
+		if (character.type == CombatantType.Hero)
 		{
 			apBar.value = (float)character.GetStat(Stats.maxAP).CurrentPercentage();
 		}
@@ -721,7 +721,7 @@ public class BattleSlot : MonoBehaviour
 
 	public void UpdateRezTimer()
 	{
-		if (character.type == CombatantType.hero)
+		if (character.type == CombatantType.Hero)
 		{
 			if (character.rezTimer > 0)
 			{

@@ -48,7 +48,7 @@ public class DistillerSlot : MonoBehaviour
         {
             UpdateDistillerSlot();
             
-            GM.PopUpBox("Distilling is complete!", PopUpType.button, GM.marketplaceGroup,1.5f, "icons/UI/apothecary/distiller");
+            GM.PopUpBox("Distilling is complete!", (int)PopUpType.button, GM.marketplaceGroup,1.5f, "icons/UI/apothecary/distiller");
         }
 
         else

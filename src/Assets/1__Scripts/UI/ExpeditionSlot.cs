@@ -48,7 +48,7 @@ public class ExpeditionSlot : MonoBehaviour
 
         if(expedTeam.expedition != null)
         {
-            if (expedTeam.expedition.expedType != Expedition.ExpedType.none)
+            if (expedTeam.expedition.expedType != ExpedType.none)
             {
                 LoadNewExpedition();
             }

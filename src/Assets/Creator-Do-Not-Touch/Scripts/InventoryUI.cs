@@ -32,7 +32,7 @@ public class InventoryUI : MonoBehaviour
         {
             GM.player.ConfirmItemSlots(GM, true, false, false, false);
             List<Item> equipList = new List<Item>();
-            if (GM.inventoryScript.currentFilter == ItemSlot.none)
+            if (GM.inventoryScript.currentFilter == EquipSlot.none)
             {
                 equipList = GM.player.inventory;
             }
@@ -180,7 +180,7 @@ public class InventoryUI : MonoBehaviour
         {
             itemString = rarity.ToString();
         }
-        if (rarity == Rarity.normal)
+        if (rarity == Rarity.crappy)
         {
             return "<color=#cd853f>" + itemString + "</color>";
         }

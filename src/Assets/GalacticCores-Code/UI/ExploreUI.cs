@@ -212,7 +212,7 @@ public class ExploreUI : MonoBehaviour
     {
         if (crit)
         {
-            if (character.type == CharacterType.hero)
+            if (character.type == CombatantType.Hero)
             {
                 heroBattleSlots[character.battleSlot].Crit(damage);
                 return;
@@ -228,7 +228,7 @@ public class ExploreUI : MonoBehaviour
         }
         else
         {
-            if (character.type == CharacterType.hero)
+            if (character.type == CombatantType.Hero)
             {
                 heroBattleSlots[character.battleSlot].Damaged(damage);
                 return;
@@ -249,7 +249,7 @@ public class ExploreUI : MonoBehaviour
     //Show the miss effect on the character when they miss. 
     public void Missed(Character character)
     {
-        if(character.type == CharacterType.hero)
+        if(character.type == CombatantType.Hero)
         {
             heroBattleSlots[character.battleSlot].Missed();
             return;
@@ -263,7 +263,7 @@ public class ExploreUI : MonoBehaviour
     }
     public void Thorns(Character character)
     {
-        if (character.type == CharacterType.hero)
+        if (character.type == CombatantType.Hero)
         {
             heroBattleSlots[character.battleSlot].Thorns();
             return;
@@ -279,7 +279,7 @@ public class ExploreUI : MonoBehaviour
     //Have the character do the healing effect. 
     public void HealCharacter(Character character, double amount)
     {
-        if (character.type == CharacterType.hero)
+        if (character.type == CombatantType.Hero)
         {
             heroBattleSlots[character.battleSlot].Healed(amount);
             return;
@@ -295,7 +295,7 @@ public class ExploreUI : MonoBehaviour
     //Have the character do an AP restore effect 
     public void RestoreCharacterAP(Character character, double amount)
     {
-        if (character.type == CharacterType.hero)
+        if (character.type == CombatantType.Hero)
         {
             heroBattleSlots[character.battleSlot].RestoreAP(amount);
             return;
@@ -311,7 +311,7 @@ public class ExploreUI : MonoBehaviour
 
     public void CanxCharacter(Character character)
     {
-        if (character.type == CharacterType.hero)
+        if (character.type == CombatantType.Hero)
         {
             heroBattleSlots[character.battleSlot].Canx();
         }
@@ -327,7 +327,7 @@ public class ExploreUI : MonoBehaviour
     //Some sort of effect to show a character has been delayed in his action
     public void DelayCharacter(Character character, float duration)
     {
-        if (character.type == CharacterType.hero)
+        if (character.type == CombatantType.Hero)
         {
             heroBattleSlots[character.battleSlot].Delayed(duration);
         }

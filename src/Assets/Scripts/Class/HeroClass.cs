@@ -30,11 +30,11 @@ public class HeroClass
         if (classBuilding.level == 0)
             cap = 5;
         else
-            cap = (int)classBuilding.GetBuildingUpgrade(classUpgradeAnchors.levelOfClasses).effectAmount;
+            cap = (int)classBuilding.GetBuildingUpgrade((int)classUpgradeAnchors.levelOfClasses).effectAmount;
 
         if (level < cap)
         {
-            BuildingUpgrade expUpgrade = classBuilding.GetBuildingUpgrade(classUpgradeAnchors.bonusClassXP);
+            BuildingUpgrade expUpgrade = classBuilding.GetBuildingUpgrade((int)classUpgradeAnchors.bonusClassXP);
             double classMulti;
             if (expUpgrade.level < 1)
                 classMulti = 1;
@@ -75,10 +75,10 @@ public class HeroClass
         if (id == 0 && level == 3)
         {
             GM.player.GetFeature(Feature.classes).Unlock(GM, false);
-            hero.UnlockClass(CombatClasses.Mage);
-            hero.UnlockClass(CombatClasses.Priest);
-            hero.UnlockClass(CombatClasses.Scout);
-            hero.UnlockClass(CombatClasses.Rogue);
+            hero.UnlockClass((int)CombatClasses.Mage);
+            hero.UnlockClass((int)CombatClasses.Priest);
+            hero.UnlockClass((int)CombatClasses.Scout);
+            hero.UnlockClass((int)CombatClasses.Rogue);
             if (!GM.player.GetPlotProgress((int)Plots.ClassFeatureUnlock).unlocked)
             {
                 GM.GeneratePlotBox((int)Plots.ClassFeatureUnlock, false, false, true);

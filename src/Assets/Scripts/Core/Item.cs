@@ -143,7 +143,7 @@ public class Item
             rarityCalcPlayer *= (float)GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.equipmentRarity, GM).calcMultValue;
             rarityCalcPlayer *= (float)outsideRarityBonus;
             // apply talent
-            float talentBonus = (float)GM.player.TalentBonusRollUp(GM.player.heroes, 27, TalentEffectType.itemRarity, 1f);
+            float talentBonus = (float)GM.player.TalentBonusRollUp(GM.player.heroes, 27, (int)TalentEffectType.itemRarity, 1f);
             float rarityAwesome = 1f - 0.002f * rarityCalcPlayer * talentBonus * expedBonus;
             float rarityLegendary = 1f - 0.012f * rarityCalcPlayer * talentBonus * expedBonus;
             float rarityEpic = 1f - 0.042f * rarityCalcPlayer * talentBonus * expedBonus;

@@ -54,7 +54,7 @@ public class Metrics {
         metric.SetValue(valueToSet);
     }
 
-    public double UpdateMetric(MetricType type, double amountChange) {
+    public double UpdateMetric(MetricType type, double amountChange = 1) {
         Metric metric = GetMetric(type);
         if (double.IsNaN(amountChange))
             return metric.value;

@@ -219,7 +219,7 @@ public class DisplayConversions
         return (value).ToString("n" + $"{decimalPlaces}") + "x";
     }
 
-    public static string FormatBonusForDisplay(GlobalModTypes modType, double value, UpgradeDisplayType displayType, int decimalPlaces)
+    public static string FormatBonusForDisplay(GlobalModTypes modType, double value, UpgradeDisplayType displayType, int decimalPlaces = 1)
     {
         switch (modType)
         {

@@ -145,7 +145,7 @@ public class Party {
         return partyEffect;
     }
 
-    public double GetCombinedStat(Stats stat, bool average) {
+    public double GetCombinedStat(Stats stat, bool average = false) {
         double totalPower = 0;
         foreach (Hero heroMember in heroes) {
             totalPower += heroMember.GetStat(stat).calculatedValue;
@@ -225,7 +225,7 @@ public class Party {
     /// Returns a random party hero
     /// </summary>
     /// <returns></returns>
-    public Hero RandomPartyHero(bool weightToFront, bool deadOK) {
+    public Hero RandomPartyHero(bool weightToFront = false, bool deadOK = false) {
         if (heroes.Count == 0)
             return null;
         if (heroes.Count == 1)

@@ -129,7 +129,7 @@ public class Fade : MonoBehaviour
     }
 
     // I made modifier variables and separated the functionality instead of many individual functions with the same similar functionality (the elgant way)
-    public void StartFade(GameManager GM, bool centered, string whichMode, float fadeDelayTime, float timeToFade = 1.5f)
+    public void StartFade(GameManager GM, bool centered, string whichMode = "", float fadeDelayTime = 0, float timeToFade = 1.5f)
     {
         this.GM = GM;
         ResetFade();

@@ -1,4 +1,3 @@
-using Developer.Utility;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,3 @@
-using Developer.Utility;
-using Map;
 using TMPro;
 using UnityEngine;
 
@@ -10,7 +8,7 @@ public class PlotProgress
     public bool unlocked;
     public float completed;
 
-    public PlotProgress(int id, bool unlocked)
+    public PlotProgress(int id, bool unlocked = false)
     {
         this.id = id;
         this.unlocked = unlocked;

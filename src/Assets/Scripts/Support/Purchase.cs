@@ -1,4 +1,3 @@
-using Developer.Utility;
 using UnityEngine;
 
 [System.Serializable]

@@ -64,7 +64,7 @@ public class BestiaryManager : MonoBehaviour
             case MapType.overworld:
                 foreach (MapData map in GM.exploreManager.areaData)
                 {
-                    AreaMap holderMap = GM.mapDB.FindAreaMap(map.mapLevel);
+                    Map holderMap = GM.mapDB.FindAreaMap(map.mapLevel);
 
                     if (!holderMap.unlocked)
                         break;
@@ -77,7 +77,7 @@ public class BestiaryManager : MonoBehaviour
             case MapType.dungeon:
                 foreach (MapData map in GM.exploreManager.dungeonData)
                 {
-                    DungeonMap holderMap = GM.mapDB.FindDungeonMap(map.mapLevel);
+                    Map holderMap = GM.mapDB.FindDungeonMap(map.mapLevel);
 
                     if (holderMap.unlocked && map.HasEnemy(enemy.id, enemy.enemyType))
                         returnList.Add(map.mapLevel.ToString() + " - " + map.mapName);
@@ -87,7 +87,7 @@ public class BestiaryManager : MonoBehaviour
             case MapType.hidden:
                 foreach (MapData map in GM.exploreManager.hiddenData)
                 {
-                    HiddenMap holderMap = GM.mapDB.FindHiddenMap(map.mapLevel);
+                    Map holderMap = GM.mapDB.FindHiddenMap(map.mapLevel);
 
                     if (holderMap.unlocked && map.HasEnemy(enemy.id, enemy.enemyType))
                         returnList.Add(map.mapLevel.ToString() + " - " + map.mapName);
@@ -97,7 +97,7 @@ public class BestiaryManager : MonoBehaviour
             case MapType.tunnel:
                 foreach (MapData map in GM.exploreManager.tunnelData)
                 {
-                    TunnelMap holderMap = GM.mapDB.FindTunnelMap(map.mapLevel);
+                    Map holderMap = GM.mapDB.FindTunnelMap(map.mapLevel);
 
                     if (holderMap.unlocked && map.HasEnemy(enemy.id, enemy.enemyType))
                         returnList.Add(map.mapLevel.ToString() + " - " + map.mapName);

@@ -230,7 +230,7 @@ public class Event
 
                         if (itemData.type == ItemType.equipment)
                         {
-                            Item newEquipment = new Item(itemData.id, GM, inventoryScript);
+                            Item newEquipment = new Item(itemData.id, GM, inventoryScript, 1);
                             AddItemToRewards(newEquipment, Feature.explore, true);
                         }
                         else
@@ -864,7 +864,7 @@ public class Event
                 GlobalModTypes randomModifier = CustomFunctions.GetRandomModifier(GM.player, false, true);
                 double durationBuff = (CustomFunctions.GetRandomNumber(0.80, 1.20) * 22) * Math.Pow(eventLevel, 0.40) * Math.Pow(eventBoostValue, 0.40);
                 double amountBuff = (CustomFunctions.GetRandomNumber(0.96, 1.04) * 0.920) * Math.Pow(0.996, eventLevel) / Math.Pow(eventBoostValue, 0.25);
-                Buff enemyDebuff = new Buff(randomModifier, ModType.percent, amountBuff, (float)durationBuff, BuffSource.Event);
+                Buff enemyDebuff = new Buff(randomModifier, ModType.percent, amountBuff, (float)durationBuff, BuffSource.Event, false);
                 GM.player.AddBuff(enemyDebuff, false, GM);
 
                 exploreMessageImage = "Icons/Stats/" + randomModifier.ToString();

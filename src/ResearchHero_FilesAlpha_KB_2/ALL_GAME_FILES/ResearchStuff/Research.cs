@@ -38,7 +38,7 @@ public class Research
     public void CompleteResearch(ResearchData data, GameManager GM)
     {
         level++;
-        if(data.bonusPerLevelAddOrMult == MultPercentType.Add)
+        if(data.bonusPerLevelAddOrMult == MultPercentType.additive)
         {
             bonusAmount += data.bonusPerLevel;
         }
@@ -88,8 +88,8 @@ public class Research
         }
         else if(id == (int)ResearchType.unlockSecondForge)
         {
-            Building build = GM.player.GetBuilding(BuildingType.forgeBuilding);
-            BuildingData data2 = GM.fortress.GetBuildingData(BuildingType.forgeBuilding);
+            Building build = GM.player.GetBuilding((int)BuildingList.forgeBuilding);
+            BuildingData data2 = GM.fortress.GetBuildingData((int)BuildingList.forgeBuilding);
             GM.fortress.UnlockBuilding(build, data2);
             GM.GeneratePlotBox((int)PlotType.forgeBuilding);
         }

@@ -6,7 +6,8 @@ using TMPro;
 
 public enum UpgradeDisplayType {
     resource,
-    timer
+    timer,
+    percent, xMultiplier, flat, reduxPercent, multiplier, unknown, time, integer
 }
 
 [Serializable]

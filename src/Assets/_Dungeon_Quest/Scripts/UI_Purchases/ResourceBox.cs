@@ -79,7 +79,7 @@ public class ResourceBox : MonoBehaviour {
         hidden = true;
     }
 
-    public void ShowThis(float updateFreq) {
+    public void ShowThis(float updateFreq = 1) {
         CustomFunctions.ShowObject(gameObject, 0f);
         updateFrequency = updateFreq;
         hidden = false;

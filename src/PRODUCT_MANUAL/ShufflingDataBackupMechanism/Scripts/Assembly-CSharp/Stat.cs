@@ -14,7 +14,7 @@ public class Stat
 		this.baseValue = initialValue;
 		this.fromEquipment = 0.0;
 		this.calculatedValue = initialValue;
-		if (stat == Stats.HP)
+		if (stat == Stats.maxHP)
 		{
 			this.amountLeft = this.calculatedValue;
 		}
@@ -151,7 +151,7 @@ public class Stat
 		{
 			num += passive.value;
 		}
-		else if (this.stat == Stats.HP && passive.passiveType == HeroPassiveType.growthHP)
+		else if (this.stat == Stats.maxHP && passive.passiveType == HeroPassiveType.growthHP)
 		{
 			num += passive.value;
 		}
@@ -168,7 +168,7 @@ public class Stat
 			num += passive.value;
 		}
 		double num3;
-		if (this.stat == Stats.HP)
+		if (this.stat == Stats.maxHP)
 		{
 			double num2 = Math.Pow(this.baseValue, 0.32) + Math.Pow(this.initialValue, 0.4) + (double)hero.level + this.HeroRarityStatAdjust(hero.heroRarity) * 1.3;
 			num3 = num2 * CustomFunctions.GetRandomNumber(0.98, 1.02) * num;
@@ -215,7 +215,7 @@ public class Stat
 
 	public double RestoreHP(double amount)
 	{
-		if (this.stat != Stats.HP)
+		if (this.stat != Stats.maxHP)
 		{
 			return 0.0;
 		}
@@ -231,7 +231,7 @@ public class Stat
 
 	public void SetToMax()
 	{
-		if (this.stat == Stats.maxAP || this.stat == Stats.HP)
+		if (this.stat == Stats.maxAP || this.stat == Stats.maxHP)
 		{
 			this.amountLeft = this.calculatedValue;
 		}
@@ -239,7 +239,7 @@ public class Stat
 
 	public bool TakeDamage(double amount)
 	{
-		if (this.stat == Stats.HP)
+		if (this.stat == Stats.maxHP)
 		{
 			this.amountLeft -= amount;
 			return true;

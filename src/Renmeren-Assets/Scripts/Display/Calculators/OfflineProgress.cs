@@ -866,7 +866,7 @@ public class OfflineProgress : MonoBehaviour
             else
                 return currentMap;
         }
-        if (currentMap.mapType != OverworldType.Area)
+        if (currentMap.mapType != MapType.overworld)
             currentMap = GM.mapDB.FindAreaMap(currentMap.mapLevel);
         if (currentMap.mapLevel == 1)
                 return currentMap;

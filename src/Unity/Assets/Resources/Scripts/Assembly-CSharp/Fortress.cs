@@ -1488,7 +1488,7 @@ public class Fortress : MonoBehaviour
 
         UpdateBuildingSpace();
         UpdateBuildCrews();
-        GM.cheevManager.CheckCheevProgress((int)Cheev.Requirement.MaxFortessUpgrades, 0);
+        GM.cheevManager.CheckCheevProgress(3500, 0);
 
         return StartConstructionFromQueue();
         

@@ -1,0 +1,15 @@
+// Stand-in for TextMesh Pro's TMP_Text and TextMeshProUGUI (not the real library): hold their string ("" when empty, never null) and color; nothing is drawn.
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TMPro
+{
+    public abstract class TMP_Text : Graphic
+    {
+        [SerializeField] private string m_text = "";
+
+        public virtual string text { get { return m_text; } set { m_text = value ?? ""; } }
+    }
+
+    public class TextMeshProUGUI : TMP_Text { }
+}

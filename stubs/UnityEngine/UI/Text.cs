@@ -1,0 +1,10 @@
+// Stand-in for Unity UI's legacy Text (not the real engine): holds its string ("" when empty, never null); nothing is drawn.
+namespace UnityEngine.UI
+{
+    public class Text : Graphic
+    {
+        [SerializeField] private string m_Text = "";
+
+        public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+    }
+}
