@@ -21,7 +21,7 @@ public class Distiller
     {
         sourceItemQty -= qtyToDistill;
         targetItemQty += convertedAmount;
-        if (sourceItemQty <= 0)
+        if (sourceItemQty <= 1e-9)
         { //Done: the slot tests for exactly 0, and the output is collected as whole units, so drop float drift
             sourceItemQty = 0;
             targetItemQty = Math.Round(targetItemQty, 6);
