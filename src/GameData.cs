@@ -234,17 +234,19 @@ public enum DamageType { regular, attack, skill, item, splash, statusEffect, roa
 
 public enum CombatStatus { waiting, casting, defending, usingItem, dead }
 
-public enum CombatPriority { LowestHP, LowHP, Strong, AOE, Buffer }
+public enum CombatPriority { LowHP, Strong, AOE, Buffer }
 
 // Building categories. Building ids are BuildingList.
 public enum BuildingType { Producer, Passive, Special }
 
 public enum BookType { account, hero }
 
+// Blessing.cs sets the first eight; BlessingManager.cs:485-488, 639-642 names its four resource costs resource..resource1bil:
+// the same four costs that Blessing.CanAffordThis pays as resources.
 public enum BlessingCostType
 {
-    resource, basicResource, rareResource, blacksmithResource, plant, resource1000, resource1mil, resource1bil,
-    material, rareMaterial, consumable, equipment
+    basicResource, rareResource, blacksmithResource, plant, material, rareMaterial, consumable, equipment,
+    resource = basicResource, resource1000 = rareResource, resource1mil = blacksmithResource, resource1bil = plant
 }
 
 // Stance ids of StanceData (SkillClass.cs:231-305).

@@ -816,7 +816,7 @@ public class Hero : Character
         books.Add(book);
       }
 
-      book.DetermineBonus(bookData, globalBookBonus);
+      return book.DetermineBonus(bookData, globalBookBonus);
     }
 
     if (bookData.modType == ModType.flat) return 0; //No bonus

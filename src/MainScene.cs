@@ -118,6 +118,7 @@ public static class MainScene
         { "ExploreManager.eventImage", 6 },  // ExploreManager.cs:2302-2344 same index as eventSlider
         { "ExploreManager.infinityThresholdImage", 5 },  // ExploreManager.cs:1384 i < 5
         { "ExploreManager.infinityThresholdText", 5 },  // ExploreManager.cs:1386
+        { "ExploreManager.resupplyRoamer", 5 },  // ExploreManager.cs:2168 the resupply mini-game's roamers to click (Roamer.cs:387)
         { "ExploreUI.heroBattleSlots", 5 },  // ExploreUI.cs:149 i < 5
         { "ExploreUI.enemyBattleSlots", 7 },  // ExploreUI.cs:35 i < 7
         { "ExploreUI.bossBattleSlots", 3 },  // ExploreUI.cs:55-56 [1], [2]
@@ -142,6 +143,10 @@ public static class MainScene
         { "FactionManager.newBenefitImage", 5 },  // FactionManager.cs:578-631 [0..4]
         { "FactionManager.newDrawbackImage", 3 },  // FactionManager.cs:636-645 [0..2]
         { "FactionManager.availableFactionImages", 10 },  // FactionManager.cs:522 one per faction id 1..10
+        { "FactionManager.curBenefitText", 5 },  // FactionManager.cs:413-476 [0..4]
+        { "FactionManager.curDrawbackText", 3 },  // FactionManager.cs:486-495 [0..2]
+        { "FactionManager.newBenefitText", 5 },  // FactionManager.cs:580-633 [0..4]
+        { "FactionManager.newDrawbackText", 3 },  // FactionManager.cs:638-647 [0..2]
         // Fortress and foremen
         { "ForemanManager.foremanImages", 5 },  // ForemanManager.cs:303 one per foreman (5, ForemanManager.cs:122-195)
         { "ForemanManager.foremanActivityImages", 5 },  // ForemanManager.cs:305
@@ -292,14 +297,46 @@ public static class MainScene
         { "ResearchManager.resourceLoadingButtons", "Image,/Image" },  // ResearchManager.cs:375
         { "ResearchManager.assignedResourcesBoxBtn", "/ResourceBox" },  // ResearchManager.cs:865
         { "Fortress.upgradeImage", "Button,/Image" },
+        { "Fortress.statusMessageText", "TextMeshProUGUI" },  // Fortress.cs:1650, 1655, 1897, 1903 statusMessageText.GetComponent<TextMeshProUGUI>()
+        { "ForemanManager.foremanImages", "Button" },  // ForemanManager.cs:304, 323 foremanImages[index].GetComponent<Button>()
         { "Roamer", "Button" },  // Roamer.cs:124 (the scene object itself)
+        { "ExploreManager.resupplyRoamer", "Button" },  // Roamer.cs:124 on each resupply roamer
         { "ExploreManager.exploreProgressSlider", "/ImageAnimation+Image" },  // ExploreManager.cs:1178
         { "DungeonManager.dungeonSlider", "/ImageAnimation+Image" },  // DungeonManager.cs:392
         { "BuffBox.buffImage", "PopupHolder" },
+        { "AlchemyManager.vatIcon", "Button" },  // AlchemyManager.cs:393 GetComponent<Button>()
+        { "AlchemyManager.targetResImage", "Button" },  // AlchemyManager.cs:404
+        { "ArtifactSlot.icon", "Button" },  // ArtifactSlot.cs:55
+        { "BlacksmithManager.rerollImage", "ImageAnimation+Image" },  // BlacksmithManager.cs:1481
+        { "BlacksmithManager.salvageAnimation", "ImageAnimation+Image" },  // BlacksmithManager.cs:1609
+        { "ExpeditionSlot.manageTeamButton", "Image" },  // ExpeditionSlot.cs:32
+        { "ResearchSlot.ManageTeamBtn", "Image" },  // ResearchSlot.cs:42, 47 GetComponent<Image>()
+        { "BookSlot.bookImage", "Button" },  // BookSlot.cs:45, 56 GetComponent<Button>()
+        { "FactionManager.availableFactionImages", "Button" },  // FactionManager.cs:552, 557 GetComponent<Button>()
         { "SkillManager.skillLoadoutEntry", "/TextMeshProUGUI,/Image" },
+        { "HeroManager.heroActivity", "Button" },  // HeroManager.cs:1179, 1185 heroActivity.GetComponent<Button>()
+        { "HeroManager.heroClassFrame", "Button" },  // HeroManager.cs:1180, 1186
+        { "BlacksmithManager.upgradeButton", "/TextMeshProUGUI" },  // BlacksmithManager.cs:2060, 2066 GetComponentInChildren<TextMeshProUGUI>()
+        { "BlacksmithManager.craftButton", "/TextMeshProUGUI" },  // BlacksmithManager.cs:2073, 2079
+        { "BlacksmithManager.crappyButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.commonButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.uncommonButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.rareButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.uberButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.epicButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.legendaryButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BlacksmithManager.awesomeButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
+        { "BattleSlot.availableStanceImages", "Button" },  // BattleSlot.cs:529-538 GetComponent<Button>() on each stance image
+        { "MarketplaceManager.alchemistButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:70, 76 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
+        { "MarketplaceManager.apothecaryButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:83, 89 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
+        { "MarketplaceManager.bazaarButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:95, 101 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
+        { "MarketplaceManager.armoryButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:107, 113 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
+        { "MarketplaceManager.questsButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:119, 125 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
+        { "MarketplaceManager.acheivementsButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:131, 137 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
+        { "PurchaseManager.DMstoreConfSlider", "/Image" },  // PurchaseManager.cs:371 DMstoreConfSlider.GetComponentInChildren<Image>() (the toggle)
     };
 
-    // What the inspector set on each element of an array or container ("field=i": the element's index)
+    // What the inspector set on each element of an array or container, or on a prefab ("field=i": the element's index; "Type.member": on its Type component; "Type.field" as a value: that scene object's field)
     static readonly Dictionary<string, string> values = new Dictionary<string, string> {
         { "ClassManager.classContainer", "slotID=i" },  // ClassSlot.slotID = class id 0..20
         { "ResearchManager.currentResearchSlots", "slotID=i" },  // ResearchManager.cs:171 one per team
@@ -323,6 +360,26 @@ public static class MainScene
         { "ApothecaryManager.brewingItemSelectionContainer", "slotLocation=apothecary" },
         { "ApothecaryManager.inventoryStorageDisplayContainer", "slotLocation=explore" },
         { "BlacksmithManager.equipmentSlotsParent", "slotLocation=blacksmith" },
+        { "ExploreManager.ghostNinja", "Button.interactable=false" },  // GhostNinja.cs:33-43 Start makes only cherubs and reapers clickable
+        // The header's boxes (GameManager.SetupOnStartUp) tick on every tab (ResourceBox.cs:28) and stay shown while a resource is still 0 (:70)
+        { "GameManager.resourceBoxes", "tabLocation=GameManager.overviewGroup,updateFrequency=1,hideable=false" },
+    };
+
+    // Arrays the inspector filled with objects the scene already holds: "Type.field" = the scene objects' fields, set once all is wired
+    static readonly Dictionary<string, string> links = new Dictionary<string, string> {
+        { "SettingsManager.helpTabs", "SettingsManager.terminologyTab,SettingsManager.heroTab,SettingsManager.itemTab,SettingsManager.statsTab,SettingsManager.skillsTab,"
+            + "SettingsManager.classesTab,SettingsManager.talentsTab,SettingsManager.exploringTab,SettingsManager.combatBasicsTab,SettingsManager.advancedCombatTab,"
+            + "SettingsManager.fortressTab,SettingsManager.mapsTab,SettingsManager.blacksmithTab,SettingsManager.marketplaceTab,SettingsManager.artifactsTab,"
+            + "SettingsManager.expeditionsTab,SettingsManager.researchTab,SettingsManager.blessingsTab,SettingsManager.libraryTab,SettingsManager.airshipsTab,"
+            + "SettingsManager.factionTab" },  // SettingsManager.cs:166 HideAllTabs hides the help tab shown before
+    };
+
+    // Objects the code finds by name with GameObject.Find: "Type.field" = the object's name in the scene
+    static readonly Dictionary<string, string> names = new Dictionary<string, string> {
+        { "HeroManager.newAvatar", "ChangeAvatarImage" },  // HeroManager.cs:426, 722
+        { "HeroManager.heroImage", "Hero Detail Image" },  // HeroManager.cs:428
+        { "HeroManager.heroNameText", "Hero Name" },  // HeroManager.cs:494
+        { "ExpeditionManager.bonusIcon", "ExpeditionBonusIcon" },  // ExpeditionManager.cs:719 its tooltip is keyed by name (TooltipPopup.cs:61); "bonusIcon" is Fortress.cs:1774's
     };
 
     // Component fields the code assigns before it reads them (runtime state): null, as in the inspector
@@ -362,6 +419,16 @@ public static class MainScene
         foreach (Component component in instances.Values.ToList())
         {
             Wire(component, 0);
+        }
+        foreach (KeyValuePair<string, string> link in links)
+        {
+            string[] key = link.Key.Split('.');
+            Component owner = instances[game.GetType(key[0])];
+            FieldInfo f = owner.GetType().GetField(key[1]);
+            object[] linked = link.Value.Split(',').Select(SceneField).ToArray();
+            Array array = Array.CreateInstance(f.FieldType.GetElementType(), linked.Length);
+            Array.Copy(linked, array, linked.Length);
+            f.SetValue(owner, array);
         }
         GameManager GM = (GameManager)instances[typeof(GameManager)];
         setUp?.Invoke(GM);
@@ -423,12 +490,14 @@ public static class MainScene
             if (depth > 3 || type.IsAbstract)
                 return null;
             bool isPrefab = prefabs.TryGetValue(key, out string prefabParts);
-            GameObject obj = isPrefab ? GameObject.CreatePrefab(name) : Child(owner, name);
+            GameObject obj = isPrefab ? GameObject.CreatePrefab(name) : Child(owner, names.GetValueOrDefault(key, name));
             Component component = type == typeof(GameObject) ? null : obj.GetComponent(type) ?? obj.AddComponent(type);
             if (component != null && type.Assembly == game)
                 Wire(component, depth + 1);
             AddParts(obj, prefabParts, depth);
             AddParts(obj, parts.GetValueOrDefault(key), depth);
+            if (isPrefab)
+                SetValues(obj.transform, key, 0);
             if (slotContainers.TryGetValue(key, out var slots))
             {
                 for (int i = 0; i < slots.count; i++)
@@ -475,10 +544,25 @@ public static class MainScene
             return;
         foreach (string[] assignment in spec.Split(',').Select(a => a.Split('=')))
         {
-            FieldInfo f = component.GetType().GetField(assignment[0]);
-            object value = assignment[1] == "i" ? index : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, assignment[1]) : assignment[1];
-            f.SetValue(component, f.FieldType.IsEnum ? value : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+            // "Type.member=value": on the object's Type component (a property too, e.g. Button.interactable)
+            string[] member = assignment[0].Split('.');
+            Component target = member.Length == 2 ? component.GetComponent(TypeOf(member[0])) : component;
+            FieldInfo f = target.GetType().GetField(member.Last());
+            PropertyInfo p = target.GetType().GetProperty(member.Last());
+            Type type = f?.FieldType ?? p.PropertyType;
+            object value = assignment[1] == "i" ? index : type.IsEnum ? Enum.Parse(type, assignment[1])
+                : typeof(UnityEngine.Object).IsAssignableFrom(type) ? SceneField(assignment[1]) : assignment[1];
+            value = type.IsEnum || value is UnityEngine.Object ? value : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
         }
+    }
+
+    // "Type.field" of a scene object (already wired: the owner's fields are wired in the order they are declared)
+    static object SceneField(string path)
+    {
+        string[] parts = path.Split('.');
+        Component owner = instances[game.GetType(parts[0])];
+        return owner.GetType().GetField(parts[1]).GetValue(owner);
     }
 
     static Type TypeOf(string name)

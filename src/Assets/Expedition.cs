@@ -845,6 +845,7 @@ public class Expedition
 			
 			foreach (Resource resource in expeditionResourceRewards)
 			{
+				resource.amount *= team.GetRewardsBonus(GM);
 				GM.player.GainResource(resource, GM);
 			}
 

@@ -208,7 +208,7 @@ public class Battle
 
         newEnemy.type = CombatantType.Enemy;
 
-        newEnemy.equippedSkills = enemyData.skills;
+        newEnemy.equippedSkills = enemyData.skills.ConvertAll(skill => new Skill(GM.combat.GetSkillData(skill.id)));
         newEnemy.skillChance = enemyData.skillChance;
         newEnemy.pendingSkill = null;
 
@@ -226,7 +226,7 @@ public class Battle
 
         newEnemy.type = CombatantType.Enemy;
 
-        newEnemy.equippedSkills = enemyData.skills;
+        newEnemy.equippedSkills = enemyData.skills.ConvertAll(skill => new Skill(GM.combat.GetSkillData(skill.id)));
         newEnemy.skillChance = enemyData.skillChance;
         newEnemy.pendingSkill = null;
 

@@ -67,6 +67,7 @@ public class FactionManager : MonoBehaviour
         if(GM.player.CanAffordResource(price))
         {
             GM.player.SpendResource(price.type, price.amount);
+            selectedFaction.timesJoined++;
             
             GM.player.currentFactionID = selectedFaction.id;
             currentFaction = selectedFaction;
@@ -584,7 +585,7 @@ public class FactionManager : MonoBehaviour
         {
             newBenefitImage[1].sprite = CustomFunctions.GetGlobalModIcon(selectedFactionData.benefits[1]);
             GM.tooltipPopup.tooltips[newBenefitImage[1].name] = CustomFunctions.GetGlobalModDescription(selectedFactionData.benefits[1]);
-            newBenefitText[1].text = DisplayConversions.ConvertToXmultDisplay(selectedFactionData.basebenefitAmounts[1] * faction.level, 2);
+            newBenefitText[1].text = DisplayConversions.ConvertToXmultDisplay(faction.CalculateBenefitValue(selectedFactionData.basebenefitAmounts[1]), 2);
         }
         else
         {
@@ -597,7 +598,7 @@ public class FactionManager : MonoBehaviour
         {
             newBenefitImage[2].sprite = CustomFunctions.GetGlobalModIcon(selectedFactionData.benefits[2]);
             GM.tooltipPopup.tooltips[newBenefitImage[2].name] = CustomFunctions.GetGlobalModDescription(selectedFactionData.benefits[2]);
-            newBenefitText[2].text = DisplayConversions.ConvertToXmultDisplay(selectedFactionData.basebenefitAmounts[2] * faction.level, 2);
+            newBenefitText[2].text = DisplayConversions.ConvertToXmultDisplay(faction.CalculateBenefitValue(selectedFactionData.basebenefitAmounts[2]), 2);
         }
         else
         {
@@ -610,7 +611,7 @@ public class FactionManager : MonoBehaviour
         {
             newBenefitImage[3].sprite = CustomFunctions.GetGlobalModIcon(selectedFactionData.benefits[3]);
             GM.tooltipPopup.tooltips[newBenefitImage[3].name] = CustomFunctions.GetGlobalModDescription(selectedFactionData.benefits[3]);
-            newBenefitText[3].text = DisplayConversions.ConvertToXmultDisplay(selectedFactionData.basebenefitAmounts[3] * faction.level, 2);
+            newBenefitText[3].text = DisplayConversions.ConvertToXmultDisplay(faction.CalculateBenefitValue(selectedFactionData.basebenefitAmounts[3]), 2);
         }
         else
         {
@@ -623,7 +624,7 @@ public class FactionManager : MonoBehaviour
         {
             newBenefitImage[4].sprite = CustomFunctions.GetGlobalModIcon(selectedFactionData.benefits[4]);
             GM.tooltipPopup.tooltips[newBenefitImage[4].name] = CustomFunctions.GetGlobalModDescription(selectedFactionData.benefits[4]);
-            newBenefitText[4].text = DisplayConversions.ConvertToXmultDisplay(selectedFactionData.basebenefitAmounts[4] * faction.level, 2);
+            newBenefitText[4].text = DisplayConversions.ConvertToXmultDisplay(faction.CalculateBenefitValue(selectedFactionData.basebenefitAmounts[4]), 2);
         }
         else
         {

@@ -276,7 +276,7 @@ public class BlacksmithManager : MonoBehaviour
         {            
             for (int i = 0; i < blacksmithForges.level; i++)
             {
-                GM.player.blacksmithForges[i].MakeForgeProgress(tickTime * (float)forgeSpeedBonus, GM);
+                GM.player.blacksmithForges[i].MakeForgeProgress(tickPeriod * (float)forgeSpeedBonus, GM);
             }
 
             if (blacksmithMode == BlacksmithMode.Craft || blacksmithMode == BlacksmithMode.None)

@@ -154,6 +154,8 @@ public class PurchaseManager : MonoBehaviour
 
     public void ProcessDMpurchase(int whichPurchase)
     {
+        if (!GM.player.CanAffordResource(new Resource(ResourceType.dragonMullets, GetCost(whichPurchase))))
+            return; //Paid in Dragon Mullets, as the one-time purchases are
         double cost = 0;
         switch (whichPurchase)
         {
@@ -170,12 +172,12 @@ public class PurchaseManager : MonoBehaviour
             case 3:
                 //12 hours of 2x explore time
                 GM.player.exploreSpeedBoostTimeLeft = GM.player.exploreSpeedBoostTimeLeft + (3600 * 12);
-                cost = 8;
+                cost = 7;
                 break;
             case 4:
                 //24 hours of 2x explore time
                 GM.player.exploreSpeedBoostTimeLeft = GM.player.exploreSpeedBoostTimeLeft + (3600 * 24);
-                cost = 15;
+                cost = 13;
                 break;
             case 5:
                 // a small resource dump
@@ -485,6 +487,7 @@ public class PurchaseManager : MonoBehaviour
 
         foreach (PurchaseBox purchaseBox in purchaseBoxes)
         {
+            if (purchaseBox.gameObject.activeSelf) //Boxes past the available purchases are hidden and hold none
             purchaseBox.UpdateButton(dragonMulletBalance);
         }
 

@@ -22,7 +22,7 @@ namespace UnityEngine
             else if (systemTypeInstance == typeof(Texture2D) || systemTypeInstance == typeof(Texture)) o = new Texture2D(1, 1);
             else if (systemTypeInstance == typeof(Material)) o = new Material();
             else return null;
-            o.name = path;
+            o.name = path.Substring(path.LastIndexOf('/') + 1);  // as in Unity: the asset's file name (HeroManager.cs:427 parses it)
             s_Cache[(path, systemTypeInstance)] = o;
             return o;
         }

@@ -221,7 +221,7 @@ public class ExploreManager : MonoBehaviour
 
     public void Start()
     {
-        for(int i=0; i<6; i++)
+        for(int i=0; i<8; i++)
         {
             battleStances.Add(new StanceData(i));
         }
@@ -310,10 +310,10 @@ public class ExploreManager : MonoBehaviour
         SetRoamerTime();
 
         //Clear the buff boxes
-        foreach (BuffBox buffbox in heroGlobalBuffBoxHolder)
-            buffbox.DestroyBuffBox();
-        foreach (BuffBox buffbox in enemyGlobalBuffBoxHolder)
-            buffbox.DestroyBuffBox();
+        foreach (Transform buffbox in heroGlobalBuffBoxHolder)
+            buffbox.GetComponent<BuffBox>().DestroyBuffBox();
+        foreach (Transform buffbox in enemyGlobalBuffBoxHolder)
+            buffbox.GetComponent<BuffBox>().DestroyBuffBox();
 
         //Generate the hero buff boxes and all the buff boxes they need
         foreach (Buff buff in GM.player.globalHeroBuffs)
@@ -470,6 +470,7 @@ public class ExploreManager : MonoBehaviour
                     {
                         GM.player.curMap = GM.mapDB.FindAreaMap(GM.player.curMap.mapLevel);
                     }
+                    GM.player.curMap.SetCurrentWaveEvents(GM.mapDB);
                     CustomFunctions.HideObject(wipeoutPanel, 1f);
                     wipedOut = false;
                     //Ressurect anyone still dead

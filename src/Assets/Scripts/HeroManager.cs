@@ -709,7 +709,7 @@ public class HeroManager : MonoBehaviour
         GM.player.heroes.Remove(selectedHero);
         GM.PopUpBox("You fired " + selectedHero.name + "! They've gone back into the available pool for hiring.", 3, GM.heroesGroup);
         GM.tavern.UpdateHeroesAvailableForHirePanel();
-        CloseHeroDetails();
+        SetUpOnStartup();
     }
 
     public void GenerateNewHeroID()

@@ -644,6 +644,7 @@ public class Inventory : MonoBehaviour
 
                 if (GM.player.blacksmithRarityAutoSalvage >= (int)item.rarity) {
                     GM.blacksmithManager.selectedItem = item;                 
+                    GM.blacksmithManager.selectedItemData = data;
                     GM.blacksmithManager.SalvageItem(true);
                     GM.player.GetFeature(Feature.autoSalvage).XPforLastLevel++;
                     isThrown = true;
@@ -652,6 +653,7 @@ public class Inventory : MonoBehaviour
                     } 
                 } else if (pData.autoSalvage) {
                     GM.blacksmithManager.selectedItem = item;
+                    GM.blacksmithManager.selectedItemData = data;
                     GM.blacksmithManager.SalvageItem(true);
                     GM.player.GetFeature(Feature.autoSalvage).XPforLastLevel++;
                     isThrown = true;
@@ -707,7 +709,7 @@ public class Inventory : MonoBehaviour
             }
 
             //first check explore bag, if not full, add as much to the bag as possible.  Any leftover goes to the consumable inventory
-            if (GM.player.GetFeature(Feature.autoExploreBagDeposit).level == 1 && unequip == false && fromWhatFeature != Feature.apothecary)
+            if (GM.player.GetFeature(Feature.autoExploreBagDeposit).XPforLastLevel == 1 && unequip == false && fromWhatFeature != Feature.apothecary)
             {
                 int maxStack = GM.player.GetMaxStackSize(ItemType.consumable, true);
                 foreach (Item bagItem in GM.player.exploreBag)
@@ -785,6 +787,8 @@ public class Inventory : MonoBehaviour
                     if (materialItem.quantity > maxStack) {
                         numberRewarded += item.quantity - (materialItem.quantity - maxStack);
                         materialItem.quantity = maxStack;
+                    } else {
+                        numberRewarded += item.quantity;
                     }
                     itemFound = true;
                 }
@@ -1212,7 +1216,7 @@ public class Inventory : MonoBehaviour
             double itemSavedMultiplier = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.itemConsumeChance, GM).calcMultValue;
             float itemSavedChance = GetItemData(itemID).consumeChance / (float)itemSavedMultiplier;
             for (int i = 0; i < qtyConsumed; i++) {
-                if (CustomFunctions.GetRandomNumber(0, 1) > itemSavedChance) {
+                if (CustomFunctions.GetRandomNumber(0, 1) < itemSavedChance) {
                     qtyOutConsumed++;
                 }
             }
@@ -1249,7 +1253,7 @@ public class Inventory : MonoBehaviour
         }
         
 
-        Item item = GetSpecificItemFromInventory(itemID, ItemType.material);
+        Item item = GetSpecificItemFromInventory(itemID, GetItemData(itemID).type);
 
         if (item.quantity > qty) {
             item.quantity -= qty;

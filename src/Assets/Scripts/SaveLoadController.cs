@@ -23,7 +23,7 @@ public class SaveLoadController
 
         foreach (string subdirectory in subdirectoryEntries)
         {
-            string[] splitPath = subdirectory.Split("\\");
+            string[] splitPath = { Path.GetDirectoryName(subdirectory), Path.GetFileName(subdirectory) };
 
             for (int i = 1; i < 3; i++)
             {
@@ -51,7 +51,7 @@ public class SaveLoadController
 
         foreach (string subdirectory in subdirectoryEntries)
         {
-            string[] splitPath = subdirectory.Split("\\");
+            string[] splitPath = { Path.GetDirectoryName(subdirectory), Path.GetFileName(subdirectory) };
 
             for (int i = 1; i < 3; i++)
             {

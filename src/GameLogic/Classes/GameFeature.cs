@@ -447,9 +447,17 @@ public class GameFeature
                 level = 1;
                 XPforLastLevel = 0; //Allow leveling into level 2, which should be the complete version
                 break;
+            case Feature.bazaar: //Stock, trades and the marketplace's stall, as a load sets them up (GameManager.SetupOnStartUp)
+                GM.player.bazaar.UnlockBazaar(GM);
+                GM.bazaarMgr.SetupOnStartup();
+                GM.marketplaceManager.SetupOnStartup();
+                break;
             case Feature.infinityPortals:
                 GM.GeneratePlotBox(54, true, false, true);
                 GM.mapDB.FindInfinityPortal(1).unlocked = true;
+                break;
+            case Feature.combatHelpers:
+                level = 1; //The first helper slot; each further permanent talent adds one, up to 4 (TalentManager.UpgradeSelectedTalent)
                 break;
             case Feature.equipment:
                 GM.GeneratePlotBox(29, true, false, false);

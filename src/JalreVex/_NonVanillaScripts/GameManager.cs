@@ -926,7 +926,7 @@ public class GameManager : MonoBehaviour
     public void InstantOfflineProgress(float duration)
     {
         offlineProgressPanel.SetActive(true);
-        offlineProgress.CalculateOfflineProgress(duration, false);
+        offlineProgress.CalculateOfflineProgress(duration, true);
         int hours = Mathf.FloorToInt(duration / 3600);
         PopUpBox("You got " + hours.ToString() + " hours of instant offline progress!", 1, overviewGroup, 2.5f, "Icons/UI/Timer");
     }
@@ -1033,14 +1033,14 @@ public class GameManager : MonoBehaviour
     }
     public void SetUpLoadedGame(Save save)
     {
-        loadingScreen.SetActive(true);
-        loadingBar.value = 0;
-        gameIsRunning = true;
         if (save == null)
         {
             SaveLoadController.PlatformSafeMessage("Something is wrong with that save!");
             return;
         }
+        loadingScreen.SetActive(true);
+        loadingBar.value = 0;
+        gameIsRunning = true;
         Debug.Log("Setting up a save of version " + save.buildNumber.ToString());
         TimeSpan difference;
         if (DateTime.TryParse(save.saveTime, out DateTime oldTime))

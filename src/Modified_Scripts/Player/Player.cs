@@ -561,13 +561,13 @@ public class Player {
 			return amount;
 		}
 
+		// Gain the resource bonus amount
+		resource.Gain(amount, GM);
+
 		// If we are gaining particles (exp), run the particle check.
 		if (resourceType == ResourceType.particles) {
 			GM.ParticleCheck();
 		}
-
-		// Gain the resource bonus amount
-		resource.Gain(amount, GM);
 
 		// Check for Mullet related cheevers.
 		if (resource.type == ResourceType.mullets) {

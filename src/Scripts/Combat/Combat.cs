@@ -456,7 +456,7 @@ public class Combat : MonoBehaviour
                                                 if (attackTypeChance <= chanceOfChoosing)
                                                 {
                                                     if (currentTargetedEnemy != null) target = currentTargetedEnemy;
-                                                    else if (GM.player.combatPriority == CombatPriority.LowestHP) target = FindLowestHPEnemy(false, false);
+                                                    else if (GM.player.combatPriority == CombatPriority.LowHP) target = FindLowestHPEnemy(false, false);
                                                     else if (GM.player.combatPriority == CombatPriority.AOE) target = FindLowestHPEnemy(true, false);
                                                     else if (GM.player.combatPriority == CombatPriority.Buffer) target = FindLowestHPEnemy(false, true);
                                                     else target = FindStrongestEnemy(GM);
@@ -2455,7 +2455,7 @@ public class Combat : MonoBehaviour
 
     public Hero RetreiveHeroFromSlot(int slot)
     {
-        return GM.exploreUI.heroBattleSlots[slot].character.ConvertToHero();
+        return GM.exploreUI.heroBattleSlots[slot].character?.ConvertToHero();
     }
 
     public Enemy RetreiveEnemyFromSlot(int slot, EnemyType type)

@@ -1344,8 +1344,6 @@ public class BazaarMgr : MonoBehaviour
             UpdateStoreStock();
             this.selectedPurchaseGridSlot.DeselectItem();
             this.GM.PopUpBox("You bought " + this.quantitySelectedForPurchase + " " + this.selectedPurchaseItemSlot.data.name + "!", 1, GM.marketplaceGroup, 1f, "Icons/UI/exclamation");
-
-            GM.player.GetPlayerItemData(purchase.id).BoughtItem(purchase.quantity);
         }
     }
 

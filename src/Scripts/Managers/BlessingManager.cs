@@ -294,7 +294,7 @@ public class BlessingManager : MonoBehaviour
     public void ConfirmOferring(int slot)
     {
         CustomFunctions.ShowObject(confirmationPanel.gameObject, 0.5f);
-        confirmationText.text = "Are you sure you want to pay the cost for " + GM.player.availableBlessings[slot].name + "? There are no refunds or exchanges!";
+        confirmationText.text = "Are you sure you want to pay the cost for " + GM.player.GetAvailableBlessing(slot).name + "? There are no refunds or exchanges!";
         confirmationID = slot;
         confirmationType = "offering";
     }
@@ -302,7 +302,7 @@ public class BlessingManager : MonoBehaviour
     public void ConfirmOferringReset(int slot)
     {
         CustomFunctions.ShowObject(confirmationPanel.gameObject, 0.5f);
-        confirmationText.text = "Are you sure you want to reset " + GM.player.availableBlessings[slot].name + "? It will be gone FOREVAAA!";
+        confirmationText.text = "Are you sure you want to reset " + GM.player.GetAvailableBlessing(slot).name + "? It will be gone FOREVAAA!";
         confirmationID = slot;
         confirmationType = "resetOffering";
     }

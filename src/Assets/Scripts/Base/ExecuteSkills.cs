@@ -420,17 +420,17 @@ public class ExecuteSkills: MonoBehaviour {
                             float randomNumberEnemies = UnityEngine.Random.Range(0f, 1f + (float)(System.Math.Sqrt((double)character.GetEffectiveStat(Stats.luck, GM)) / 100d));
                             if (randomNumberEnemies < 0.25f)
                             {
-                                charTargetList.Add(GM.combat.GetHeroTarget());
+                                charTargetList.Add(GM.combat.GetRandomEnemyToAttack());
                             }
 
                             if (randomNumberEnemies < 0.10f)
                             {
-                                charTargetList.Add(GM.combat.GetHeroTarget());
+                                charTargetList.Add(GM.combat.GetRandomEnemyToAttack());
                             }
 
                             if (randomNumberEnemies < 0.04f)
                             {
-                                charTargetList.Add(GM.combat.GetHeroTarget());
+                                charTargetList.Add(GM.combat.GetRandomEnemyToAttack());
                             }
                         }
 
@@ -611,7 +611,7 @@ public class ExecuteSkills: MonoBehaviour {
                                         double bombDamage = 0;
                                         if(se.statusEffect.statusEffect == StatusEffects.bomb)
                                         {
-                                            bombDamage = GM.combat.CalculateDamage(character.GetEffectiveStat(Stats.aptitude, GM), charTargetList[i].GetEffectiveStat(data.defenseStat, GM) * (double)se.statusEffect.bombDamage);
+                                            bombDamage = GM.combat.CalculateDamage(character.GetEffectiveStat(Stats.aptitude, GM), charTargetList[i].GetEffectiveStat(data.defenseStat, GM)) * (double)se.statusEffect.bombDamage;
                                         }
                                         StatusEffect s = new StatusEffect(se.statusEffect.statusEffect, se.statusEffect.durationLeft * (float)OverallStatusPowerBonus, bombDamage);
                                         charTargetList[i].ApplyStatusEffect(s, character.GetEffectiveStat(Stats.mulletude, GM) * OverallSkillPowerBonus, GM, 1d);
@@ -880,7 +880,7 @@ public class ExecuteSkills: MonoBehaviour {
 
         double stats = (attacker.GetEffectiveStat(Stats.aptitude, GM) * (double)data.percentAptEffect)
  + (attacker.GetEffectiveStat(Stats.intelligence, GM) * (1 - (double)data.percentAptEffect) * ArcanistIntBonus);
-        double damage = GM.combat.CalculateDamage(stats, defender.GetEffectiveStat(data.defenseStat, GM) * (double)effect.baseEffect * powerMod * dmgBoost);
+        double damage = GM.combat.CalculateDamage(stats, defender.GetEffectiveStat(data.defenseStat, GM)) * (double)effect.baseEffect * powerMod * dmgBoost;
 
         //hero passive abilities
         if(defender.type == CombatantType.Hero)

@@ -93,6 +93,7 @@ public class HeroClass
             if(skill.tier == 1)
             {
                 hero.GetEquippedSkillHolder(0).LoadSkill(loadSkill, 5.1f);
+                hero.SetInitialCastChances();
                 statement.Append(" and auto equipped in the default class skill slot");
             }
             statement.Append("!");

@@ -553,7 +553,7 @@ public class Item
         }
         for (int attempt = 0; attempt < 100; attempt++)
         {
-            int pick = UnityEngine.Random.Range(1, propertyCount);
+            int pick = UnityEngine.Random.Range(0, propertyCount);
             if (properties[pick].CanBeUpgraded(data, rarity))
             {
                 return properties[pick];

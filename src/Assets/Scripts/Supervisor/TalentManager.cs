@@ -381,7 +381,7 @@ public class TalentManager : MonoBehaviour
                 {
                     foreach (int newTalentID in t.unlockedBy)
                     {
-                        if (newTalentID != 0)
+                        if (newTalentID != 0 || t.unlockedBy.Length > 1) // talent 0 unlocks 4-6; a lone 0 is TalentData's default
                         {
                             if (GM.heroManager.selectedHero.GetTalent(newTalentID).level > 0)
                             {

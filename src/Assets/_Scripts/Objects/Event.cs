@@ -727,7 +727,7 @@ public class Event
                 exploreMessageImage = "Icons/Resources/" + loot.type.ToString();
                 exploreMessage = "No useful equipment was found, but you did scavenge " + loot.amount.ToString("n0") + " " + loot.DisplayName() + ".  Better than a kick in the neck!";
 
-                GM.player.curMap.AddToResourceRewards(loot);
+                AddResourceToRewards(loot.type, loot.amount);
 
                 break;
             case EventType.boost: //Minor time to all
@@ -742,7 +742,7 @@ public class Event
                 double potAmount = CustomFunctions.GetRandomNumber(1, eventLevel * eventBoostValue + partyFindMod);
 
                 Resource mapFragmentLoot = new Resource(ResourceType.mapFragments, potAmount);
-                GM.player.curMap.AddToResourceRewards(mapFragmentLoot);
+                AddResourceToRewards(mapFragmentLoot.type, mapFragmentLoot.amount);
 
                 exploreMessageImage = "Icons/Resources/mapFragments";
                 exploreMessage = "+" + potAmount.ToString("n0") + " - You found something in one of the pots... Looks like vandalism pays!";

@@ -90,6 +90,7 @@ public class Overworld : Map {
                 GM.GeneratePlotBox(52, false, false, true);
                 GM.player.GetFeature(Feature.apothecary).Unlock(GM);
                 GM.player.apothecary.RestockStore(GM);
+                GM.apothecaryMgr.SetupOnStartup();
                 GM.marketplaceManager.SetupOnStartup();
             }
         } else if (mapLevel == 5) {

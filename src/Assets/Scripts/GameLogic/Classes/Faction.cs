@@ -73,7 +73,7 @@ public class Faction
         if (id == 5 && level >= 10)
         { //PTF
             Artifact relic = GM.player.GetArtifact(124);
-            if (relic.unlocked)
+            if (!relic.unlocked)
             { //We've already encountered the faction - unlock the artifact and show the popup here because otherwise we won't see it
                 relic.Unlock();
                 GM.PopUpBox("You have pleased your faction so much they have gifted you with a new artifact!  Go to the artifactory and check it out!", 3, GM.artifactsGroup, 2f, "Icons/Artifacts/124");

@@ -7,7 +7,8 @@ using TMPro;
 public enum UpgradeDisplayType {
     resource,
     timer,
-    percent, xMultiplier, flat, reduxPercent, multiplier, unknown, time, integer
+    percent, xMultiplier, flat, reduxPercent, unknown, time, integer,
+    multiplier = flat // ArtifactManager.GetSumArtifactValue sums the flat artifacts from 0 for Player's flat call (Player.cs:959), the others as multipliers from 1
 }
 
 [Serializable]

@@ -165,7 +165,7 @@ public class Talent
 			{
 				return num;
 			}
-			double metricValue = hero.metrics.GetMetricValue(talentData.bonusMetric);
+			double metricValue = Math.Max(1.0, hero.metrics.GetMetricValue(talentData.bonusMetric));
 			num = (num - 1.0) * Math.Log(metricValue, 10.0) + 1.0;
 		}
 		if (!checkNextLevel && whichBonus == 0)

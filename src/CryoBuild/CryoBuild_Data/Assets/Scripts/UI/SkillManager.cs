@@ -319,7 +319,7 @@ public class SkillManager : MonoBehaviour
         for(int i=0; i<6; i++)
         {
             EquippedSkillHolder holder = GM.heroManager.selectedHero.GetEquippedSkillHolder(i);
-            sl.skillID[i] = holder.skill.id;
+            sl.skillID[i] = holder.skill == null ? 0 : holder.skill.id;
             sl.castPercentage[i] = holder.castPercentage;
         }
 
