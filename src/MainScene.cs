@@ -302,7 +302,7 @@ public static class MainScene
         { "Roamer", "Button" },  // Roamer.cs:124 (the scene object itself)
         { "ExploreManager.resupplyRoamer", "Button" },  // Roamer.cs:124 on each resupply roamer
         { "ExploreManager.exploreProgressSlider", "/ImageAnimation+Image" },  // ExploreManager.cs:1178
-        { "DungeonManager.dungeonSlider", "/ImageAnimation+Image" },  // DungeonManager.cs:392
+        { "ExploreManager.dungeonSlider", "/ImageAnimation+Image" },  // DungeonManager.cs:392, ExploreManager.cs:1178 (dungeons and tunnels)
         { "BuffBox.buffImage", "PopupHolder" },
         { "AlchemyManager.vatIcon", "Button" },  // AlchemyManager.cs:393 GetComponent<Button>()
         { "AlchemyManager.targetResImage", "Button" },  // AlchemyManager.cs:404
@@ -363,6 +363,7 @@ public static class MainScene
         { "ExploreManager.ghostNinja", "Button.interactable=false" },  // GhostNinja.cs:33-43 Start makes only cherubs and reapers clickable
         // The header's boxes (GameManager.SetupOnStartUp) tick on every tab (ResourceBox.cs:28) and stay shown while a resource is still 0 (:70)
         { "GameManager.resourceBoxes", "tabLocation=GameManager.overviewGroup,updateFrequency=1,hideable=false" },
+        { "GardenMgr.plantBoxContainer", "hideable=false" },  // GardenMgr.cs:121-122 AssignResource must leave a never-grown plant's box active for GetComponentInChildren<Image>()
     };
 
     // Arrays the inspector filled with objects the scene already holds: "Type.field" = the scene objects' fields, set once all is wired

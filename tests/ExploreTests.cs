@@ -22,11 +22,11 @@ public class ExploreTests
     }
 
     // A new game, hero 1 sent into overworld 1 through the map selection screen.
-    static Game EnterMap(int node = 0)
+    static Game EnterMap()
     {
         Game game = new Game();
         game.GM.mapSelectionMgr.LoadMapSelectionWindow();
-        game.GM.mapSelectionMgr.mapNodes[node].SelectOverworld();
+        game.GM.mapSelectionMgr.mapNodes[0].SelectOverworld();
         game.GM.exploreManager.ExploreMapButtonClick();
         return game;
     }
@@ -51,7 +51,7 @@ public class ExploreTests
     }
 
     [Fact]
-    public void ExploreWavesEventsRoamersAndBoost()
+    public void ExploreWavesEventsAndBoost()
     {
         Game game = EnterMap();
         GameManager GM = game.GM;
@@ -279,6 +279,7 @@ public class ExploreTests
         Assert.True(slot.loadDetailsButton.interactable);
         slot.LoadDetails();
         Assert.Equal(enemy.name, bestiary.selectEnemyText.text);
+        Assert.Equal(entry.metrics.GetMetricValue(MetricType.kills).ToString(), bestiary.killStatsText.text.Split('\n')[1]);
         game.NoExceptions();
     }
 

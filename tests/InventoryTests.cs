@@ -10,7 +10,7 @@ public class InventoryTests
     static Item Give(Game game, int id, int quantity = 1)
     {
         Item item = new Item(id, game.GM, game.GM.inventoryScript, quantity);
-        game.GM.inventoryScript.AddItem(item, false, Feature.exploring);
+        game.GM.inventoryScript.AddItem(item, false, Feature.explore);
         return item;
     }
 
@@ -19,7 +19,7 @@ public class InventoryTests
     {
         Item item;
         do item = new Item(id, game.GM, game.GM.inventoryScript, 1); while (item.rarity < Rarity.rare);
-        game.GM.inventoryScript.AddItem(item, false, Feature.exploring);
+        game.GM.inventoryScript.AddItem(item, false, Feature.explore);
         return item;
     }
 
@@ -47,7 +47,9 @@ public class InventoryTests
         GameManager GM = game.GM;
         Hero hero = GM.player.heroes[0];
         Item sword = Give(game, 6);
-        GM.ChangeTabs(GM.inventoryGroup);
+        GM.ChangeTabs(GM.heroesGroup);  // the hero's equipment panel
+        GM.heroManager.heroPanel.GetComponentsInChildren<HeroManagerSlot>()[0].ShowMyDetails();
+        GM.heroManager.SwitchHeroDetailsPanel("equipment");
         double attack = hero.GetStat(Stats.attack).calculatedValue;
         InventorySlot slot = Slots(GM.inventoryUI.equipItemsParent)[0];
         slot.UseItem();  // first click compares
@@ -200,7 +202,7 @@ public class InventoryTests
         GM.player.GetPurchase(71).purchased = 1;
         smith.ClickAutoRaritySalvageButton();
         Assert.Equal(0, GM.player.blacksmithRarityAutoSalvage);
-        GM.inventoryScript.AddItem(new Item(6, GM, GM.inventoryScript, 1, 1f, 1), false, Feature.exploring);  // preset 1: crappy
+        GM.inventoryScript.AddItem(new Item(6, GM, GM.inventoryScript, 1, 1f, 1), false, Feature.explore);  // preset 1: crappy
         Assert.Single(GM.player.inventory);
         Assert.Equal(1, GM.player.GetPlayerItemData(6).salvaged);
         game.NoExceptions();
@@ -260,6 +262,39 @@ public class InventoryTests
         Assert.Equal(rarity + 1, sword.rarity);
         Assert.Equal(1, sword.timesRarityUpgraded);
         Assert.True(GM.player.materialsInventory.Sum(m => m.quantity) < 100);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void PropertiesUpgradeToTheirCapThenComeOffAndOn()
+    {
+        Game game = Smith(1000);
+        GameManager GM = game.GM;
+        BlacksmithManager smith = GM.blacksmithManager;
+        foreach (ResourceType type in new[] { ResourceType.ore, ResourceType.wood, ResourceType.runestones, ResourceType.turds })
+            GM.player.GainResource(type, 1e9, GM);
+        Give(game, 242, 50);  // removing a property takes Canned Farts
+        Item helm;
+        do helm = new Item(43, GM, GM.inventoryScript, 1); while (helm.rarity < Rarity.rare || helm.properties.Count < 2);
+        GM.inventoryScript.AddItem(helm, false, Feature.explore);
+        smith.EnterUpgradeMode();
+        SmithSlot(game).UseItem();
+        for (int n = 0; n < 40 && helm.PropertyCanBeUpgraded(smith.selectedItemData); n++)
+        {
+            Give(game, 2040, 100);  // the upgrade materials, topped up
+            Give(game, 2007, 100);
+            smith.ShowUpgradeCosts("upgradeProperty");
+            smith.ConfirmAction();
+        }
+        Assert.False(helm.PropertyCanBeUpgraded(smith.selectedItemData));  // every property at its cap, whichever maxed first
+        Assert.False(smith.upgradePropertyButton.interactable);
+        smith.ShowUpgradeCosts("removeProperty");
+        smith.ConfirmAction();
+        Assert.Single(helm.properties);
+        Assert.Equal(50 - 20, GM.player.consumableInventory.Single().quantity);  // level 4 * 5
+        smith.ShowUpgradeCosts("addProperty");
+        smith.ConfirmAction();
+        Assert.Equal(2, helm.properties.Count);
         game.NoExceptions();
     }
 

@@ -807,7 +807,7 @@ public class Inventory : MonoBehaviour
         }
 
         if (numberRewarded > 0) {
-            if (fromWhatFeature == Feature.exploring) {
+            if (fromWhatFeature == Feature.explore) {
                 pData.GainedItem(numberRewarded);
             } else if (fromWhatFeature == Feature.blacksmith) {
                 pData.CraftedItem(1);

@@ -804,6 +804,7 @@ public class Player {
 		total += GM.player.GetFeature(Feature.cartographer).assignedWorkers;
 		total += GM.player.GetFeature(Feature.alchemy).assignedWorkers;
 		total += GM.player.GetFeature(Feature.apothecary).assignedWorkers;
+		total += GM.player.GetFeature(Feature.bazaar).assignedWorkers;
 		total += GM.player.GetFeature(Feature.blacksmith).assignedWorkers;
 		total += GM.player.GetFeature(Feature.artifacts).assignedWorkers;
 		total += GM.expeditionManager.GetTotalExpedWorkers();

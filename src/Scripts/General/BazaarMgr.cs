@@ -700,6 +700,7 @@ public class BazaarMgr : MonoBehaviour
             UpdateFeatureXpBar();
 
             GM.inventoryScript.DestroyMaterial(costItem.id, costItem.quantity, Feature.bazaar);
+            this.marketplaceCredits.Spend(GetEmblemExchangeCost(whichButton >= 7 ? (Rarity)(whichButton - 7) : (Rarity)(whichButton + 1), whichButton < 7, GM.player.bazaar.GetUpgradeValue(3, false))); //The credit cost DisplayEmblemExchanges shows
             GM.inventoryScript.AddItem(rewardItem, false, Feature.bazaar);
             GM.player.GetPlayerItemData(rewardItem.id).RerolledItem(rewardItem.quantity);
             GM.player.GetPlayerItemData(costItem.id).percentDiscovered = GM.player.GetPlayerItemData(costItem.id).percentDiscovered + costItem.quantity;
