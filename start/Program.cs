@@ -6,6 +6,7 @@
 //   quit                  (or end of input) ends
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -41,19 +42,30 @@ public static class Program
     }
 
     // One frame; a web request in flight (the clock) is given the real time it needs, as the frame loop runs faster than real time
+    // and the pop-ups it shows are printed
     static void Step()
     {
         UnityWebRequest.WaitForPending(5);
         PlayerLoop.Step();
+        List<string> shown = ((GameManager)MainScene.Find(typeof(GameManager))).overviewManager.savedPopUpList;
+        if (shown.Count > 0 && !ReferenceEquals(shown[shown.Count - 1], lastPopUp))
+        {
+            int seen = shown.FindLastIndex(message => ReferenceEquals(message, lastPopUp));
+            foreach (string message in shown.Skip(seen + 1))
+                Console.WriteLine("popup: " + message);
+            lastPopUp = shown[shown.Count - 1];
+        }
     }
+    static string lastPopUp;
 
     static void Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words[0] == "wait")
         {
-            UnityWebRequest.WaitForPending(5);
-            PlayerLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+            double end = Time.unscaledTime + double.Parse(words[1], CultureInfo.InvariantCulture);
+            while (Time.unscaledTime < end)
+                Step();
         }
         else if (words[0] == "print")
         {
