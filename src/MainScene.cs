@@ -327,13 +327,15 @@ public static class MainScene
         { "BlacksmithManager.legendaryButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
         { "BlacksmithManager.awesomeButton", "Image,/Image" },  // BlacksmithManager.cs:507, 523 GetComponentsInChildren<Image>()[1] (the outline)
         { "BattleSlot.availableStanceImages", "Button" },  // BattleSlot.cs:529-538 GetComponent<Button>() on each stance image
+        { "ApothecaryManager.concentrateButton", "/TextMeshProUGUI" },  // ApothecaryManager.cs:1530, 1535 GetComponentInChildren<TextMeshProUGUI>() (the label)
+        { "ApothecaryManager.diluteButton", "/TextMeshProUGUI" },  // ApothecaryManager.cs:1532, 1537
         { "MarketplaceManager.alchemistButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:70, 76 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "MarketplaceManager.apothecaryButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:83, 89 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "MarketplaceManager.bazaarButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:95, 101 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "MarketplaceManager.armoryButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:107, 113 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "MarketplaceManager.questsButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:119, 125 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "MarketplaceManager.acheivementsButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:131, 137 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
-        { "PurchaseManager.DMstoreConfSlider", "/Image" },  // PurchaseManager.cs:371 DMstoreConfSlider.GetComponentInChildren<Image>() (the toggle)
+        { "PurchaseManager.DMstoreConfSlider", "/Image" },  // PurchaseManager.cs:373 DMstoreConfSlider.GetComponentInChildren<Image>() (the toggle)
     };
 
     // What the inspector set on each element of an array or container, or on a prefab ("field=i": the element's index; "Type.member": on its Type component; "Type.field" as a value: that scene object's field)
@@ -363,7 +365,7 @@ public static class MainScene
         { "ExploreManager.ghostNinja", "Button.interactable=false" },  // GhostNinja.cs:33-43 Start makes only cherubs and reapers clickable
         // The header's boxes (GameManager.SetupOnStartUp) tick on every tab (ResourceBox.cs:28) and stay shown while a resource is still 0 (:70)
         { "GameManager.resourceBoxes", "tabLocation=GameManager.overviewGroup,updateFrequency=1,hideable=false" },
-        { "GardenMgr.plantBoxContainer", "hideable=false" },  // GardenMgr.cs:121-122 AssignResource must leave a never-grown plant's box active for GetComponentInChildren<Image>()
+        { "GardenMgr.plantBoxContainer", "tabLocation=GameManager.gardenGroup,hideable=false" },  // ResourceBox.cs:28 ticks on the garden tab; GardenMgr.cs:121-122 AssignResource must leave a never-grown plant's box active for GetComponentInChildren<Image>()
     };
 
     // Arrays the inspector filled with objects the scene already holds: "Type.field" = the scene objects' fields, set once all is wired

@@ -44,6 +44,10 @@ public class ExploreTests
         GM.mapSelectionMgr.mapNodes[0].SelectOverworld();
         Assert.Equal("Turdtorial Area", GM.mapSelectionMgr.mapNameText.text);
         Assert.True(GM.mapSelectionMgr.enterAreaButton.interactable);
+        GM.mapSelectionMgr.ShowMapDrops();
+        Assert.True(GM.mapSelectionMgr.consumablesFoundBoxes[0].gameObject.activeSelf);
+        GM.mapSelectionMgr.ShowMapStats();
+        Assert.StartsWith("Never Attempted", GM.mapSelectionMgr.mapStatisticsText.text);
         GM.exploreManager.ExploreMapButtonClick();
         Assert.True(GM.exploreManager.inMap);
         Assert.Equal("overworld 1-1: Turdtorial Area", GM.exploreManager.mapHeader.text);

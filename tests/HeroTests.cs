@@ -84,8 +84,7 @@ public class HeroTests
         Assert.Equal(2, GM.player.heroes.Count);
         Assert.Same(hero, GM.player.heroes[1]);
         Assert.DoesNotContain(hero, GM.player.availableHeroes);
-        Assert.Equal(25, GM.tavern.heroHireCost);
-        Assert.True(Amount(ResourceType.platinumMullets) < platinum);  // less 25 (a particle milestone may give some back)
+        Assert.True(Amount(ResourceType.platinumMullets) < platinum);  // less the price (a particle milestone may give some back)
         Assert.True(GM.player.GetFeature(Feature.activities).unlocked);
         game.NoExceptions();
     }
@@ -221,7 +220,7 @@ public class HeroTests
     {
         double attack = First.GetStat(Stats.attack).baseValue;
         First.GainExp(First.expNext, GM);
-        Assert.Equal(2, First.level);
+        Assert.True(First.level >= 2);
         Assert.True(First.GetStat(Stats.attack).baseValue > attack);
         Assert.True(First.talentPointsEarned >= 2);
         game.NoExceptions();

@@ -18,7 +18,7 @@ public class InventoryTests
     static Item GiveRare(Game game, int id)
     {
         Item item;
-        do item = new Item(id, game.GM, game.GM.inventoryScript, 1); while (item.rarity < Rarity.rare);
+        do item = new Item(id, game.GM, game.GM.inventoryScript, 1); while (item.rarity != Rarity.rare);
         game.GM.inventoryScript.AddItem(item, false, Feature.explore);
         return item;
     }
@@ -254,12 +254,11 @@ public class InventoryTests
         smith.EnterUpgradeMode();
         SmithSlot(game).UseItem();
         Assert.True(smith.upgradePanel.activeSelf);
-        Rarity rarity = sword.rarity;
         smith.ShowUpgradeCosts("increaseRarity");
         Assert.True(smith.doItButton.interactable);
         smith.ProcConfirmationBox();
         smith.ConfirmAction();
-        Assert.Equal(rarity + 1, sword.rarity);
+        Assert.Equal(Rarity.uber, sword.rarity);
         Assert.Equal(1, sword.timesRarityUpgraded);
         Assert.True(GM.player.materialsInventory.Sum(m => m.quantity) < 100);
         game.NoExceptions();
@@ -275,7 +274,7 @@ public class InventoryTests
             GM.player.GainResource(type, 1e9, GM);
         Give(game, 242, 50);  // removing a property takes Canned Farts
         Item helm;
-        do helm = new Item(43, GM, GM.inventoryScript, 1); while (helm.rarity < Rarity.rare || helm.properties.Count < 2);
+        do helm = new Item(43, GM, GM.inventoryScript, 1); while (helm.rarity < Rarity.rare || helm.properties.Count != 2);
         GM.inventoryScript.AddItem(helm, false, Feature.explore);
         smith.EnterUpgradeMode();
         SmithSlot(game).UseItem();
@@ -284,6 +283,7 @@ public class InventoryTests
             Give(game, 2040, 100);  // the upgrade materials, topped up
             Give(game, 2007, 100);
             smith.ShowUpgradeCosts("upgradeProperty");
+            Assert.True(smith.doItButton.interactable);
             smith.ConfirmAction();
         }
         Assert.False(helm.PropertyCanBeUpgraded(smith.selectedItemData));  // every property at its cap, whichever maxed first

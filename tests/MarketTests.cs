@@ -196,6 +196,28 @@ public class MarketTests
         game.NoExceptions();
     }
 
+    // The Indolence Tank: from the marketplace's third star on, its upgrade 2 adds to the bazaar's upgrade points
+    [Fact]
+    public void TheMarketplacesThirdStarAddsUpgradePoints()
+    {
+        OpenBazaar();
+        int points = GM.player.bazaar.CalculateAvailableUpgradePoints(GM, bazaar.bazaarFeature);
+        Building marketplace = GM.player.GetBuilding(51);
+        GM.player.GainResource(ResourceType.mullets, 6000, GM);
+        for (int star = 2; star <= 3; star++)
+        {
+            Assert.Equal(points, GM.player.bazaar.CalculateAvailableUpgradePoints(GM, bazaar.bazaarFeature));
+            GM.fortress.GetBuildingSlot(marketplace).PressManageButton();
+            GM.fortress.UpdateUpgradeCosts(4);  // the renovation
+            GM.fortress.ConstructButtonPressed();
+            game.Wait(2500);
+            ClosePlots();
+        }
+        Assert.Equal(3, marketplace.GetBuildingUpgrade(5).level);
+        Assert.Equal(points + 1, GM.player.bazaar.CalculateAvailableUpgradePoints(GM, bazaar.bazaarFeature));
+        game.NoExceptions();
+    }
+
     [Fact]
     public void DragonMulletStore()
     {

@@ -346,6 +346,7 @@ public class MapSelectionManager : MonoBehaviour
         mapSelectionWindowOpen = true;
         DisplayMapNodePage();
         UpdateHeroBoxes();
+        SetMapAccessButtons();
         if (GM.player.GetBuilding(15).level > 0) {
             newPortalsButton.gameObject.SetActive(true);
         } else {

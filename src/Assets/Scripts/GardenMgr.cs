@@ -772,7 +772,6 @@ public class GardenMgr : MonoBehaviour
                 currentActivityDurationText.text = "";
                 break;
             case GardenPlotFunction.grow:
-                selectedPlantData = PlantData.GetPlantData(selectedPlot.currentlyGrowing);
                 double harvestSize = selectedPlot.GetCurrentHarvestAmount(GM, selectedPlantData);
                 double harvestPerHour = harvestSize / (selectedPlot.duration / 3600f);
                 currentHarvestQtyText.text = harvestSize.ToString("n0");

@@ -121,6 +121,7 @@ public class Cartographer : MonoBehaviour
                 .calcMultValue;
         }
         
+        oddsBeforeWorkerHeroBonus = 1f - (1f - baseOdds) / ((float) buildingUpgradeBonus * cheevMult);
         odds = 1f - baseOdds;
         if (odds > 0)
             odds /= (float) buildingUpgradeBonus * cheevMult * (float) heroBonus * workerBonus;

@@ -93,6 +93,8 @@ public class GardenPlotBox : MonoBehaviour
         {
             case true: //finished
             SetNewPlotActivity();
+            if (GM.gardenMgr.managePlotPanelOpen && GM.gardenMgr.selectedPlot == gardenPlot)
+            { GM.gardenMgr.ShowManagePlotPanel(gardenPlot); } //the open panel shows the plot growing (and its plant data)
             break;
         }
 

@@ -101,7 +101,7 @@ public class InfinityMap : Map
 		return 1d + ((data.powerIncreasePerMinute + (currentWave * 0.006d)) * timeSpentMaterializing); //boost enemies over time, so you can't sit there forever
 	}
 	
-	public void SetNextWaveBossOrMiniboss(MapData data)
+	public override void SetNextWaveBossOrMiniboss(MapData data)
 	{
 		if(currentWave % 2 == 0) //boss
 		{

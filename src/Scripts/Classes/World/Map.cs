@@ -257,7 +257,7 @@ public class Map {
         currentWaveEffortLeft = currentWaveEffort;
     }
 
-    public void SetNextWaveBossOrMiniboss(MapData data) {
+    public virtual void SetNextWaveBossOrMiniboss(MapData data) {
         if (currentWave < data.waves || data.mapType == MapType.overworld) {
             currentWaveBossOrMinibossID = data.GetRandomMinibossID();
         } else {
