@@ -93,7 +93,7 @@ public class AlchemyTests
 
         alchemy.SelectVat(0);
         alchemy.SelectThisRes(0);
-        alchemy.ChangeAmountToLoadButton(99);  // the 50 wood left
+        alchemy.ChangeAmountToLoadButton(99);  // all the wood left
         alchemy.LoadVat();
         alchemy.RemoveResFromVat(0);
         Assert.Null(vat.contents);

@@ -20,6 +20,7 @@ public class Game
         this.dataPath = dataPath ?? Directory.CreateTempSubdirectory("program-test").FullName;
         Environment.SetEnvironmentVariable("PROGRAM_DATA", this.dataPath);
         PlayerLoop.Reset();
+        UnityEngine.Random.InitState(2);  // the same rolls every run
         string clock = TimeServer.Start();
         GM = MainScene.Load(gm => gm.timeServerUrl = clock);
         Frames(1);
