@@ -147,7 +147,7 @@ public class WorldTests
     {
         Game game = StrongGame();
         GameManager GM = game.GM;
-        GM.player.GetFeature(Feature.infinityPortals).Unlock(GM, false);  // as overworld 1's last wave does (plot 54)
+        GM.player.GetFeature(Feature.infinityPortals).Unlock(GM, false);  // as overworld 3's last wave does (plot 54)
         GM.player.GainResource(ResourceType.mapFragments, 500, GM);
         GM.mapSelectionMgr.LoadMapSelectionWindow();
         Assert.True(GM.mapSelectionMgr.infinityButton.gameObject.activeSelf);
