@@ -445,7 +445,7 @@ public class Hero : Character
             int timesToCast = (int)Math.Floor(bonus);
             for (int i = 0; i < timesToCast; i++)
             {
-              this.queuedBattleItemID = GM.combat.GetItemToUse().id;
+              this.queuedBattleItemID = GM.combat.GetItemToUse()?.id ?? 0;
               if (this.queuedBattleItemID > 0)
                 GM.combat.useItem.UseItemInBattle(this);
               else break;

@@ -199,7 +199,7 @@ public class ExpeditionTests
         Assert.Equal(1, Team(0).completedExpeds);
         Assert.True(Amount(ResourceType.mapFragments) >= expedition.expeditionResourceRewards.Single().amount);
         Assert.True(EM.rewardsPanel.activeSelf);
-        Assert.EndsWith(" Map Fragments\n", EM.rewardsListText.text);
+        Assert.EndsWith(" Map Fragments\n1 Soul Fragments", EM.rewardsListText.text);
         Assert.Contains("map fragments", EM.completedExpeditionNotes.Single());
         Assert.Equal(EM.completedExpeditionNotes.Single(), EM.rewardsNoteText.text);
         Assert.True(Slot(0).undertakeExpedsButton.activeSelf);
@@ -216,9 +216,9 @@ public class ExpeditionTests
         failing.baseSuccessChance = 1e-30f;
         failing.distanceRemaining = 0.001;
         Play(2);
-        EM.ClaimExpedition(0);
+        Slot(0).CompleteExpedition();
         Assert.Equal(1, Team(0).failedExpeds);
-        Assert.Equal("Nothing!", EM.rewardsListText.text);
+        Assert.Equal("1 Soul Fragments", EM.rewardsListText.text);
 
         // The same roll for a team without and a team with the rewards upgrade (ExpeditionTeam.GetRewardsBonus)
         Team(1).upgradeLevels[3] = 3;
@@ -232,11 +232,12 @@ public class ExpeditionTests
         for (int team = 0; team < 2; team++)
         {
             UnityEngine.Random.InitState(16);
-            EM.ClaimExpedition(team);
+            Slot(team).CompleteExpedition();
         }
         double bonus = Team(1).GetRewardsBonus(GM) / Team(0).GetRewardsBonus(GM);
         Assert.Equal(1.05 + 0.0475 + 0.045125, bonus, 6);
         Assert.Equal(same[0].expeditionResourceRewards[0].amount * bonus, same[1].expeditionResourceRewards[0].amount, 6);
+        Assert.Contains(same[1].expeditionResourceRewards[0].amount.ToString("n0") + " map fragments", EM.completedExpeditionNotes.Last());
         game.NoExceptions();
     }
 

@@ -35,8 +35,6 @@ public class AlchemyVat
         { woodEquivPerSecond *= 5; }
 
         double amountConverted = duration * woodEquivPerSecond / exchToBase;
-        if (amountConverted >= contents.amount * 0.999999)
-        { amountConverted = contents.amount; }
 
         double amountCreated = amountConverted * exchRate;
         contents.amount -= amountConverted;
@@ -49,10 +47,8 @@ public class AlchemyVat
 
         if (contents.amount <= 0)
         {
-            Resource made = new Resource(conversionTarget, amountCreated);
             CheckForEmptyVat();
             GM.alchemyManager.InititializeAlchemizers();
-            GM.PopUpBox("An alchemizer finished converting into " + made.DisplayName() + "!", 2, GM.marketplaceGroup, 1.5f, "Icons/UI/marketplace/alchemizer");
         }
     }
 

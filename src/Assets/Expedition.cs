@@ -21,6 +21,7 @@ public class Expedition
 
 	public List<Resource> expeditionResourceRewards = new List<Resource>();
 	public List<Item> expeditionItemRewards = new List<Item>();
+	[NonSerialized] double rewardsBonus;
 
 	public Expedition (ExpedType type, int featureLevel, GameManager GM)
 	{
@@ -293,6 +294,7 @@ public class Expedition
 		if (expeditionResourceRewards == null)
 			expeditionResourceRewards = new List<Resource>();
 		
+		resource.amount *= rewardsBonus;
 		bool doNotAdd = false;
 		foreach (Resource res in expeditionResourceRewards)
 		{
@@ -418,6 +420,7 @@ public class Expedition
 		{
 			//Task succeeded
 			team.completedExpeds += 1;
+			rewardsBonus = team.GetRewardsBonus(GM);
 
 			int rewardMult = 1;
 
@@ -674,7 +677,7 @@ public class Expedition
 					random = Math.Sqrt((double)DetermineRarityCostMult()) * GetMulletCost() * levReward * rand * random2;
 					Resource spoils = new Resource(ResourceType.mullets, random);
 					AddExpeditionResourceReward(spoils);
-					str = str + "You found a huge stash of " + random.ToString("n0") + " mullets in that stump.  " + RandomGenerators.GetExclamation();
+					str = str + "You found a huge stash of " + spoils.amount.ToString("n0") + " mullets in that stump.  " + RandomGenerators.GetExclamation();
 					break;
 
 				case ExpedType.tomb:
@@ -845,7 +848,6 @@ public class Expedition
 			
 			foreach (Resource resource in expeditionResourceRewards)
 			{
-				resource.amount *= team.GetRewardsBonus(GM);
 				GM.player.GainResource(resource, GM);
 			}
 

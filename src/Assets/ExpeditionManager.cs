@@ -128,7 +128,7 @@ public class ExpeditionManager : MonoBehaviour
 
     private void Update()
     {
-        if (!GM.gameIsRunning || expedFeature == null || !expedFeature.unlocked)
+        if (!GM.gameIsRunning || !expedFeature.unlocked)
         {
             return;
         }
@@ -311,17 +311,6 @@ public class ExpeditionManager : MonoBehaviour
         return total;
     }
 
-    //Button: picks the team the offers are shown for (a team slot's buttons do this too)
-    public void SelectTeam(int teamSlot)
-    {
-        selectedTeam = GM.player.expeditionTeams[teamSlot];
-        selectedSlot = GetSlotForTeam(selectedTeam);
-        if (availablePanelOpen)
-        {
-            ShowAvailableExpeditions(selectedTeam);
-        }
-    }
-
     public void ShowExpeditionTeamDetails(ExpeditionTeam team)
     {
         selectedTeam = team;
@@ -470,18 +459,8 @@ public class ExpeditionManager : MonoBehaviour
         }
     }
 
-    //Button: same as clicking the offer's slot
-    public void SelectAvailableExpedition(int index)
-    {
-        ShowExpeditionDetails(GM.player.availableExpeditions[index]);
-    }
-
     public void ShowExpeditionDetails(Expedition expedition)
     {
-        if (expedition == null)
-        {
-            return;
-        }
         selectedExpedition = expedition;
         bool offered = GM.player.availableExpeditions.Contains(expedition);
         bool teamReady = selectedTeam != null && selectedTeam.unlocked && selectedTeam.expedition == null;
@@ -551,10 +530,6 @@ public class ExpeditionManager : MonoBehaviour
     //Button: details panel - the selected team sets out on the selected offer
     public void UndertakeExpedition()
     {
-        if (!GM.player.availableExpeditions.Contains(selectedExpedition) || selectedTeam == null || !selectedTeam.unlocked)
-        {
-            return;
-        }
         if (selectedTeam.expedition != null)
         {
             GM.PopUpBox("That team is already on an expedition!  " + RandomGenerators.GetRejection(), 3, GM.expeditionGroup, 2f, "Icons/UI/exclamation");
@@ -593,10 +568,7 @@ public class ExpeditionManager : MonoBehaviour
     //Button: details panel - the offer is replaced by a new random one, using up one rejection
     public void RejectExpedition()
     {
-        if (GM.player.expedRejections <= 0 || !GM.player.availableExpeditions.Remove(selectedExpedition))
-        {
-            return;
-        }
+        GM.player.availableExpeditions.Remove(selectedExpedition);
         GM.player.expedRejections--;
         GenerateNewAvailableExpedition();
         CloseExpeditionDetailsPanel();
@@ -619,16 +591,6 @@ public class ExpeditionManager : MonoBehaviour
     #endregion
 
     #region Claim and abandon
-    //Button: the claim button of a team's slot does this (ExpeditionSlot.CompleteExpedition)
-    public void ClaimExpedition(int teamSlot)
-    {
-        ExpeditionTeam team = GM.player.expeditionTeams[teamSlot];
-        if (team.unlocked && team.expedition != null && team.expedition.distanceRemaining <= 0)
-        {
-            GetSlotForTeam(team).CompleteExpedition();
-        }
-    }
-
     public void ShowExpeditionRewards(Expedition expedition, int soulFrags)
     {
         CustomFunctions.ShowObject(rewardsPanel, 0.5f);
@@ -644,10 +606,7 @@ public class ExpeditionManager : MonoBehaviour
         {
             rewardsListText.text += item.quantity.ToString("n0") + " " + GM.inventoryScript.GetItemData(item.id).name + "\n";
         }
-        if (rewardsListText.text == "")
-        {
-            rewardsListText.text = "Nothing!";
-        }
+        rewardsListText.text += soulFrags.ToString("n0") + " Soul Fragments";
 
         foreach (ExpeditionSlot slot in teamSlots)
         {
@@ -691,10 +650,6 @@ public class ExpeditionManager : MonoBehaviour
     //ExpeditionTeam applies the global expedCost, expedMaxDistance and expedRewards modifiers itself; these are the feature-wide parts
     public void UpdateGlobalExpeditionBonuses()
     {
-        if (expedParty == null)
-        {
-            expedParty = GM.heroManager.GetParty(Activities.expedition);
-        }
         double partyMod = expedParty.CalculatePartyEffect();
         double talentMod = GM.player.TalentBonusRollUp(expedParty.heroes, 59, 1);
         talentMod += GM.player.TalentBonusRollUp(GM.player.heroes, 59, 0) - 1d;

@@ -19,8 +19,6 @@ public class Brewer
     public void Brew(double amount)
     {
         brewedQty += amount;
-        if (brewedQty > totalToBrew)
-        { brewedQty = totalToBrew; }
     }
 
     public void ResetAfterColleciton()

@@ -47,10 +47,7 @@ public class ImageAnimation : MonoBehaviour
             }
             index = 0;
         }
-        if (image != null)
-        {
-            image.sprite = frames[index];
-        }
+        image.sprite = frames[index];
         index++;
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class Apothecary
 {
-    public Resource apothecaryCredits = new Resource(ResourceType.marketplaceCredits); //Old home of the credits (before 1.2.5a), now kept in the player's marketplace credits
+    public Resource apothecaryCredits = new Resource(ResourceType.marketplaceCredits); //Apothecary credits
     public float stockResetTimer = 42000;
     public List<ItemStock> itemStock = new List<ItemStock>(); //Consumables for sale
     public List<ItemStock> storage = new List<ItemStock>(); //Consumables the player keeps here
@@ -119,7 +119,7 @@ public class Apothecary
         ItemStock stored = FindItemInStorage(itemID);
         if (stored != null)
         {
-            return Math.Max(0, maxStack - stored.quantity);
+            return maxStack - stored.quantity;
         }
         if (storage.Count < Convert.ToInt32(GetUpgradeValue(4)))
         {

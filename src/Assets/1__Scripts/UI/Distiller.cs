@@ -21,11 +21,6 @@ public class Distiller
     {
         sourceItemQty -= qtyToDistill;
         targetItemQty += convertedAmount;
-        if (sourceItemQty <= 1e-9)
-        { //Done: the slot tests for exactly 0, and the output is collected as whole units, so drop float drift
-            sourceItemQty = 0;
-            targetItemQty = Math.Round(targetItemQty, 6);
-        }
     }
 
     public void ResetAfterColleciton()

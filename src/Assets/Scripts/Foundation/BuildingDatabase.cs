@@ -9,6 +9,9 @@ using UnityEngine;
 // (L >= 2) is the price and the increase for reaching level L. Costs are in two resources, the second at half the amount.
 public partial class BuildingDatabase : MonoBehaviour
 {
+    public BuildingDatabase() {
+    }
+
     private BuildingData building;
     private ResourceType costA, costB;
     private double baseCost;
