@@ -324,17 +324,19 @@ public class AlchemyTests
         alchemy.ChangeAmountToLoadButton(99);
         alchemy.LoadVat();
         alchemy.ChooseResourceTarget(0);
-        alchemy.SelectThisRes(0);  // into wood: 100 ore are 500 wood-equivalents, a fifth of the cost
+        alchemy.SelectThisRes(2);  // into gems, upward: the full price of the load, as shown
+        double upward = double.Parse(alchemy.selectedConvertCostText.text, System.Globalization.NumberStyles.Number);
+        alchemy.SelectThisRes(0);  // into wood
         AlchemyVat vat = GM.player.alchemist.alchemyVats[0];
         Assert.False(alchemy.confirmConvertButton.interactable);
         alchemy.StartConversion();
         Assert.False(vat.converting);
-        Give(ResourceType.mullets, 100 * alchemy.currentExchangeCost + 1);
+        Give(ResourceType.mullets, upward / 5);
         alchemy.SelectThisRes(0);
         Assert.True(alchemy.confirmConvertButton.interactable);
         alchemy.StartConversion();
         Assert.True(vat.converting);
-        Assert.Equal(mullets + 1, Amount(ResourceType.mullets), 6);
+        Assert.Equal(mullets, Amount(ResourceType.mullets), 6);
         game.NoExceptions();
     }
 

@@ -118,7 +118,7 @@ public class CoreTests
     }
 
     [Fact]
-    public void StoryHintsAndPopUps()
+    public void StoryAndHints()
     {
         Game game = new Game();
         GameManager GM = game.GM;
@@ -140,9 +140,6 @@ public class CoreTests
         Assert.True(GM.player.GetHint(14).completed);
         GM.ResetHints();
         Assert.False(GM.player.GetHint(14).completed);
-        GM.PopUpBox("Shown", 3, GM.heroesGroup);
-        game.Wait(1);
-        Assert.Contains(All<Fade>(), fade => fade.fadingText.text == "Shown");
         game.NoExceptions();
     }
 

@@ -214,14 +214,17 @@ public class ExpeditionTests
         Play(0);
         Expedition failing = Undertake();
         failing.baseSuccessChance = 1e-30f;
+        failing.distance = 500; // 5000 feature XP even on a failure: feature level 3, three points for every team
         failing.distanceRemaining = 0.001;
         Play(2);
-        EM.ClaimExpedition(0);
+        Slot(0).CompleteExpedition();
         Assert.Equal(1, Team(0).failedExpeds);
         Assert.Equal("Nothing!", EM.rewardsListText.text);
 
         // The same roll for a team without and a team with the rewards upgrade (ExpeditionTeam.GetRewardsBonus)
-        Team(1).upgradeLevels[3] = 3;
+        Slot(1).ShowTeamDetails();
+        for (int i = 0; i < 3; i++)
+            EM.UpgradeTeam(3);
         Expedition[] same = { Undertake(0, 0), Undertake(0, 1) };
         foreach (Expedition expedition in same)
         {
@@ -232,7 +235,7 @@ public class ExpeditionTests
         for (int team = 0; team < 2; team++)
         {
             UnityEngine.Random.InitState(16);
-            EM.ClaimExpedition(team);
+            Slot(team).CompleteExpedition();
         }
         double bonus = Team(1).GetRewardsBonus(GM) / Team(0).GetRewardsBonus(GM);
         Assert.Equal(1.05 + 0.0475 + 0.045125, bonus, 6);

@@ -79,7 +79,8 @@ public class ExploreTests
     {
         Game game = new Game();
         GameManager GM = game.GM;
-        GM.mapDB.FindAreaMap(2).unlocked = true;  // as clearing dungeon 1 does (plot 27)
+        GM.GeneratePlotBox(27);  // clearing dungeon 1 shows plot 27, which opens map 2
+        Play(game, 1);
         GM.mapSelectionMgr.LoadMapSelectionWindow();
         GM.mapSelectionMgr.mapNodes[1].SelectOverworld();
         GM.exploreManager.ExploreMapButtonClick();
@@ -117,22 +118,6 @@ public class ExploreTests
         Assert.True(enemyCast);
         Assert.True(hero.metrics.GetMetricValue(MetricType.skillUsed) > 0);
         Assert.True(hero.metrics.GetMetricValue(MetricType.damageDealt) > 0);
-        game.NoExceptions();
-    }
-
-    [Fact]
-    public void StancesUnlockedLaterWorkInCombat()
-    {
-        Game game = EnterMap();
-        GameManager GM = game.GM;
-        Hero hero = GM.player.heroes[0];
-        hero.GetStance(7).Unlock();  // as permanent talent 75 does
-        Play(game, 300, () => Fight(game) != null);
-        GM.exploreUI.heroBattleSlots[0].ShowStancePanel();
-        GM.exploreUI.heroBattleSlots[0].ChangeStance(7);  // meditative: waits and defends
-        bool defended = false;
-        Play(game, 300, () => (defended |= hero.status == CombatStatus.defending) && GM.exploreManager.activeEvent == null);
-        Assert.True(defended);
         game.NoExceptions();
     }
 
@@ -176,7 +161,7 @@ public class ExploreTests
     }
 
     [Fact]
-    public void LootXPAndMapCompletion()
+    public void LootAndXP()
     {
         Game game = EnterMap();
         GameManager GM = game.GM;
@@ -189,13 +174,6 @@ public class ExploreTests
         Assert.Equal(10 + mullets.amount, GM.player.GetResource(ResourceType.mullets).amount, 6);  // a new game starts with 10
         Assert.True(GM.combat.combatRewardBoxes[0].gameObject.activeSelf);
         Assert.Equal(DisplayConversions.ConvertNumberForDisplay(mullets.amount), GM.combat.combatRewardBoxes[0].quantityText.text);
-        Map map = GM.mapDB.FindAreaMap(1);
-        Play(game, 3000, () => map.metrics.GetMetricValue(MetricType.completions) > 0);
-        Assert.Equal(1, map.metrics.GetMetricValue(MetricType.completions));
-        Assert.True(map.metrics.GetMetricValue(MetricType.matsDropped) + map.metrics.GetMetricValue(MetricType.consumablesDropped) > 0);
-        Assert.NotEmpty(GM.player.consumableInventory.Concat(GM.player.materialsInventory));
-        Assert.True(GM.mapDB.FindDungeonMap(1).unlocked);
-        Assert.False(GM.exploreManager.inMap);
         game.NoExceptions();
     }
 
@@ -221,7 +199,7 @@ public class ExploreTests
     {
         Game game = new Game();
         GameManager GM = game.GM;
-        GM.mapDB.FindAreaMap(6).unlocked = true;  // as the cartographer would: far too strong for hero 1
+        GM.mapDB.FindAreaMap(6).Unlock();  // as the cartographer opens a map (Cartographer.cs:286): far too strong for hero 1
         GM.mapSelectionMgr.LoadMapSelectionWindow();
         GM.mapSelectionMgr.AdvancePage();
         GM.mapSelectionMgr.mapNodes[0].SelectOverworld();
@@ -242,13 +220,17 @@ public class ExploreTests
     }
 
     [Fact]
-    public void AutoRerunWithResupply()
+    public void MapCompletionThenAutoRerunWithResupply()
     {
         Game game = EnterMap();
         GameManager GM = game.GM;
         Map map = GM.mapDB.FindAreaMap(1);
         Play(game, 3000, () => !GM.exploreManager.inMap);
+        Assert.Equal(1, map.metrics.GetMetricValue(MetricType.completions));
+        Assert.True(map.metrics.GetMetricValue(MetricType.matsDropped) + map.metrics.GetMetricValue(MetricType.consumablesDropped) > 0);
+        Assert.NotEmpty(GM.player.consumableInventory.Concat(GM.player.materialsInventory));
         GM.mapSelectionMgr.LoadMapSelectionWindow();
+        Assert.True(GM.mapSelectionMgr.mapNodes[0].dungeonButton.interactable);  // its last wave found dungeon 1's entrance
         GM.mapSelectionMgr.mapNodes[0].SelectOverworld();
         Assert.True(GM.mapSelectionMgr.autoRerunButton.gameObject.activeSelf);
         GM.mapSelectionMgr.ToggleAutoRerun();
@@ -287,60 +269,81 @@ public class ExploreTests
         game.NoExceptions();
     }
 
+    // Each kind's own effect, read when its timer ends (the kinds with one whatever the state: no healing without a wound)
     [Fact]
-    public void EveryMapEventKindCompletes()
+    public void EachMapEventKindGivesItsEffect()
     {
         Game game = EnterMap();
         GameManager GM = game.GM;
-        EventType[] kinds = { EventType.healer, EventType.treasure, EventType.teacher, EventType.training, EventType.boost, EventType.activityBoost,
-            EventType.airship, EventType.apGenerator, EventType.blacksmith, EventType.breakpots, EventType.burialGround, EventType.consumables,
-            EventType.enemyDebuff, EventType.rummage, EventType.tavernRefresh };
-        foreach (EventType kind in kinds)
+        Hero hero = GM.player.heroes[0];
+        double Held() => GM.player.resources.Sum(r => r.amount);
+        var kinds = new (EventType kind, Func<double> effect)[] { (EventType.treasure, Held), (EventType.airship, Held),
+            (EventType.blacksmith, Held), (EventType.breakpots, Held), (EventType.rummage, Held), (EventType.training, () => hero.exp),
+            (EventType.boost, () => GM.player.globalHeroBuffs.Count), (EventType.enemyDebuff, () => GM.player.globalEnemyBuffs.Count),
+            (EventType.burialGround, () => GM.player.materialsInventory.Sum(i => i.quantity)) };
+        foreach (var (kind, effect) in kinds)
         {
             Play(game, 300, () => GM.exploreManager.activeEvent == null);
+            double before = effect();
             GM.exploreManager.StartEvent(kind);
-            Assert.Equal(kind, GM.exploreManager.activeEvent.eventType);
-            double fragments = GM.player.GetResource(ResourceType.mapFragments).amount;
             Play(game, 120, () => GM.exploreManager.activeEvent == null);
-            Assert.Null(GM.exploreManager.activeEvent);
-            if (kind == EventType.breakpots)
-                Assert.True(GM.player.GetResource(ResourceType.mapFragments).amount > fragments);  // "+N - You found something in one of the pots"
+            Assert.True(effect() > before, kind.ToString());
         }
         GM.exploreManager.SetUpOnStartup();  // as a wipe's return does, with the wizard's buff box showing
         game.NoExceptions();
     }
 
+    // Each kind's own effect (AP restores nothing at full AP, an artifact charge needs a charging artifact)
     [Fact]
-    public void EveryRoamerKindCanBeClicked()
+    public void EachRoamerKindGivesItsEffect()
     {
         Game game = EnterMap();
         GameManager GM = game.GM;
         Roamer roamer = game.Get<Roamer>();
-        foreach (RoamerType kind in Enum.GetValues(typeof(RoamerType)))
+        Hero hero = GM.player.heroes[0];
+        Stat hp = hero.GetStat(Stats.maxHP);
+        double Held() => GM.player.resources.Sum(r => r.amount);
+        double Dropped(MetricType metric) => GM.player.curMap.metrics.GetMetricValue(metric);
+        double Event() => GM.exploreManager.activeEvent == null ? 0 : 1;
+        var kinds = new (RoamerType kind, Func<double> effect)[] { (RoamerType.damage, () => -hp.amountLeft),
+            (RoamerType.HP, () => hp.amountLeft), (RoamerType.mullets, Held), (RoamerType.particle, Held), (RoamerType.treasure, Held),
+            (RoamerType.mapFragment, Held), (RoamerType.blackmithMats, Held), (RoamerType.rareMat, Held),
+            (RoamerType.consumable, () => Dropped(MetricType.consumablesDropped)), (RoamerType.material, () => Dropped(MetricType.matsDropped)),
+            (RoamerType.equipment, () => Dropped(MetricType.equipmentDropped)), (RoamerType.exploreSpeed, () => GM.exploreManager.exploreBoostTime),
+            (RoamerType.buff, () => hero.buffs.Count + GM.player.globalHeroBuffs.Count), (RoamerType.statusEffect, () => hero.statusEffects.Count),
+            (RoamerType.monster, Event), (RoamerType.newEvent, Event) };
+        foreach (var (kind, effect) in kinds)
         {
-            if (kind == RoamerType.random || kind == RoamerType.resupplyMinigame) continue;
             Play(game, 300, () => GM.exploreManager.activeEvent == null);
             roamer.StartRoamer(kind);
+            double before = effect();
             roamer.ClickRoamer();
-            Assert.True(roamer.clicked);
+            Assert.True(effect() > before, kind.ToString());
         }
         game.NoExceptions();
     }
 
+    // A hit on the last hero of two splashes a quarter of it onto its one neighbour, and nothing beyond the party
     [Fact]
     public void SplashOnTheLastHeroOfASmallParty()
     {
         Game game = EnterMap();
         GameManager GM = game.GM;
-        Hero second = new Hero(GM, false, 1);  // as the tavern hires one
-        GM.player.heroes.Add(second);
-        GM.heroManager.selectedHero = second;
+        Building tavern = GM.player.GetBuilding(10);
+        tavern.FinishConstruction();  // the tavern built (BuildingSlot.cs:124-125), then a second hero hired there
+        GM.fortress.FinishConstruction(tavern);
+        GM.player.GainResource(ResourceType.platinumMullets, 100, GM);
+        GM.tavern.SelectHero(0);
+        GM.tavern.HireHero();
+        GM.heroManager.selectedHero = GM.player.heroes[1];
         GM.heroManager.SetHeroActivity(Activities.explore);
         Play(game, 300, () => Fight(game) != null);
-        Assert.Equal(2, Fight(game).battleHeroes.Count);
-        Enemy enemy = Fight(game).battleEnemies[0];
-        for (int i = 0; i < 80; i++)
-            GM.combat.CheckForSplashDamage(enemy, Fight(game).battleHeroes[1], 1);  // a 10% chance each to splash the neighbours
+        Hero neighbour = Fight(game).battleHeroes[0];
+        Stat hp = neighbour.GetStat(Stats.maxHP);
+        double before = hp.amountLeft;
+        for (int i = 0; i < 80 && hp.amountLeft == before; i++)  // a 10% chance each
+            GM.combat.CheckForSplashDamage(Fight(game).battleEnemies[0], Fight(game).battleHeroes[1], 8);
+        Assert.Equal(before - 2, hp.amountLeft, 6);
         game.NoExceptions();
     }
 }

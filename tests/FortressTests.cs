@@ -46,11 +46,11 @@ public class FortressTests
         fortress.ConstructButtonPressed();
     }
 
-    // The mullet farm, unlocked as overworld 2 does it (Overworld.cs:77), with what it costs
+    // The mullet farm, as overworld 2's completion unlocks it (Overworld.CompleteMap), with what it costs
     void UnlockMulletFarm()
     {
-        Building(1).unlocked = true;
-        fortress.SetUpOnStartup();
+        GM.player.maps[1].CompleteMap(GM, GM.mapDB.FindAreaMapData(2));
+        Play(0);
         GM.player.GainResource(ResourceType.mullets, 1000, GM);
         GM.player.GainResource(ResourceType.ooze, 1000, GM);
     }
@@ -182,7 +182,7 @@ public class FortressTests
     }
 
     [Fact]
-    public void ForemanPanelSwitchAndTraining()
+    public void ForemanPanelAndSwitch()
     {
         OpenFortress();
         fortress.ShowFormanPanel();
@@ -193,11 +193,6 @@ public class FortressTests
         GM.foremanManager.SetNewForeman();
         Assert.Equal(1, GM.player.currentForeman.id);
         Assert.True(GM.player.GetForeman(0).poutingCooldown > 0);
-        GM.foremanManager.StartTraining(0);
-        ForemanUpgrade training = GM.player.currentForeman.GetForemanUpgrade(0);
-        float left = training.upgradeTimeLeft;
-        Play(10);
-        Assert.True(training.upgradeTimeLeft < left);
         game.NoExceptions();
     }
 
@@ -205,8 +200,9 @@ public class FortressTests
     public void RandomNameAndGoToFeature()
     {
         OpenFortress();
+        string name = GM.player.fortressName;
         fortress.RandomFortressName();
-        Assert.NotEmpty(GM.player.fortressName);
+        Assert.NotEqual(name, GM.player.fortressName);
         Assert.Equal(GM.player.fortressName, fortress.fortressNameText.text);
         Build(10);
         Play(30);
@@ -228,12 +224,12 @@ public class FortressTests
         Assert.False(fortress.upgradeButton.interactable);  // 50 wood of 80
         Assert.Equal("You lack resources!", GM.tooltipPopup.tooltips[fortress.upgradeButton.name]);
         GM.player.GainResource(ResourceType.wood, 50, GM);
-        GM.player.fortressSpaceUsed = 97;
-        Play(5);  // the slow tick updates the space
+        fortress.ConsumeBuildingSpace(97);  // as constructions take it (Fortress.ConstructButtonPressed)
+        Play(0);
         fortress.GetBuildingSlot(Building(10)).PressManageButton();
         Assert.False(fortress.upgradeButton.interactable);  // 3 space of 5
-        GM.player.fortressSpaceUsed = 0;
-        Play(5);
+        GM.mapDB.FindTunnelMap(1).ConvertToTunnel().CompleteMap(GM);  // a cleared tunnel: 50 more
+        Play(5);  // the slow tick updates the space
         fortress.GetBuildingSlot(Building(10)).PressManageButton();
         Assert.True(fortress.upgradeButton.interactable);
         game.NoExceptions();

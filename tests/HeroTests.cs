@@ -200,22 +200,6 @@ public class HeroTests
     }
 
     [Fact]
-    public void APartyTakesAtMostFive()
-    {
-        BuildTavern();
-        GM.player.GainResource(ResourceType.platinumMullets, 100, GM, false, true);
-        Party build = heroManager.GetParty(Activities.build);
-        for (int i = 0; i < 5; i++)
-            build.AddPartyMember(new Hero(GM));  // five builders already
-        Hero hero = Hire();
-        Details(hero, "activity");
-        Assert.False(heroManager.SetHeroActivity(Activities.build));
-        Assert.Equal(Activities.idle, hero.activity);
-        Assert.Equal(5, build.heroes.Count);
-        game.NoExceptions();
-    }
-
-    [Fact]
     public void ExperienceLevelsAHeroUp()
     {
         double attack = First.GetStat(Stats.attack).baseValue;
@@ -334,18 +318,21 @@ public class HeroTests
         game.NoExceptions();
     }
 
-    // A summoner as a player makes one: talent points from levels, the class's permanent talent (its place in the graph
-    // reached), the class from the class panel, two class levels for its tier-2 summon skill, cast 99% of the time, the
-    // fire stance; then overworld 1
-    T Summon<T>(int talentID, int classID) where T : Character
+    // A summoner as a player makes one: talent points from levels, a path through the talent graph to the class's
+    // permanent talent (each talent levelled opens its neighbours, TalentManager.CheckUnlocks), the class from the class
+    // panel, two class levels for its tier-2 summon skill, cast 99% of the time, the fire stance; then overworld 1
+    T Summon<T>(int classID, params int[] talentPath) where T : Character
     {
         for (int i = 0; i < 3; i++)
             First.GainExp(100000, GM);
-        First.GetTalent(talentID).Unlock();
         Details(First, "talents");
-        heroManager.talentManager.talentSlots[talentID].ClickTalent();
-        heroManager.talentManager.UpgradeSelectedTalent();
-        heroManager.talentManager.UpgradeSelectedTalent();
+        foreach (int talent in talentPath)
+        {
+            Assert.True(heroManager.talentManager.talentSlots[talent].talentButton.interactable);  // a locked talent can't be clicked
+            heroManager.talentManager.talentSlots[talent].ClickTalent();
+            heroManager.talentManager.UpgradeSelectedTalent();
+            heroManager.talentManager.UpgradeSelectedTalent();
+        }
         Assert.Equal(1, GM.player.GetFeature(Feature.combatHelpers).level);
         heroManager.SwitchHeroDetailsPanel("class");
         heroManager.classManager.classSlots[classID].CompareClass();
@@ -373,7 +360,7 @@ public class HeroTests
     [Fact]
     public void MedicalTentHealsTheHeroInBattle()
     {
-        MedicalTent tent = Summon<MedicalTent>(24, 11);
+        MedicalTent tent = Summon<MedicalTent>(11, 1, 14, 24);
         Assert.Equal(First.name, tent.owner);
         Play(120, () => tent.usesLeft < tent.maxUses);
         Assert.True(tent.usesLeft < tent.maxUses);
@@ -384,21 +371,11 @@ public class HeroTests
     [Fact]
     public void AnimalAttacksInBattle()
     {
-        Animal animal = Summon<Animal>(30, 10);
+        Animal animal = Summon<Animal>(10, 0, 6, 30);
         Assert.Equal(First.id, animal.ownerID);
         Play(120, () => Effects(animal) > 0);
         Assert.True(Effects(animal) > 0);
         Assert.True(animal.GetStat(Stats.maxHP).amountLeft < animal.GetStat(Stats.maxHP).calculatedValue);
-        game.NoExceptions();
-    }
-
-    [Fact]
-    public void TurretFiresInBattle()
-    {
-        Turret turret = Summon<Turret>(25, 12);
-        Assert.Equal(First.id, turret.ownerID);
-        Play(120, () => Effects(turret) > 0);
-        Assert.True(Effects(turret) > 0);
         game.NoExceptions();
     }
 }

@@ -198,8 +198,11 @@ public class InventoryTests
         Give(game, 8);
         Assert.Single(GM.player.inventory);
         Assert.Equal(xp + 20, smith.blacksmithFeature.XP);  // the cap's own level: 1 * 20
-        // by rarity (purchase 71): crappy and below
-        GM.player.GetPurchase(71).purchased = 1;
+        // by rarity (purchase 71, bought in the Dragon Mullet store): crappy and below
+        GM.player.GainResource(ResourceType.dragonMullets, 5, GM);
+        GM.purchaseManager.ShowDragonMulletStore();
+        GM.purchaseManager.purchaseBoxes.First(b => b.purchaseData.id == 71).OneTimePurchase();
+        GM.purchaseManager.ConfirmPurchaseButtonPressed();
         smith.ClickAutoRaritySalvageButton();
         Assert.Equal(0, GM.player.blacksmithRarityAutoSalvage);
         GM.inventoryScript.AddItem(new Item(6, GM, GM.inventoryScript, 1, 1f, 1), false, Feature.explore);  // preset 1: crappy

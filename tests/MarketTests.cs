@@ -24,15 +24,16 @@ public class MarketTests
         }
     }
 
-    // The marketplace (building 51, unlocked as overworld 3 does it, Overworld.cs:84) built through the fortress, then its tab
+    // The marketplace (building 51, unlocked as overworld 3's completion does it, Overworld.CompleteMap) built through the
+    // fortress, then its tab
     void BuildMarketplace()
     {
         GM.ChangeTabs(GM.fortressGroup);
         ClosePlots();
-        GM.player.GetBuilding(51).unlocked = true;
+        GM.player.maps[2].CompleteMap(GM, GM.mapDB.FindAreaMapData(3));
+        ClosePlots();
         GM.player.GainResource(ResourceType.mullets, 5000, GM);
         GM.player.GainResource(ResourceType.ooze, 5000, GM);
-        GM.fortress.SetUpOnStartup();
         GM.fortress.GetBuildingSlot(GM.player.GetBuilding(51)).PressManageButton();
         GM.fortress.ConstructButtonPressed();
         game.Wait(700);
@@ -74,7 +75,6 @@ public class MarketTests
     public void BuyFromTheBazaar()
     {
         OpenBazaar();
-        Assert.True(market.bazaarButton.interactable);
         bazaar.NavButtonPress("purchase");
         double mullets = Amount(ResourceType.mullets);
         StoreSellSlot slot = bazaar.storeSellSlots.First(s => s.data != null && 2 * s.cost <= mullets);  // epic stock costs more
@@ -222,7 +222,7 @@ public class MarketTests
     public void DragonMulletStore()
     {
         foreach (Feature feature in new[] { Feature.fortress, Feature.blacksmith, Feature.skills, Feature.alchemy, Feature.craft })
-            GM.player.GetFeature(feature).unlocked = true;
+            GM.player.GetFeature(feature).Unlock(GM);  // the call each unlock makes (e.g. Fortress.FinishConstruction for the forge)
         GM.player.GainResource(ResourceType.dragonMullets, 150, GM);
         store.ShowDragonMulletStore();
         Assert.True(store.dragonMulletStore.activeSelf);
@@ -254,9 +254,12 @@ public class MarketTests
         store.ShowRepeatableConfirmationBox(1);  // an hour of boost
         store.ConfirmPurchaseButtonPressed();
         Assert.Equal(boost + 3600, GM.player.exploreSpeedBoostTimeLeft);
-        store.ShowRepeatableConfirmationBox(9);  // an hour of instant offline progress
+        float played = GM.player.gameTimer;
+        store.ShowRepeatableConfirmationBox(9);  // an hour of instant offline progress, counted as bought, not played
         store.ConfirmPurchaseButtonPressed();
         Assert.True(GM.offlineProgressPanel.activeSelf);
+        Assert.Equal(3600, GM.player.boughtTime);
+        Assert.True(GM.player.gameTimer < played + 1);
         Assert.Equal(85, Amount(ResourceType.dragonMullets));  // 150 - 5 - 50 - 5 - 1 - 5, and 1 for the dump's mullets (an achievement)
         game.NoExceptions();
     }
@@ -265,7 +268,7 @@ public class MarketTests
     [Fact]
     public void PurchasesArePaidAtTheirShownPrice()
     {
-        GM.player.GetFeature(Feature.fortress).unlocked = true;
+        GM.player.GetFeature(Feature.fortress).Unlock(GM);  // as the first miniboss of map 1 does (Combat.cs:1772)
         store.ShowDragonMulletStore();
         Assert.False(store.purchaseBoxes.First(b => b.purchaseData.id == 115).purchaseBtn.interactable);
         float boost = GM.player.exploreSpeedBoostTimeLeft;

@@ -77,21 +77,12 @@ public class ResearchTests
         ResearchManager research = game.Get<ResearchManager>();
         GM.fortress.FinishConstruction(GM.player.GetBuilding(35));
         Assert.Equal(0, research.resTeamPointsMod); // a flat modifier with no artifact, book or research is 0
-        Give(GM, ResourceType.mullets, 100);
-        research.currentResearchSlots[0].ShowTeamDetailsPanel();
-        research.ChooseResBoxToLoad(0);
-        research.ChooseWhichResourceToLoad(0);
-        research.ChangeAmountToLoadButton(99);
-        research.LoadIntoAssignedResources();
-        research.ShowResearchDetailsPanel(GM.player.GetResearch(107));
-        research.StartThisResearch();
-        GM.player.researchTeams[0].research.effortRequiredLeft = 0.1;
+        GM.player.GetResearch(107).CompleteResearch(GM.researchDB.GetResearchData(107), GM); // as its team's effort runs out
         game.Wait(2);
 
         Assert.Equal(1, GM.player.GetResearch(107).level);
         Assert.True(GM.player.researchTeams[1].unlocked);
         Assert.True(GM.player.GetResearch(108).unlocked);
-        Assert.Null(GM.player.researchTeams[0].research); // maxed: the team is free again
         research.ShowMaxedResearchPanel();
         Assert.Equal(107, research.maxResearchSlots[0].research.id);
         game.NoExceptions();

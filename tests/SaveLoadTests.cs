@@ -175,18 +175,4 @@ public class SaveLoadTests
         Assert.True(next.GM.gameIsRunning);
         next.NoExceptions();
     }
-
-    [Fact]
-    public void BoughtOfflineTimeCountsAsBoughtNotPlayed()
-    {
-        Game game = new Game();
-        float played = game.GM.player.gameTimer;
-        game.GM.InstantOfflineProgress(3600);  // what the Dragon Mullet store's item 9 does (PurchaseManager.cs:230)
-        Assert.True(game.GM.offlineProgressPanel.activeSelf);
-        Assert.Equal(3600, game.GM.player.boughtTime);
-        Assert.True(game.GM.player.gameTimer < played + 1);
-        game.GM.CloseOfflineProgress();
-        game.Wait(5);
-        game.NoExceptions();
-    }
 }

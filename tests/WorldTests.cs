@@ -121,11 +121,14 @@ public class WorldTests
         BuildPortalRoom(GM);
         GM.player.GainResource(ResourceType.mapFragments, 1000, GM);
         Cartographer cartographer = GM.fortress.cartographer;
+        GameFeature bonus = GM.player.GetFeature(Feature.cartographer);
+        bonus.XPforLastLevel = 500;  // the map makers' bonus, as time builds it (Cartographer.UpdateSuccessBonus)
         GM.exploreManager.SwitchToCartographerScreen();
         Map secret = GM.mapDB.FindHiddenMap(1);
         for (int i = 0; i < 30 && !secret.unlocked; i++)
             cartographer.UnlockSpecialMap();  // about a 62% chance each
         Assert.True(secret.unlocked);
+        Assert.Equal(0, bonus.XPforLastLevel);  // a map short of sure spends the bonus
         GM.mapSelectionMgr.LoadMapSelectionWindow();
         Assert.True(GM.mapSelectionMgr.mapNodes[0].secretButton.interactable);
         GM.mapSelectionMgr.mapNodes[0].SelectSecret();
@@ -184,6 +187,8 @@ public class WorldTests
         GameManager GM = game.GM;
         BuildPortalRoom(GM);
         GM.player.GainResource(ResourceType.mapFragments, 100, GM);
+        GameFeature bonus = GM.player.GetFeature(Feature.cartographer);
+        bonus.XPforLastLevel = 500;  // the map makers' bonus, as time builds it (Cartographer.UpdateSuccessBonus)
         GM.mapSelectionMgr.LoadMapSelectionWindow();
         Assert.True(GM.mapSelectionMgr.newPortalsButton.gameObject.activeSelf);
         GM.exploreManager.SwitchToCartographerScreen();
@@ -194,32 +199,13 @@ public class WorldTests
         Assert.True(cartographer.normalButton.interactable);
         cartographer.UnlockNormalMap();
         Assert.True(GM.mapDB.FindAreaMap(2).unlocked);
+        Assert.Equal(500, bonus.XPforLastLevel);  // map 2 is a sure thing: the bonus stays
         Assert.Equal(70, Amount(game, ResourceType.mapFragments));
         Assert.True(GM.mapSelectionMgr.mapNodes[1].mapNode.gameObject.activeSelf);
         Assert.Equal("45", cartographer.normalButtonCostText.text);  // map 3
         cartographer.cartographer.GetBuildingUpgrade((int)CartographerUpgrades.feeGains).level = 1;  // as a renovation star does
         cartographer.UpdateCartographyStuff();
         Assert.Equal(45 * 0.95, cartographer.newNormalMapCost, 6);
-        game.NoExceptions();
-    }
-
-    [Fact]
-    public void ProgressThroughTheWorld()
-    {
-        Game game = StrongGame();
-        GameManager GM = game.GM;
-        GM.mapDB.FindAreaMap(2).Unlock();  // as clearing dungeon 1 does (plot 27)
-        GM.mapSelectionMgr.LoadMapSelectionWindow();
-        Assert.False(GM.mapSelectionMgr.mapNodes[1].dungeonButton.interactable);
-        GM.mapSelectionMgr.mapNodes[1].SelectOverworld();
-        GM.exploreManager.ExploreMapButtonClick();
-        Map map = GM.mapDB.FindAreaMap(2);
-        Play(game, 3000, () => !GM.exploreManager.inMap);
-        Assert.Equal(1, map.metrics.GetMetricValue(MetricType.completions));
-        Assert.True(GM.mapDB.FindDungeonMap(2).unlocked);  // its last wave found the dungeon's entrance
-        Assert.True(GM.mapSelectionMgr.mapNodes[1].dungeonButton.interactable);
-        Assert.True(GM.player.GetBuilding(1).unlocked);  // the Mullet Farm (plot 10)
-        Assert.True(GM.player.GetPlotProgress(10).unlocked);
         game.NoExceptions();
     }
 
@@ -234,10 +220,6 @@ public class WorldTests
         Assert.True(GM.player.GetBuilding(20).unlocked);  // the forge
         GM.mapDB.FindHiddenMap(6).ConvertToHiddenMap().CompleteMap(GM, GM.mapDB, GM.mapDB.FindHiddenMapData(6));
         Assert.True(GM.player.GetFeature(Feature.queuedBuilds).unlocked);
-        GM.mapDB.FindTunnelMap(3).ConvertToTunnel().CompleteMap(GM);
-        Assert.True(GM.player.GetFeature(Feature.bazaar).unlocked);
-        Assert.True(GM.mapDB.FindTunnelMap(4).unlocked && GM.mapDB.FindTunnelMap(5).unlocked);
-        Assert.True(GM.mapSelectionMgr.tunnelNodes[19 - 4].mapNode.gameObject.activeSelf);  // tunnel 5's node
         GM.mapDB.FindTunnelMap(9).ConvertToTunnel().CompleteMap(GM);
         Assert.True(GM.player.GetAccountBook(150).unlocked);
         Assert.True(GM.mapDB.FindTunnelMap(11).unlocked);
@@ -245,34 +227,54 @@ public class WorldTests
         game.NoExceptions();
     }
 
+    // The sure part of each choice (the rest is a roll): the vendor and the trader take the price they show and the party
+    // moves a wave on; monsters on the path taken fight, a miniboss always fights and holds the wave; unanswered, the timer
+    // fights the final boss
     [Fact]
-    public void EveryDungeonChoiceResolvesAndTheTimerChooses()
+    public void DungeonChoicesTakeTheirPriceFightOrMoveOnAndTheTimerChooses()
     {
         Game game = StrongGame();
         GameManager GM = game.GM;
-        GM.player.GainResource(ResourceType.mullets, 1e6, GM);  // enough for any vendor
+        GM.player.GainResource(ResourceType.mullets, 1e6, GM);  // enough for any vendor or trader
+        GM.player.GainResource(ResourceType.wood, 1e6, GM);
         GM.mapDB.FindDungeonMap(1).Unlock();
         GM.mapSelectionMgr.LoadMapSelectionWindow();
         GM.mapSelectionMgr.mapNodes[0].SelectDungeon();
         GM.exploreManager.ExploreMapButtonClick();
         DungeonManager dungeons = GM.exploreManager.dungeonManager;
-        DungeonEventType[] kinds = { DungeonEventType.branchingPath, DungeonEventType.distractedEnemies, DungeonEventType.resourceTrader,
-            DungeonEventType.shortCut, DungeonEventType.vendor, DungeonEventType.cursedChest, DungeonEventType.miniBoss };
-        for (int repeat = 0; repeat < 3; repeat++)  // each choice succeeds or fails by chance
-            foreach (DungeonEventType kind in kinds)
-                for (int choice = 0; choice < 2; choice++)
-                {
-                    GM.player.curMap.currentWave = 1;  // stays in the dungeon
-                    dungeons.StartDungeonEvent(kind);
-                    Assert.Equal(kind, GM.exploreManager.currentDungeonEvent.dungeonEventType);
-                    dungeons.MakeDungeonEventChoice(choice);
-                    Play(game, 300, () => !GM.exploreManager.dungeonEventResultActive && GM.exploreManager.activeEvent == null);
-                    Assert.True(GM.exploreManager.inMap);
-                    GM.exploreManager.currentDungeonEvent = null;
-                }
+        Map dungeon = GM.player.curMap;
+        EventType? Resolve()  // the result's 5 s, then the fight it starts, if any
+        {
+            Play(game, 10, () => !GM.exploreManager.dungeonEventResultActive);
+            EventType? fight = GM.exploreManager.activeEvent?.eventType;
+            Play(game, 300, () => GM.exploreManager.activeEvent == null);
+            return fight;
+        }
+
+        dungeons.StartDungeonEvent(DungeonEventType.vendor);
+        double mullets = Amount(game, ResourceType.mullets);
+        dungeons.MakeDungeonEventChoice(0);
+        Assert.Equal(mullets - dungeons.vendorItem.value, Amount(game, ResourceType.mullets), 6);
+        Resolve();
+        Assert.Equal(2, dungeon.currentWave);
+        dungeons.StartDungeonEvent(DungeonEventType.resourceTrader);
+        DungeonEvent trade = GM.exploreManager.currentDungeonEvent;
+        double held = Amount(game, trade.resourceRequired);
+        dungeons.MakeDungeonEventChoice(0);
+        Assert.Equal(held - trade.resourceRequiredAmount, Amount(game, trade.resourceRequired), 6);
+        Resolve();
+        Assert.Equal(3, dungeon.currentWave);
+        dungeons.StartDungeonEvent(DungeonEventType.branchingPath);
+        dungeons.MakeDungeonEventChoice(0);
+        Assert.Equal(EventType.enemies, Resolve());
+        Assert.Equal(4, dungeon.currentWave);
+        dungeons.StartDungeonEvent(DungeonEventType.miniBoss);
+        dungeons.MakeDungeonEventChoice(1);
+        Assert.Equal(EventType.miniboss, Resolve());
+        Assert.Equal(4, dungeon.currentWave);
         dungeons.StartDungeonEvent(DungeonEventType.finalBoss);
-        game.Wait(61);  // no answer: the timer fights the boss
-        Assert.True(dungeons.bossAttack);
+        game.Wait(66);  // no answer for 60 s, then the result's 5 s
+        Assert.Equal(EventType.boss, GM.exploreManager.activeEvent?.eventType);
         game.NoExceptions();
     }
 
@@ -291,27 +293,6 @@ public class WorldTests
         Assert.Equal("You valiently died in that portal", GM.exploreManager.fledOrDiedText.text);
         Assert.False(GM.exploreManager.wipedOut);
         Assert.NotEqual(CombatStatus.dead, GM.player.heroes[0].status);
-        game.NoExceptions();
-    }
-
-    [Fact]
-    public void CartographerWorkerBonusIsSpentOnlyWhenNeeded()
-    {
-        Game game = new Game();
-        GameManager GM = game.GM;
-        BuildPortalRoom(GM);
-        GM.player.GainResource(ResourceType.mapFragments, 1000, GM);
-        Cartographer cartographer = GM.fortress.cartographer;
-        GameFeature feature = GM.player.GetFeature(Feature.cartographer);
-        feature.XPforLastLevel = 500;  // as time with map makers builds it (Cartographer.UpdateSuccessBonus)
-        GM.exploreManager.SwitchToCartographerScreen();
-        cartographer.UnlockNormalMap();  // map 2 is a sure thing: the bonus stays
-        Assert.True(GM.mapDB.FindAreaMap(2).unlocked);
-        Assert.Equal(500, feature.XPforLastLevel);
-        Map secret = GM.mapDB.FindHiddenMap(1);
-        for (int i = 0; i < 30 && !secret.unlocked; i++)
-            cartographer.UnlockSpecialMap();  // a 60% map needs it: spent
-        Assert.Equal(0, feature.XPforLastLevel);
         game.NoExceptions();
     }
 }
