@@ -214,6 +214,7 @@ public class ExpeditionTests
         Play(0);
         Expedition failing = Undertake();
         failing.baseSuccessChance = 1e-30f;
+        failing.distance = 500; // 5000 feature XP even on a failure: feature level 3, three points for every team
         failing.distanceRemaining = 0.001;
         Play(2);
         Slot(0).CompleteExpedition();
@@ -221,7 +222,9 @@ public class ExpeditionTests
         Assert.Equal("1 Soul Fragments", EM.rewardsListText.text);
 
         // The same roll for a team without and a team with the rewards upgrade (ExpeditionTeam.GetRewardsBonus)
-        Team(1).upgradeLevels[3] = 3;
+        Slot(1).ShowTeamDetails();
+        for (int i = 0; i < 3; i++)
+            EM.UpgradeTeam(3);
         Expedition[] same = { Undertake(0, 0), Undertake(0, 1) };
         foreach (Expedition expedition in same)
         {
