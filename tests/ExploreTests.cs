@@ -122,6 +122,19 @@ public class ExploreTests
     }
 
     [Fact]
+    public void UtilityStanceWithNothingUsableInTheBag()
+    {
+        Game game = EnterMap();
+        Hero hero = game.GM.player.heroes[0];
+        Play(game, 300, () => Fight(game) != null);
+        hero.GetStance(hero.currentBattleStance).currentDuration = 200;  // held for minutes: the change gives its effect
+        game.GM.exploreUI.heroBattleSlots[0].ChangeStance(3);  // utility uses bag items (Hero.cs:448); the bag holds none
+        Assert.Equal(3, hero.currentBattleStance);
+        Assert.Equal(0, hero.queuedBattleItemID);
+        game.NoExceptions();
+    }
+
+    [Fact]
     public void SkillDamageTargetsAndCooldowns()
     {
         Game game = EnterMap();

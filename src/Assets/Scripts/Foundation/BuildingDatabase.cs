@@ -109,7 +109,7 @@ public partial class BuildingDatabase : MonoBehaviour
 
         NewBuilding(51, "Marketplace", "Houses the alchemist, the apothecary and the bazaar.", BuildingType.Passive, ResourceType.none, ResourceType.mullets, ResourceType.ooze, 300, 600);
         Upgrade(0, "Bigger Vats", "Alchemy converts faster", 0.05, IncreaseType.linear, 0.05, UpgradeDisplayType.xMultiplier, 10);
-        Upgrade(1, "Cheap Reagents", "Alchemy conversions cost less", 1.05, IncreaseType.linear, 0.05, UpgradeDisplayType.percent, 10);
+        Upgrade(1, "Cheap Reagents", "Alchemy conversions cost less", 0.95, IncreaseType.linear, -0.05, UpgradeDisplayType.percent, 10);
         Upgrade(2, "Indolence Tank", "Bonus bazaar upgrade points", 1, IncreaseType.linear, 1, UpgradeDisplayType.integer, 10);
         Stars(3);
 
