@@ -15,21 +15,11 @@ public static class ES3
         Dictionary<string, object> entries = File.Exists(path) ? Read(path) : new Dictionary<string, object>();
         entries[key] = value;
         Directory.CreateDirectory(Path.GetDirectoryName(path));
-        string temp = path + ".tmp";
-        using (var stream = File.Create(temp))
+        using (var stream = File.Create(path))
             new BinaryFormatter().Serialize(stream, entries);
-        File.Move(temp, path, true);
     }
 
-    public static T Load<T>(string key, string filePath)
-    {
-        string path = FullPath(filePath);
-        if (!File.Exists(path))
-            throw new FileNotFoundException("File \"" + path + "\" could not be found.", path);
-        if (!Read(path).TryGetValue(key, out object value))
-            throw new KeyNotFoundException("Key \"" + key + "\" was not found in file \"" + path + "\".");
-        return (T)value;
-    }
+    public static T Load<T>(string key, string filePath) => (T)Read(FullPath(filePath))[key];
 
     public static bool KeyExists(string key, string filePath)
     {

@@ -28,4 +28,4 @@ public class LTDescr
     public LTDescr setEase(LeanTweenType easeType) { return this; }
 }
 
-public enum LeanTweenType { linear, easeInOutSine, easeOutElastic, easeInElastic }
+public enum LeanTweenType { easeInOutSine, easeOutElastic, easeInElastic }

@@ -7,13 +7,11 @@ namespace SimpleFileBrowser
 {
     public static class FileBrowser
     {
-        public enum PickMode { Files = 0, Folders = 1, FilesAndFolders = 2 }
+        public enum PickMode { Files }
 
         public class Filter
         {
-            public readonly string name;
-            public readonly string[] extensions;
-            public Filter(string name, params string[] extensions) { this.name = name; this.extensions = extensions; }
+            public Filter(string name, params string[] extensions) { }
         }
 
         /// <summary>True when the last dialog was answered with a path, false when it was cancelled.</summary>
@@ -23,20 +21,18 @@ namespace SimpleFileBrowser
 
         // Filters and quick links change nothing: the console takes any path typed.
         public static void SetFilters(bool showAllFilesFilter, params Filter[] filters) { }
-        public static bool SetDefaultFilter(string defaultFilter) => true;
+        public static void SetDefaultFilter(string defaultFilter) { }
         public static void SetExcludedExtensions(params string[] excludedExtensions) { }
-        public static bool AddQuickLink(string name, string path, Sprite icon = null) => true;
+        public static void AddQuickLink(string name, string path, Sprite icon) { }
 
         /// <summary>Asks for the path during its first step (no frame passes first), then ends.</summary>
-        public static IEnumerator WaitForLoadDialog(PickMode pickMode, bool allowMultiSelection = false, string initialPath = null,
-            string initialFilename = null, string title = "Load", string loadButtonText = "Select")
+        public static IEnumerator WaitForLoadDialog(PickMode pickMode, bool allowMultiSelection, string initialPath, string initialFilename, string title, string loadButtonText)
         {
             Ask(title);
             yield break;
         }
 
-        public static IEnumerator WaitForSaveDialog(PickMode pickMode, bool allowMultiSelection = false, string initialPath = null,
-            string initialFilename = null, string title = "Save", string saveButtonText = "Save")
+        public static IEnumerator WaitForSaveDialog(PickMode pickMode, bool allowMultiSelection, string initialPath, string initialFilename, string title, string saveButtonText)
         {
             Ask(title);
             yield break;

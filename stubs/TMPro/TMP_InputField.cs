@@ -6,10 +6,10 @@ namespace TMPro
 {
     public class TMP_InputField : Selectable
     {
-        [SerializeField] private string m_Text = "";
+        [SerializeField] private string m_String = "";
 
-        public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+        public string text { get { return m_String; } set { m_String = value ?? ""; } }
 
-        public void SetTextWithoutNotify(string input) { m_Text = input ?? ""; }
+        public void SetTextWithoutNotify(string input) { text = input; }
     }
 }

@@ -6,9 +6,9 @@ namespace TMPro
 {
     public abstract class TMP_Text : Graphic
     {
-        [SerializeField] private string m_text = "";
+        [SerializeField] private string m_String = "";
 
-        public virtual string text { get { return m_text; } set { m_text = value ?? ""; } }
+        public string text { get { return m_String; } set { m_String = value ?? ""; } }
     }
 
     public class TextMeshProUGUI : TMP_Text { }

@@ -8,50 +8,28 @@ using System.Threading;
 using System.Threading.Tasks;
 
 /// <summary>A plain HTTP/1.1 server on a free loopback port. Every request, whatever its path, gets the current UTC time as
-/// text/plain in ISO 8601 with 'Z' (e.g. 2025-01-31T12:00:00.0000000Z), which DateTime.TryParse(...).ToUniversalTime() reads back to the same instant.</summary>
+/// text in ISO 8601 with 'Z' (e.g. 2025-01-31T12:00:00.0000000Z), which DateTime.TryParse(...).ToUniversalTime() reads back to the same instant.</summary>
 public static class TimeServer
 {
-    private static readonly object gate = new object();
-    private static TcpListener listener;
     private static string url;
 
     /// <summary>Starts the server on a background thread (once) and returns its URL, e.g. http://127.0.0.1:41234/time.</summary>
     public static string Start()
     {
-        lock (gate)
-        {
-            if (url != null)
-                return url;
-            listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var accepting = new Thread(Accept) { IsBackground = true, Name = "TimeServer" };
-            accepting.Start(listener);
-            url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/time";
+        if (url != null)
             return url;
-        }
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        new Thread(() => Accept(listener)) { IsBackground = true, Name = "TimeServer" }.Start();
+        url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/time";
+        return url;
     }
 
-    /// <summary>Stops the server; a later Start opens a new one.</summary>
-    public static void Stop()
+    private static void Accept(TcpListener listener)
     {
-        lock (gate)
-        {
-            listener?.Stop();
-            listener = null;
-            url = null;
-        }
-    }
-
-    public static string Now() => DateTime.UtcNow.ToString("o", CultureInfo.InvariantCulture);
-
-    private static void Accept(object state)
-    {
-        var server = (TcpListener)state;
         while (true)
         {
-            TcpClient client;
-            try { client = server.AcceptTcpClient(); }
-            catch (Exception) { return; } // stopped
+            TcpClient client = listener.AcceptTcpClient();
             Task.Run(() => Answer(client));
         }
     }
@@ -72,15 +50,10 @@ public static class TimeServer
                     int n = stream.Read(buffer, 0, buffer.Length);
                     if (n <= 0) break;
                     head.Append(Encoding.ASCII.GetString(buffer, 0, n));
-                    if (head.Length > 65536) break;
                 }
-                bool headOnly = head.ToString().StartsWith("HEAD ", StringComparison.Ordinal);
-                byte[] body = Encoding.UTF8.GetBytes(Now());
-                string reply = "HTTP/1.1 200 OK\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: " + body.Length
-                    + "\r\nCache-Control: no-store\r\nConnection: close\r\n\r\n";
-                stream.Write(Encoding.ASCII.GetBytes(reply));
-                if (!headOnly)
-                    stream.Write(body);
+                byte[] body = Encoding.UTF8.GetBytes(DateTime.UtcNow.ToString("o", CultureInfo.InvariantCulture));
+                stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n"));
+                stream.Write(body);
             }
             catch (Exception) { } // a client that went away or sent nothing
         }

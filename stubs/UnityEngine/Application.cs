@@ -4,18 +4,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17,
-    }
+    public enum RuntimePlatform { LinuxPlayer, WebGLPlayer }
 
     public static class Application
     {
@@ -32,7 +21,6 @@ namespace UnityEngine
         }
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
         public static string version { get { return "1.0"; } }
 
         // -1 (unset) as in Unity; the frame loop then runs at 60 frames a second

@@ -23,18 +23,10 @@ namespace UnityEngine
             public int GetHashCode(Object o) { return RuntimeHelpers.GetHashCode(o); }
         }
 
-        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays, bool placed, Vector3 position, Quaternion rotation)
+        // every caller passes a GameObject or a component of one, and places it at the scene root, unturned (Quaternion.identity)
+        public static Object Instantiate(Object original, Vector3 position)
         {
-            if (Object.IsDead(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-
-            GameObject srcRoot = original as GameObject ?? (original as Component)?.gameObject;
-            if (srcRoot is null)
-            {
-                Object copy = original.ShallowClone();
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
-
+            GameObject srcRoot = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(RefComparer.Instance);
             List<Component> sources = new List<Component>();
             GameObject root = CloneTree(srcRoot, map, sources);
@@ -48,39 +40,25 @@ namespace UnityEngine
                 catch (Exception e) { PlayerLoop.ReportException(e); }
             }
 
-            // place it, then let it live (Awake/OnEnable run before Instantiate returns, as in Unity)
-            root.m_Transform.AttachTo(parent);
-            if (placed)
-            {
-                root.m_Transform.position = position;
-                root.m_Transform.rotation = rotation;
-            }
-            else if (!(parent is null) && worldPositionStays)
-            {
-                root.m_Transform.position = srcRoot.m_Transform.position;
-                root.m_Transform.rotation = srcRoot.m_Transform.rotation;
-            }
-            else if (parent is null)
-            {
-                root.m_Transform.m_LocalPosition = srcRoot.m_Transform.position;
-                root.m_Transform.m_LocalRotation = srcRoot.m_Transform.rotation;
-            }
+            // place it, then let it live (Awake runs before Instantiate returns, as in Unity)
+            root.m_Transform.AttachTo(null);
+            root.m_Transform.localPosition = position;
+            root.m_Transform.m_Angle = 0f;
             PlayerLoop.RefreshLive(root);
 
-            return original is GameObject ? (Object)root : map[original];
+            return map[original];
         }
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map, List<Component> sources)
         {
             GameObject dst = new GameObject(src.name, false);
             dst.m_ActiveSelf = src.m_ActiveSelf;
-            dst.tag = src.tag;
             map[src] = dst;
             dst.m_Transform.CopyFrom(src.m_Transform);
             map[src.m_Transform] = dst.m_Transform;
             foreach (Component c in src.m_Components)
             {
-                if (c.m_Destroyed || c is Transform) continue;
+                if (c is Transform) continue;
                 Component copy = dst.CreateComponent(c.GetType());
                 if (c is Behaviour b) ((Behaviour)copy).m_Enabled = b.m_Enabled;
                 map[c] = copy;
@@ -88,7 +66,6 @@ namespace UnityEngine
             }
             foreach (Transform child in src.m_Transform.m_Children)
             {
-                if (child.m_Destroyed) continue;
                 GameObject childCopy = CloneTree(child.m_GameObject, map, sources);
                 childCopy.m_Transform.m_Parent = dst.m_Transform;
                 dst.m_Transform.m_Children.Add(childCopy.m_Transform);

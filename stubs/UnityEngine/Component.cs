@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Component, Behaviour and MonoBehaviour (not the real engine): component lookups, enabled, coroutines. Life-cycle calls (Awake, OnEnable, Start, Update, ...) are made by PlayerLoop.
+// Stand-in for Unity's UnityEngine.Component, Behaviour and MonoBehaviour (not the real engine): component lookups, enabled, coroutines. Life-cycle calls (Awake, Start, Update, LateUpdate) are made by PlayerLoop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,20 +18,10 @@ namespace UnityEngine
             set { if (m_GameObject is null) base.name = value; else m_GameObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return m_GameObject.tag; }
-            set { m_GameObject.tag = value; }
-        }
-
-        public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
-
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
     }
 
     public class Behaviour : Component
@@ -63,13 +53,12 @@ namespace UnityEngine
         internal Action m_Update, m_LateUpdate;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-        // Unity runs the first step right away; the rest once a frame (see PlayerLoop).
+        // Unity runs the first step right away; the rest once a frame (see PlayerLoop). An inactive object runs none.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            if (routine == null) throw new NullReferenceException("routine is null");
             if (m_Destroyed || m_GameObject is null || !m_GameObject.m_Live)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                Console.Error.WriteLine("Error: no coroutine on '" + name + "': it is not active");
                 return null;
             }
             Coroutine co = new Coroutine(this, routine);
@@ -77,23 +66,5 @@ namespace UnityEngine
             PlayerLoop.AddCoroutine(co);
             return co;
         }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (!(routine is null) && routine.m_Owner == this) PlayerLoop.StopCoroutine(routine);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in m_Coroutines.ToArray())
-                if (co.m_Routine == routine) PlayerLoop.StopCoroutine(co);
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in m_Coroutines.ToArray()) PlayerLoop.StopCoroutine(co);
-        }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

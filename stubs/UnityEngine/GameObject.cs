@@ -1,8 +1,7 @@
 // Stand-in for Unity's UnityEngine.GameObject (not the real engine): components, one Transform (always a RectTransform), SetActive, Find.
 // Stand-in-only: prefab templates. A scene keeps its prefabs as template GameObjects that are NOT live: make one with
-// GameObject.CreatePrefab(name) (or set go.isPrefab = true before it is activated). A template and everything under it gets no
-// life-cycle calls, is not found by Find/FindObjectOfType, reports activeInHierarchy false, and Instantiate of a template yields a
-// live clone whose root is active (children keep their activeSelf). Instantiate of a live object yields a live clone.
+// GameObject.CreatePrefab(name). A template and everything under it gets no life-cycle calls, is not found by Find/FindObjectOfType,
+// and Instantiate of a template yields a live clone whose root is active (children keep their activeSelf).
 using System;
 using System.Collections.Generic;
 
@@ -17,16 +16,7 @@ namespace UnityEngine
         internal bool m_Live;                        // active in hierarchy, not in a template, not destroyed (kept by PlayerLoop.RefreshLive)
         internal LinkedListNode<GameObject> m_RootNode; // set while the object has no parent
 
-        public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, true) { }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool register)
         {
@@ -45,27 +35,14 @@ namespace UnityEngine
         public static GameObject CreatePrefab(string name)
         {
             GameObject go = new GameObject(name);
-            go.isPrefab = true;
+            go.m_IsPrefab = true;
+            PlayerLoop.RefreshLive(go);
             return go;
         }
 
-        /// <summary>Stand-in only: true for a prefab template (see the top of this file).</summary>
-        public bool isPrefab
-        {
-            get { return m_IsPrefab; }
-            set
-            {
-                if (m_IsPrefab == value) return;
-                m_IsPrefab = value;
-                PlayerLoop.RefreshLive(this);
-            }
-        }
-
-        public GameObject gameObject { get { return this; } }
         public Transform transform { get { return m_Transform; } }
 
         public bool activeSelf { get { return m_ActiveSelf; } }
-        public bool activeInHierarchy { get { return m_Live; } }
 
         public void SetActive(bool value)
         {
@@ -83,17 +60,10 @@ namespace UnityEngine
         }
 
         // ---- components ----
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
         public Component AddComponent(Type componentType)
         {
-            if (m_Destroyed) throw new InvalidOperationException("AddComponent on a destroyed GameObject");
-            if (typeof(Transform).IsAssignableFrom(componentType)) return m_Transform;
-            if (!typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract)
-                throw new ArgumentException("AddComponent: " + componentType + " is not a concrete Component");
             foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && !req.IsAbstract && GetComponent(req) is null) AddComponent(req);
+                if (GetComponent(rc.required) is null) AddComponent(rc.required);
             Component c = CreateComponent(componentType);
             PlayerLoop.ComponentAdded(c);
             return c;
@@ -120,14 +90,6 @@ namespace UnityEngine
             foreach (Component c in m_Components)
                 if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> result = new List<T>();
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && c is T t) result.Add(t);
-            return result.ToArray();
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -163,16 +125,6 @@ namespace UnityEngine
                     CollectInChildren(child.m_GameObject, includeInactive, result);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_Transform; !(t is null); t = t.m_Parent)
-            {
-                T found = t.m_GameObject.GetComponent<T>();
-                if (found != null) return found;
-            }
-            return default(T);
-        }
-
         // ---- Find: first live (active, non-template) object with that name ----
         public static GameObject Find(string name)
         {
@@ -180,7 +132,5 @@ namespace UnityEngine
                 if (go.name == name) return go;
             return null;
         }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
     }
 }

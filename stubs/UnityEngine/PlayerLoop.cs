@@ -1,18 +1,17 @@
 // Stand-in for Unity's player loop (not the real engine; stand-in-only API, the game never calls it): the start and the tests drive frames with it.
 //   PlayerLoop.Step()            one frame: Time advances by 1/targetFrameRate (60 when unset); pending Start; Update; coroutines
-//                                (yield null / WaitForSeconds / Coroutine / AsyncOperation, as Unity resumes them after Update); LateUpdate;
-//                                WaitForEndOfFrame coroutines; then the Destroy calls of the frame take effect.
-//   PlayerLoop.Run(seconds)      steps frames until that much (unscaled) game time has passed, as fast as possible.
-//   PlayerLoop.exceptionCount    exceptions thrown by callbacks, coroutine steps, or passed to Debug.LogException / ReportException;
+//                                (resumed the frame after they yield, or once the AsyncOperation they yield is done); LateUpdate;
+//                                then the Destroy calls of the frame take effect.
+//   PlayerLoop.Run(seconds)      steps frames until that much game time has passed, as fast as possible.
+//   PlayerLoop.exceptionCount    exceptions thrown by callbacks or coroutine steps, or passed to ReportException;
 //                                each is printed to stderr and the loop goes on, as in Unity.
-//   PlayerLoop.ReportException(e) for other stand-ins (e.g. a UI event raising a listener) to report an exception the same way.
+//   PlayerLoop.ReportException(e) for other stand-ins and the start to report an exception the same way.
 //   PlayerLoop.Reset()           destroys every object (templates too) and clears all stand-in state: time, frame count, counter,
 //                                Resources cache, targetFrameRate, pending destroys, coroutines.
-// Life cycle (called by name through reflection, private or public, inherited too): Awake once when the object is first active in the
-// hierarchy (at once in AddComponent/Instantiate/SetActive); OnEnable each time it becomes active and enabled; OnDisable when it stops
-// being so; Start once before its first Update (at the start of the next Step; Start may be an IEnumerator: it runs as a coroutine);
-// Update and LateUpdate every frame while active and enabled; OnDestroy when destroyed (if it was awoken). Templates (GameObject.isPrefab)
-// and inactive objects get nothing. Deactivating or destroying an object stops its coroutines.
+// Life cycle (called by name through reflection, private or public, inherited too; the game's classes define only these): Awake once
+// when the object is first active in the hierarchy (at once in AddComponent/Instantiate/SetActive); Start once before its first Update
+// (at the start of the next Step); Update and LateUpdate every frame while active and enabled. Templates (GameObject.CreatePrefab) and
+// inactive objects get nothing. Deactivating or destroying an object stops its coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,44 +23,35 @@ namespace UnityEngine
     {
         public static int exceptionCount;
 
-        static bool s_InStep;
         static readonly LinkedList<GameObject> s_Roots = new LinkedList<GameObject>();
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();   // awoken, not destroyed
         static readonly List<MonoBehaviour> s_UpdateList = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> s_LateUpdateList = new List<MonoBehaviour>();
         static bool s_Dirty;
         static List<MonoBehaviour> s_PendingStart = new List<MonoBehaviour>();
-        static List<MonoBehaviour> s_PendingStartSpare = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-        static readonly List<Object> s_DestroyQueue = new List<Object>();
-        static readonly List<KeyValuePair<Object, double>> s_DelayedDestroys = new List<KeyValuePair<Object, double>>();
+        static readonly List<GameObject> s_DestroyQueue = new List<GameObject>();
 
         // ---------------- frame loop ----------------
         public static void Step()
         {
-            if (s_InStep) throw new InvalidOperationException("PlayerLoop.Step called from inside a frame");
-            s_InStep = true;
-            try
+            Time.Advance();
+            RunPendingStarts();
+            Rebuild();
+            for (int i = 0; i < s_UpdateList.Count; i++)
             {
-                Time.Advance();
-                RunPendingStarts();
-                Rebuild();
-                for (int i = 0; i < s_UpdateList.Count; i++)
-                {
-                    MonoBehaviour mb = s_UpdateList[i];
-                    if (mb.m_Started && mb.isActiveAndEnabled) Call(mb.m_Update);
-                }
-                StepCoroutines(false);
-                Rebuild();
-                for (int i = 0; i < s_LateUpdateList.Count; i++)
-                {
-                    MonoBehaviour mb = s_LateUpdateList[i];
-                    if (mb.m_Started && mb.isActiveAndEnabled) Call(mb.m_LateUpdate);
-                }
-                StepCoroutines(true);
-                ProcessDestroys();
+                MonoBehaviour mb = s_UpdateList[i];
+                if (mb.m_Started && mb.isActiveAndEnabled) Call(mb.m_Update);
             }
-            finally { s_InStep = false; }
+            StepCoroutines();
+            Rebuild();
+            for (int i = 0; i < s_LateUpdateList.Count; i++)
+            {
+                MonoBehaviour mb = s_LateUpdateList[i];
+                if (mb.m_Started && mb.isActiveAndEnabled) Call(mb.m_LateUpdate);
+            }
+            foreach (GameObject go in s_DestroyQueue) DestroyNow(go);
+            s_DestroyQueue.Clear();
         }
 
         public static void Run(float seconds)
@@ -79,27 +69,19 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            bool wasInStep = s_InStep;
-            s_InStep = false;
-            foreach (GameObject go in new List<GameObject>(s_Roots))
-            {
-                try { DestroyNow(go); } catch (Exception e) { Console.Error.WriteLine(e); }
-            }
+            foreach (GameObject go in new List<GameObject>(s_Roots)) DestroyNow(go);
             s_Roots.Clear();
             s_Behaviours.Clear();
             s_UpdateList.Clear();
             s_LateUpdateList.Clear();
             s_PendingStart.Clear();
-            s_PendingStartSpare.Clear();
             s_Coroutines.Clear();
             s_DestroyQueue.Clear();
-            s_DelayedDestroys.Clear();
             s_Dirty = false;
             Time.Reset();
             Resources.Reset();
             Application.targetFrameRate = -1;
             exceptionCount = 0;
-            s_InStep = wasInStep;
         }
 
         // ---------------- registry of objects ----------------
@@ -136,7 +118,7 @@ namespace UnityEngine
         // ---------------- life cycle ----------------
         internal sealed class Callbacks
         {
-            public MethodInfo Awake, OnEnable, OnDisable, Start, Update, LateUpdate, OnDestroy;
+            public MethodInfo Awake, Start, Update, LateUpdate;
         }
 
         static readonly Dictionary<Type, Callbacks> s_Callbacks = new Dictionary<Type, Callbacks>();
@@ -147,12 +129,9 @@ namespace UnityEngine
             c = new Callbacks
             {
                 Awake = Find(type, "Awake"),
-                OnEnable = Find(type, "OnEnable"),
-                OnDisable = Find(type, "OnDisable"),
                 Start = Find(type, "Start"),
                 Update = Find(type, "Update"),
                 LateUpdate = Find(type, "LateUpdate"),
-                OnDestroy = Find(type, "OnDestroy"),
             };
             s_Callbacks[type] = c;
             return c;
@@ -163,7 +142,7 @@ namespace UnityEngine
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null && !m.IsAbstract && !m.ContainsGenericParameters) return m;
+                if (m != null) return m;
             }
             return null;
         }
@@ -174,22 +153,20 @@ namespace UnityEngine
             catch (Exception e) { ReportException(e); }
         }
 
-        static object Call(MethodInfo m, MonoBehaviour mb)
+        static void Call(MethodInfo m, MonoBehaviour mb)
         {
-            if (m == null) return null;
-            try { return m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, null, null); }
-            catch (Exception e) { ReportException(e); return null; }
+            if (m == null) return;
+            try { m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, null, null); }
+            catch (Exception e) { ReportException(e); }
         }
 
         static Action MakeAction(MethodInfo m, MonoBehaviour mb)
         {
-            if (m == null) return null;
-            if (m.ReturnType == typeof(void)) return (Action)Delegate.CreateDelegate(typeof(Action), mb, m);
-            return () => m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, null, null);
+            return m == null ? null : (Action)Delegate.CreateDelegate(typeof(Action), mb, m);
         }
 
         // An object's live state (active in hierarchy, not in a template, not destroyed) may have changed: recompute it for the
-        // object and its children and make the Awake / OnEnable / OnDisable calls that the change means.
+        // object and its children, Awake what becomes live for the first time, stop the coroutines of what stops being live.
         internal static void RefreshLive(GameObject go)
         {
             if (go is null || go.m_Destroyed) return;
@@ -201,14 +178,10 @@ namespace UnityEngine
             s_Dirty = true;
             foreach (Component c in go.m_Components.ToArray())
             {
-                if (go.m_Live != live) return; // a callback changed it again; that call did the rest
+                if (go.m_Live != live) return; // an Awake changed it again; that call did the rest
                 if (c.m_Destroyed || !(c is MonoBehaviour mb)) continue;
                 if (live) Activate(mb);
-                else
-                {
-                    if (mb.m_Awoken && mb.m_Enabled) Call(mb.m_Callbacks.OnDisable, mb);
-                    StopAllCoroutines(mb);
-                }
+                else StopAllCoroutines(mb);
             }
             foreach (Transform child in go.m_Transform.m_Children.ToArray())
             {
@@ -217,7 +190,7 @@ namespace UnityEngine
             }
         }
 
-        // the behaviour's object is live: Awake if it never was, then OnEnable if enabled
+        // the behaviour's object is live: Awake if it never was, then wait for Start if enabled
         static void Activate(MonoBehaviour mb)
         {
             if (!mb.m_Awoken)
@@ -231,11 +204,7 @@ namespace UnityEngine
                 Call(mb.m_Callbacks.Awake, mb);
                 if (mb.m_Destroyed || !mb.m_GameObject.m_Live) return;
             }
-            if (mb.m_Enabled)
-            {
-                Call(mb.m_Callbacks.OnEnable, mb);
-                if (!mb.m_Started) s_PendingStart.Add(mb);
-            }
+            if (mb.m_Enabled && !mb.m_Started) s_PendingStart.Add(mb);
         }
 
         internal static void ComponentAdded(Component c)
@@ -247,28 +216,20 @@ namespace UnityEngine
         {
             if (mb.m_Destroyed || mb.m_GameObject is null || !mb.m_GameObject.m_Live) return;
             s_Dirty = true;
-            if (!mb.m_Awoken) { Activate(mb); return; }
-            if (mb.m_Enabled)
-            {
-                Call(mb.m_Callbacks.OnEnable, mb);
-                if (!mb.m_Started) s_PendingStart.Add(mb);
-            }
-            else Call(mb.m_Callbacks.OnDisable, mb);
+            if (!mb.m_Awoken) Activate(mb);
+            else if (mb.m_Enabled && !mb.m_Started) s_PendingStart.Add(mb);
         }
 
         static void RunPendingStarts()
         {
             List<MonoBehaviour> list = s_PendingStart;
-            s_PendingStart = s_PendingStartSpare;
-            s_PendingStartSpare = list;
+            s_PendingStart = new List<MonoBehaviour>(); // what a Start activates starts next frame
             foreach (MonoBehaviour mb in list)
             {
                 if (mb.m_Started || !mb.isActiveAndEnabled) continue; // re-queued when enabled again
                 mb.m_Started = true;
-                object r = Call(mb.m_Callbacks.Start, mb);
-                if (r is IEnumerator routine && mb.isActiveAndEnabled) mb.StartCoroutine(routine);
+                Call(mb.m_Callbacks.Start, mb);
             }
-            list.Clear();
         }
 
         static void Rebuild()
@@ -293,7 +254,7 @@ namespace UnityEngine
             Advance(co); // the first step runs at once, as in Unity
         }
 
-        internal static void StopCoroutine(Coroutine co)
+        static void StopCoroutine(Coroutine co)
         {
             co.m_Done = true;
             co.m_Owner.m_Coroutines.Remove(co);
@@ -325,89 +286,47 @@ namespace UnityEngine
                 if (y is IEnumerator nested) { co.m_Stack.Push(nested); continue; }
                 co.m_Wait = y;
                 co.m_YieldFrame = Time.frameCount;
-                if (y is WaitForSeconds w) co.m_ResumeAt = Time.s_Time + w.m_Seconds;
                 return;
             }
         }
 
-        static bool Ready(Coroutine co, bool endOfFrame)
+        // an AsyncOperation waits until done; anything else resumes the next frame
+        static bool Ready(Coroutine co)
         {
-            object w = co.m_Wait;
-            if (w is WaitForEndOfFrame) return endOfFrame;
-            if (endOfFrame || Time.frameCount <= co.m_YieldFrame) return false;
-            if (w is WaitForSeconds) return Time.s_Time >= co.m_ResumeAt - 1e-7;
-            if (w is Coroutine other) return other.m_Done;
-            if (w is AsyncOperation op)
-            {
-                try { return op.isDone; }
-                catch (Exception e) { ReportException(e); return true; }
-            }
-            return true; // null and anything else: next frame
+            if (Time.frameCount <= co.m_YieldFrame) return false;
+            return !(co.m_Wait is AsyncOperation op) || op.isDone;
         }
 
-        static void StepCoroutines(bool endOfFrame)
+        static void StepCoroutines()
         {
             if (s_Coroutines.Count == 0) return;
             Coroutine[] snapshot = s_Coroutines.ToArray();
             foreach (Coroutine co in snapshot)
-                if (!co.m_Done && Ready(co, endOfFrame)) Advance(co);
+                if (!co.m_Done && Ready(co)) Advance(co);
             s_Coroutines.RemoveAll(c => c.m_Done);
         }
 
         // ---------------- destroy ----------------
-        internal static void QueueDestroy(Object obj, float t)
-        {
-            if (t > 0f) s_DelayedDestroys.Add(new KeyValuePair<Object, double>(obj, Time.s_Time + t));
-            else s_DestroyQueue.Add(obj);
-        }
+        internal static void QueueDestroy(GameObject go) { s_DestroyQueue.Add(go); }
 
-        static void ProcessDestroys()
+        // the object and everything under it: gone, its coroutines stopped
+        static void DestroyNow(GameObject go)
         {
-            for (int i = s_DelayedDestroys.Count - 1; i >= 0; i--)
-                if (s_DelayedDestroys[i].Value <= Time.s_Time + 1e-7)
-                {
-                    s_DestroyQueue.Add(s_DelayedDestroys[i].Key);
-                    s_DelayedDestroys.RemoveAt(i);
-                }
-            // OnDestroy may destroy more: those go too
-            for (int i = 0; i < s_DestroyQueue.Count; i++) DestroyNow(s_DestroyQueue[i]);
-            s_DestroyQueue.Clear();
-        }
-
-        internal static void DestroyNow(Object obj)
-        {
-            if (obj is null || obj.m_Destroyed) return;
-            if (obj is GameObject go) DestroyGameObject(go);
-            else if (obj is Transform t)
-            {
-                Debug.LogError("Can't destroy Transform component of '" + t.name + "'. Destroy the GameObject instead.");
-            }
-            else if (obj is Component c)
-            {
-                if (c is MonoBehaviour mb) Teardown(mb);
-                if (!(c.m_GameObject is null)) RemoveRef(c.m_GameObject.m_Components, c);
-                c.m_Destroyed = true;
-                s_Dirty = true;
-            }
-            else obj.m_Destroyed = true;
-        }
-
-        static void DestroyGameObject(GameObject go)
-        {
-            List<GameObject> all = new List<GameObject>();
-            Collect(go, all);
-            foreach (GameObject g in all)
-                foreach (Component c in g.m_Components.ToArray())
-                    if (c is MonoBehaviour mb && !mb.m_Destroyed) Teardown(mb);
-            if (go.m_Destroyed) return; // a callback destroyed it already
+            if (go.m_Destroyed) return;
             Transform parent = go.m_Transform.m_Parent;
             if (parent is null) RemoveRoot(go);
             else RemoveRef(parent.m_Children, go.m_Transform);
+            List<GameObject> all = new List<GameObject>();
+            Collect(go, all);
             foreach (GameObject g in all)
             {
                 g.m_Destroyed = true;
                 g.m_Live = false;
-                foreach (Component c in g.m_Components) c.m_Destroyed = true;
+                foreach (Component c in g.m_Components)
+                {
+                    c.m_Destroyed = true;
+                    if (c is MonoBehaviour mb) StopAllCoroutines(mb);
+                }
             }
             s_Dirty = true;
         }
@@ -423,17 +342,6 @@ namespace UnityEngine
         {
             all.Add(go);
             foreach (Transform child in go.m_Transform.m_Children) Collect(child.m_GameObject, all);
-        }
-
-        // OnDisable (if active and enabled), OnDestroy (if awoken), stop its coroutines
-        static void Teardown(MonoBehaviour mb)
-        {
-            bool wasActive = mb.isActiveAndEnabled && mb.m_Awoken;
-            StopAllCoroutines(mb);
-            if (wasActive) Call(mb.m_Callbacks.OnDisable, mb);
-            if (mb.m_Awoken) Call(mb.m_Callbacks.OnDestroy, mb);
-            mb.m_Destroyed = true;
-            s_Dirty = true;
         }
     }
 }

@@ -14,12 +14,10 @@ namespace UnityEngine
             return maxExclusive + 1 + s_Rng.Next(minInclusive - maxExclusive); // reversed bounds: (max, min]
         }
 
+        // [min, max], both ends included
         public static float Range(float minInclusive, float maxInclusive)
         {
-            return minInclusive + (maxInclusive - minInclusive) * value;
+            return minInclusive + (maxInclusive - minInclusive) * (s_Rng.Next(0, (1 << 24) + 1) / (float)(1 << 24));
         }
-
-        // [0, 1], both ends included
-        public static float value { get { return s_Rng.Next(0, (1 << 24) + 1) / (float)(1 << 24); } }
     }
 }

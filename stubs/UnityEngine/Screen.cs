@@ -9,6 +9,6 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        public static Vector3 mousePosition { get { return new Vector3(0f, 0f, 0f); } }
     }
 }

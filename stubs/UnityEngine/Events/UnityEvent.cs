@@ -4,31 +4,14 @@ using System.Collections.Generic;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     /// <summary>Listeners added at run time; Invoke calls a snapshot of them, so a listener added during Invoke waits for the next one.
     /// An exception from a listener goes up to the caller, as in Unity. Runtime listeners are not serialized, so a copy made by Instantiate starts without them.</summary>
-    public abstract class UnityEventBase
+    public class UnityEvent
     {
-        [System.NonSerialized] private List<System.Delegate> listeners;
+        private readonly List<UnityAction> listeners = new List<UnityAction>();
 
-        protected void Add(System.Delegate call) { if (call != null) (listeners ??= new List<System.Delegate>()).Add(call); }
-        protected void Remove(System.Delegate call) { listeners?.Remove(call); }
-        public void RemoveAllListeners() { listeners?.Clear(); }
-        protected System.Delegate[] Snapshot() => listeners == null ? System.Array.Empty<System.Delegate>() : listeners.ToArray();
-    }
-
-    public class UnityEvent : UnityEventBase
-    {
-        public void AddListener(UnityAction call) => Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
-        public void Invoke() { foreach (var d in Snapshot()) ((UnityAction)d)(); }
-    }
-
-    public class UnityEvent<T0> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0> call) => Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
-        public void Invoke(T0 arg0) { foreach (var d in Snapshot()) ((UnityAction<T0>)d)(arg0); }
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
     }
 }

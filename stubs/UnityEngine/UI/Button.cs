@@ -4,20 +4,16 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
 
-        private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 
-        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
-
-        /// <summary>A left click on an active, interactable button invokes onClick, as in Unity; otherwise nothing happens.</summary>
-        public virtual void OnPointerClick(PointerEventData eventData)
+        /// <summary>A click on an active, interactable button invokes onClick; otherwise nothing happens.</summary>
+        public void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData != null && eventData.button != PointerEventData.InputButton.Left) return;
-            if (!CanBeUsed()) return;
-            m_OnClick.Invoke();
+            if (isActiveAndEnabled && interactable) onClick.Invoke();
         }
     }
 }

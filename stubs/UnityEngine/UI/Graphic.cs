@@ -3,9 +3,7 @@ namespace UnityEngine.UI
 {
     public abstract class Graphic : MonoBehaviour
     {
-        [SerializeField] private Color m_Color = Color.white;
-
-        public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+        [field: SerializeField] public Color color { get; set; } = Color.white;
 
         /// <summary>UI objects carry a RectTransform as their transform.</summary>
         public RectTransform rectTransform { get { return transform as RectTransform; } }

@@ -3,8 +3,8 @@ namespace UnityEngine.UI
 {
     public class Text : Graphic
     {
-        [SerializeField] private string m_Text = "";
+        [SerializeField] private string m_String = "";
 
-        public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+        public string text { get { return m_String; } set { m_String = value ?? ""; } }
     }
 }
