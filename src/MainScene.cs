@@ -349,6 +349,14 @@ public static class MainScene
         { "ApothecaryManager.purchaseButton", "Image" },  // ApothecaryManager.cs:1622, 1656 purchaseButton.image.color (the tab button's own image)
         { "ApothecaryManager.storageButton", "Image" },  // ApothecaryManager.cs:1626, 1660 storageButton.image.color (the tab button's own image)
         { "ApothecaryManager.upgradesButton", "Image" },  // ApothecaryManager.cs:1630, 1664 upgradesButton.image.color (the tab button's own image)
+        { "MapSelectionManager.autoRerunButton", "Image" },  // MapSelectionManager.cs:800, 804 SetButtonColor: autoRerunButton.image.color
+        { "BlessingManager.autoRenewButton", "Image" },  // BlessingManager.cs:516, 521 SetButtonColor: autoRenewButton.image.color
+        { "ExploreManager.autoSkillsButton", "Image" },  // ExploreManager.cs:2391, 2395 SetButtonColor: autoSkillsButton.image.color
+        { "ExploreManager.autoItemButton", "Image" },  // ExploreManager.cs:2400, 2404 SetButtonColor: autoItemButton.image.color
+        { "ExploreManager.combatPriorityButton", "Image" },  // ExploreManager.cs:2410-2425 SetButtonColor: combatPriorityButton.image.color
+        { "ExploreManager.exploreSpeedButton", "Image" },  // ExploreManager.cs:2433, 2443 SetButtonColor: exploreSpeedButton.image.color
+        { "Inventory.autoExploreBagButton", "Image" },  // Inventory.cs:1437, 1442 SetButtonColor: autoExploreBagButton.image.color
+        { "Inventory.autoExploreBagRefillButton", "Image" },  // Inventory.cs:1448, 1453 SetButtonColor: autoExploreBagRefillButton.image.color
     };
 
     // What the inspector set on each element of an array or container, or on a prefab ("field=i": the element's index; "Type.member": on its Type component; "Type.field" as a value: that scene object's field)
