@@ -18,12 +18,7 @@ public class AlchemyTests
     {
         for (float t = 0; t <= seconds; t += 60)
         {
-            PlotPanel plot;
-            while (GM.plotBoxOpen && (plot = UnityEngine.Object.FindObjectOfType<PlotPanel>()) != null)
-            {
-                plot.CloseBox();
-                game.Frames(1);
-            }
+            game.ClosePlots();
             if (t < seconds)
                 game.Wait(Math.Min(60, seconds - t));
         }

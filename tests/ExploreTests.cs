@@ -12,12 +12,7 @@ public class ExploreTests
         for (float t = 0; t < seconds && (until == null || !until()); t += 1)
         {
             game.Wait(1);
-            PlotPanel plot;
-            while (game.GM.plotBoxOpen && (plot = UnityEngine.Object.FindObjectOfType<PlotPanel>()) != null)
-            {
-                plot.CloseBox();
-                game.Frames(1);
-            }
+            game.ClosePlots();
         }
     }
 

@@ -22,12 +22,7 @@ public class FortressTests
     {
         for (float t = 0; t <= seconds; t += 1)
         {
-            PlotPanel plot;
-            while (GM.plotBoxOpen && (plot = UnityEngine.Object.FindObjectOfType<PlotPanel>()) != null)
-            {
-                plot.CloseBox();
-                game.Frames(1);
-            }
+            game.ClosePlots();
             if (t < seconds)
                 game.Wait(1);
         }

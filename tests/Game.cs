@@ -52,5 +52,16 @@ public class Game
         PlayerLoop.Run(seconds);
     }
 
+    // Closes each plot panel that pauses the game, as a player would
+    public void ClosePlots()
+    {
+        PlotPanel plot;
+        while (GM.plotBoxOpen && (plot = UnityEngine.Object.FindObjectOfType<PlotPanel>()) != null)
+        {
+            plot.CloseBox();
+            Frames(1);
+        }
+    }
+
     public void NoExceptions() => Assert.Equal(0, PlayerLoop.exceptionCount);
 }

@@ -18,12 +18,7 @@ public class HeroTests
     {
         for (float t = 0; t <= seconds && (until == null || !until()); t += 0.25f)
         {
-            PlotPanel plot;
-            while (GM.plotBoxOpen && (plot = UnityEngine.Object.FindObjectOfType<PlotPanel>()) != null)
-            {
-                plot.CloseBox();
-                game.Frames(1);
-            }
+            game.ClosePlots();
             if (t < seconds)
                 game.Wait(0.25f);
         }

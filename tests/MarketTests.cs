@@ -14,24 +14,14 @@ public class MarketTests
     double Amount(ResourceType type) => GM.player.GetResource(type).amount;
     int Held(int itemID) => GM.inventoryScript.GetSpecificItemFromInventory(itemID, ItemType.material)?.quantity ?? 0;
 
-    void ClosePlots()
-    {
-        PlotPanel plot;
-        while (GM.plotBoxOpen && (plot = Object.FindObjectOfType<PlotPanel>()) != null)
-        {
-            plot.CloseBox();
-            game.Frames(1);
-        }
-    }
-
     // The marketplace (building 51, unlocked as overworld 3's completion does it, Overworld.CompleteMap) built through the
     // fortress, then its tab
     void BuildMarketplace()
     {
         GM.ChangeTabs(GM.fortressGroup);
-        ClosePlots();
+        game.ClosePlots();
         GM.player.maps[2].CompleteMap(GM, GM.mapDB.FindAreaMapData(3));
-        ClosePlots();
+        game.ClosePlots();
         GM.player.GainResource(ResourceType.mullets, 5000, GM);
         GM.player.GainResource(ResourceType.ooze, 5000, GM);
         GM.fortress.GetBuildingSlot(GM.player.GetBuilding(51)).PressManageButton();
@@ -45,7 +35,7 @@ public class MarketTests
     {
         BuildMarketplace();
         ((Tunnel)GM.mapDB.FindTunnelMap(3)).CompleteMap(GM);
-        ClosePlots();
+        game.ClosePlots();
         market.OpenStore("bazaar");
     }
 
@@ -154,7 +144,7 @@ public class MarketTests
         OpenBazaar();
         GameFeature workers = GM.player.GetFeature(Feature.workers);  // as ExploreManager.cs:1305-1313 unlocks them
         workers.Unlock(GM, false);
-        ClosePlots();
+        game.ClosePlots();
         workers.assignedWorkers = 20;
         for (int i = 0; i <= 20; i++)
             bazaar.AdjustWorkers(1);
@@ -165,7 +155,7 @@ public class MarketTests
         for (int t = 0; t < 14001; t += 100)  // the game as a player leaves it running, closing the plot panels that pause it
         {
             game.Wait(100);
-            ClosePlots();
+            game.ClosePlots();
         }
         Assert.DoesNotContain(first, GM.player.bazaar.itemStock);
         Assert.Equal(8, GM.player.bazaar.itemStock.Count);
@@ -185,7 +175,7 @@ public class MarketTests
         BuildMarketplace();
         Tunnel tunnel = (Tunnel)GM.mapDB.FindTunnelMap(3);
         tunnel.CompleteMap(GM);
-        ClosePlots();
+        game.ClosePlots();
         Assert.True(market.bazaarButton.interactable);
         Assert.Same(GM.player.GetFeature(Feature.bazaar), bazaar.bazaarFeature);
         Assert.Equal(8, GM.player.bazaar.itemStock.Count);
@@ -211,7 +201,7 @@ public class MarketTests
             GM.fortress.UpdateUpgradeCosts(4);  // the renovation
             GM.fortress.ConstructButtonPressed();
             game.Wait(2500);
-            ClosePlots();
+            game.ClosePlots();
         }
         Assert.Equal(3, marketplace.GetBuildingUpgrade(5).level);
         Assert.Equal(points + 1, GM.player.bazaar.CalculateAvailableUpgradePoints(GM, bazaar.bazaarFeature));

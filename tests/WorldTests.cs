@@ -28,12 +28,7 @@ public class WorldTests
         for (float t = 0; t < seconds && !until(); t += 1)
         {
             game.Wait(1);
-            PlotPanel plot;
-            while (GM.plotBoxOpen && (plot = UnityEngine.Object.FindObjectOfType<PlotPanel>()) != null)
-            {
-                plot.CloseBox();
-                game.Frames(1);
-            }
+            game.ClosePlots();
             if (GM.exploreManager.dungeonEventDecisionActive)
             {
                 choices.Add(GM.exploreManager.currentDungeonEvent.dungeonEventType);
