@@ -294,8 +294,8 @@ public static class MainScene
     // Components an object needs beside the field's own ("A" on the object, "/A+B" on a child); on arrays, each element
     static readonly Dictionary<string, string> parts = new Dictionary<string, string> {
         { "Menu.statButtons", "Image,/Image,/Image" },  // Menu.cs:267 hides GetComponentsInChildren<Image>()[1], Menu.cs:384 shows the next [1]
-        { "ResearchManager.resourceLoadingButtons", "Image,/Image" },  // ResearchManager.cs:375; :379, 383 resourceLoadingButtons[i].image.color
-        { "ResearchManager.assignedResourcesBoxBtn", "Image,/ResourceBox" },  // ResearchManager.cs:865; :349, 354, 871, 875, 923 assignedResourcesBoxBtn[i].image.color
+        { "ResearchManager.resourceLoadingButtons", "Image,/Image" },  // ResearchManager.cs:375
+        { "ResearchManager.assignedResourcesBoxBtn", "/ResourceBox" },  // ResearchManager.cs:865
         { "Fortress.upgradeImage", "Button,/Image" },
         { "Fortress.statusMessageText", "TextMeshProUGUI" },  // Fortress.cs:1650, 1655, 1897, 1903 statusMessageText.GetComponent<TextMeshProUGUI>()
         { "ForemanManager.foremanImages", "Button" },  // ForemanManager.cs:304, 323 foremanImages[index].GetComponent<Button>()
@@ -336,28 +336,16 @@ public static class MainScene
         { "MarketplaceManager.questsButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:119, 125 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "MarketplaceManager.acheivementsButton", "/TextMeshProUGUI" },  // MarketplaceManager.cs:131, 137 GetComponentInChildren<TextMeshProUGUI>() (the stall label)
         { "PurchaseManager.DMstoreConfSlider", "/Image" },  // PurchaseManager.cs:373 DMstoreConfSlider.GetComponentInChildren<Image>() (the toggle)
-        { "BazaarMgr.databaseButton", "Image" },  // BazaarMgr.cs:474, 506 databaseButton.image.color (the tab button's own image)
-        { "BazaarMgr.emblemButton", "Image" },  // BazaarMgr.cs:478, 514 emblemButton.image.color (the tab button's own image)
-        { "BazaarMgr.purchaseButton", "Image" },  // BazaarMgr.cs:482, 520 purchaseButton.image.color (the tab button's own image)
-        { "BazaarMgr.tradeButton", "Image" },  // BazaarMgr.cs:486, 526 tradeButton.image.color (the tab button's own image)
-        { "BazaarMgr.upgradesButton", "Image" },  // BazaarMgr.cs:490, 532 upgradesButton.image.color (the tab button's own image)
-        { "BazaarMgr.disposalButton", "Image" },  // BazaarMgr.cs:494, 537 disposalButton.image.color (the tab button's own image)
-        { "ApothecaryManager.brewButton", "Image" },  // ApothecaryManager.cs:1606, 1640 brewButton.image.color (the tab button's own image)
-        { "ApothecaryManager.databaseButton", "Image" },  // ApothecaryManager.cs:1610, 1644 databaseButton.image.color (the tab button's own image)
-        { "ApothecaryManager.distillButton", "Image" },  // ApothecaryManager.cs:1614, 1648 distillButton.image.color (the tab button's own image)
-        { "ApothecaryManager.donateButton", "Image" },  // ApothecaryManager.cs:1618, 1652 donateButton.image.color (the tab button's own image)
-        { "ApothecaryManager.purchaseButton", "Image" },  // ApothecaryManager.cs:1622, 1656 purchaseButton.image.color (the tab button's own image)
-        { "ApothecaryManager.storageButton", "Image" },  // ApothecaryManager.cs:1626, 1660 storageButton.image.color (the tab button's own image)
-        { "ApothecaryManager.upgradesButton", "Image" },  // ApothecaryManager.cs:1630, 1664 upgradesButton.image.color (the tab button's own image)
-        { "MapSelectionManager.autoRerunButton", "Image" },  // MapSelectionManager.cs:800, 804 SetButtonColor: autoRerunButton.image.color
-        { "BlessingManager.autoRenewButton", "Image" },  // BlessingManager.cs:516, 521 SetButtonColor: autoRenewButton.image.color
-        { "ExploreManager.autoSkillsButton", "Image" },  // ExploreManager.cs:2391, 2395 SetButtonColor: autoSkillsButton.image.color
-        { "ExploreManager.autoItemButton", "Image" },  // ExploreManager.cs:2400, 2404 SetButtonColor: autoItemButton.image.color
-        { "ExploreManager.combatPriorityButton", "Image" },  // ExploreManager.cs:2410-2425 SetButtonColor: combatPriorityButton.image.color
-        { "ExploreManager.exploreSpeedButton", "Image" },  // ExploreManager.cs:2433, 2443 SetButtonColor: exploreSpeedButton.image.color
-        { "Inventory.autoExploreBagButton", "Image" },  // Inventory.cs:1437, 1442 SetButtonColor: autoExploreBagButton.image.color
-        { "Inventory.autoExploreBagRefillButton", "Image" },  // Inventory.cs:1448, 1453 SetButtonColor: autoExploreBagRefillButton.image.color
     };
+
+    // A component on an object; a button gets its own Image beside it, as Unity makes one (Button.image)
+    static Component Add(GameObject obj, Type type)
+    {
+        Component component = obj.GetComponent(type) ?? obj.AddComponent(type);
+        if (component is UnityEngine.UI.Button && obj.GetComponent<UnityEngine.UI.Image>() == null)
+            obj.AddComponent(typeof(UnityEngine.UI.Image));
+        return component;
+    }
 
     // What the inspector set on each element of an array or container, or on a prefab ("field=i": the element's index; "Type.member": on its Type component; "Type.field" as a value: that scene object's field)
     static readonly Dictionary<string, string> values = new Dictionary<string, string> {
@@ -515,7 +503,7 @@ public static class MainScene
                 return null;
             bool isPrefab = prefabs.TryGetValue(key, out string prefabParts);
             GameObject obj = isPrefab ? GameObject.CreatePrefab(name) : Child(owner, names.GetValueOrDefault(key, name));
-            Component component = type == typeof(GameObject) ? null : obj.GetComponent(type) ?? obj.AddComponent(type);
+            Component component = type == typeof(GameObject) ? null : Add(obj, type);
             if (component != null && type.Assembly == game)
                 Wire(component, depth + 1);
             AddParts(obj, prefabParts, depth);
@@ -554,7 +542,7 @@ public static class MainScene
             GameObject target = part.StartsWith("/") ? Child(obj.transform, part.Substring(1)) : obj;
             foreach (Type type in part.TrimStart('/').Split('+').Select(TypeOf))
             {
-                Component component = target.GetComponent(type) ?? target.AddComponent(type);
+                Component component = Add(target, type);
                 if (type.Assembly == game)
                     Wire(component, depth + 1);
             }
