@@ -117,7 +117,7 @@ public class InventoryTests
         for (int t = 0; t < 600 && GM.player.metrics.GetMetricValue(MetricType.consumablesUsed) == 0; t++)
         {
             game.Wait(1);
-            if (GM.plotBoxOpen) { UnityEngine.Object.FindObjectOfType<PlotPanel>()?.CloseBox(); game.Frames(1); }
+            game.ClosePlots();
         }
         Assert.True(GM.player.metrics.GetMetricValue(MetricType.consumablesUsed) > 0);
         Assert.True(GM.player.exploreBag.Count == 0 || GM.player.exploreBag[0].quantity < 10);

@@ -148,8 +148,7 @@ public class SaveLoadTests
         for (int i = 0; i < 100 && !(ES3.KeyExists("auto", slots[0]) && ES3.Load<Save>("auto", slots[GM.currentSaveSlot - 1]).player.maps[0].metrics.GetMetricValue(MetricType.kills) > 0); i++)
         {
             first.Wait(10);
-            if (GM.plotBoxOpen)
-                UnityEngine.Object.FindObjectOfType<PlotPanel>().CloseBox();
+            first.ClosePlots();
         }
         Save latest = ES3.Load<Save>("auto", slots[GM.currentSaveSlot - 1]);
         for (int slot = 1; slot <= 2; slot++)  // the game was closed two hours ago, the older slot saved an hour before
