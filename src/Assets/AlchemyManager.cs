@@ -499,7 +499,7 @@ public class AlchemyManager : MonoBehaviour
                 time /= 5;
             }
 
-            selectedConvertCostText.text = DisplayConversions.ConvertNumberForDisplay(System.Convert.ToInt32(cost));
+            selectedConvertCostText.text = DisplayConversions.ConvertNumberForDisplay(Math.Round(cost));
             double endAmount = exchRate * selectedVat.contents.amount;
             expectedOutputText.text = "Expected output with current upgrades:\n" + endAmount.ToString("n0") + " " + tempRes.DisplayName() + " in " + DisplayConversions.FormatTime_D_H_M_S((float)time, 2);
             if (GM.player.GetResource(ResourceType.mullets).amount < cost)
@@ -927,11 +927,12 @@ public class AlchemyManager : MonoBehaviour
             if (vat.unlocked && vat.converting == true)
             {
                 float expectedTime = vat.GetExpectedTimeToComplete(GM);
-                if (expectedTime < duration)
+                float vatDuration = duration;
+                if (expectedTime < vatDuration)
                 {
-                    duration = expectedTime;
+                    vatDuration = expectedTime;
                 }
-                vat.Convert(duration, currentExchangeSpeed, GM);
+                vat.Convert(vatDuration, currentExchangeSpeed, GM);
                 resAmount[i].text = vat.GetResourceAmountString();
                 if (expectedTime > 3600)
                 {
