@@ -70,7 +70,7 @@ public class InventoryUI : MonoBehaviour
         {
             GM.player.ConfirmItemSlots(GM, false, false, true, false);
             int maxItemSlots = GM.player.GetMaxItemSlots(ItemType.consumable, true);
-            int currentItemIndex = (GM.inventoryScript.currentBagPage - 1) * consumableSlots.Length;
+            int currentItemIndex = (GM.inventoryScript.currentBagPage - 1) * exploreBagSlots.Length;
             int maxPages = System.Convert.ToInt32(Math.Ceiling((double)GM.player.GetFeature(Feature.exploreBagSlots).level / exploreBagSlots.Length));
             CustomFunctions.SetUpPageButtons(GM.inventoryScript.explorebagPageButtonContainer, GM.inventoryScript.currentBagPage, maxPages);
             itemCount = GM.player.exploreBag.Count;
