@@ -282,7 +282,7 @@ public class MarketTests
         Assert.Equal("All Play and No Work", cheevs.achievementSlots[0].titleText.text);
         Assert.Equal("0/" + cheevs.totalCheevs, cheevs.cheevCountText.text);
         cheevs.ChangePage(1);
-        Assert.Equal(GM.achievementData[12].groupName, cheevs.achievementSlots[0].titleText.text);
+        Assert.Equal(GM.achievementData.Where(d => GM.player.GetFeature(d.featureRequired).unlocked).ElementAt(12).groupName, cheevs.achievementSlots[0].titleText.text);  // locked groups are not shown
         cheevs.ChangePage(0);
         double dragonMullets = Amount(ResourceType.dragonMullets);
         GM.player.GainResource(ResourceType.mullets, 10000, GM);  // each mullet gain checks "A Hairy Happenstance"

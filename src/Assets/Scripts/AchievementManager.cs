@@ -505,7 +505,10 @@ public class AchievementManager : MonoBehaviour
                 achievementSlots[cheevsAdded].LoadAchievement(data);
                 cheevsAdded++;
             }
-            cheevsChecked++;
+            if (GM.player.GetFeature(data.featureRequired).unlocked)
+            {
+                cheevsChecked++;
+            }
         }
 
         for (int i = cheevsAdded; i < 12; i++)
