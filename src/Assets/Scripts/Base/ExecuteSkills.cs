@@ -222,6 +222,7 @@ public class ExecuteSkills: MonoBehaviour {
 
                 skillTargetType = CombatantType.Enemy;
             }
+            charTargetList = BuildTargetListFromAvailableTargets(allies, effect.targets, targetDeadPeople);
         }
         else if (effect.effectTargetType == SkillEffectTargetType.adversaryStatusCleanse)
         {
@@ -268,6 +269,7 @@ public class ExecuteSkills: MonoBehaviour {
 
                 skillTargetType = CombatantType.Hero;
             }
+            charTargetList = BuildTargetListFromAvailableTargets(allies, effect.targets, targetDeadPeople);
         }     
 
         if (charTargetList.Count == 0)
@@ -438,6 +440,7 @@ public class ExecuteSkills: MonoBehaviour {
                         {
                             if (target != null)
                             {
+                                double targetDmgMult = DmgSkillMult;
                                 if (target.type == CombatantType.Enemy)
                                 {
                                     if(target.enemyID > 0)
@@ -446,12 +449,12 @@ public class ExecuteSkills: MonoBehaviour {
 
                                         if (data.id == 39 && enemyData.family != EnemyFamily.Undead)
                                         {
-                                            DmgSkillMult *= 1d / se.baseEffect;
+                                            targetDmgMult *= 1d / se.baseEffect;
                                         }
 
                                         if (data.id == 122 && enemyData.family == EnemyFamily.Mech)
                                         {
-                                            DmgSkillMult *= 3d;
+                                            targetDmgMult *= 3d;
                                         }
                                     }
                                 }
@@ -485,7 +488,7 @@ public class ExecuteSkills: MonoBehaviour {
                                     }
                                 }
 
-                                skillTotalDamageDone += SkillDamageCharacter(character, target, data, se, ArcanistIntBonus, DmgSkillMult);
+                                skillTotalDamageDone += SkillDamageCharacter(character, target, data, se, ArcanistIntBonus, targetDmgMult);
                             }
                         }
 
@@ -684,7 +687,7 @@ public class ExecuteSkills: MonoBehaviour {
                                     else
                                     {
                                         double oldValue = 1d - OverallBuffValueToApply;
-                                        OverallBuffValueToApply = 1d - (oldValue * OverallBuffValueToApply);
+                                        OverallBuffValueToApply = 1d - (oldValue * OverallSkillPowerBonus);
                                     }
 
                                     if (buff.modAmount < 1)
@@ -760,7 +763,7 @@ public class ExecuteSkills: MonoBehaviour {
 
                 if (se.carryOverTargets)
                 {
-                    carryoverTargets = charTargetList;
+                    carryoverTargets = new List<Character>(charTargetList);
                 }
             }
         }
