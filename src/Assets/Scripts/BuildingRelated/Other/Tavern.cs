@@ -454,7 +454,7 @@ public class Tavern : MonoBehaviour
         GM.tooltipPopup.tooltips[passiveImage.name] = selectedHero.passiveAbility.GenerateTooltipDisplayString();
         UpdateHireHeroCost();
         hireHeroButtonCost.text = heroHireCost.ToString("n0");
-        if ((double)heroHireCost > Convert.ToInt32(GM.player.GetResource(ResourceType.platinumMullets).amount)) {
+        if ((double)heroHireCost > Convert.ToDouble(GM.player.GetResource(ResourceType.platinumMullets).amount)) {
             HireHeroButton.interactable = false;
             hireHeroButtonLabel.text = "You cannot afford this hero";
         }
