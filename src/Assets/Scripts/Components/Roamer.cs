@@ -553,7 +553,7 @@ public class Roamer : MonoBehaviour
         }
         else if (type == RoamerType.material)
         {
-            int maxTier = (Mathf.CeilToInt(mapLevel / 4));
+            int maxTier = (Mathf.CeilToInt(mapLevel / 4f));
 
             if (maxTier == 0)
             {
