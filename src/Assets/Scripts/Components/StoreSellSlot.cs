@@ -62,6 +62,10 @@ public class StoreSellSlot : MonoBehaviour
     public void CopySlot(StoreSellSlot slot)
     {
         data = slot.data;
+        tipInfoImage.gameObject.SetActive(true);
+        image.color = Color.white;
+        glowImage.color = Color.white;
+        costImage.color = Color.white;
         image.sprite = slot.image.sprite;
         costImage.sprite = slot.costImage.sprite;
 
