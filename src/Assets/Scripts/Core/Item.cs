@@ -273,14 +273,12 @@ public class Item
             }
             else
             {
-                if (bonusProcs > 0 && attribute.amountLow + bonusProcs < attribute.amountHigh)
+                double attrBonus = bonusProcs;
+                if (attrBonus > 0 && attribute.amountLow + attrBonus > attribute.amountHigh)
                 {
-                    bonusProcs = attribute.amountHigh - attribute.amountLow;
+                    attrBonus = attribute.amountHigh - attribute.amountLow;
                 }
-                else
-                {
-                    newAttr.amount = UnityEngine.Random.Range((float)attribute.amountLow + (float)bonusProcs, (float)attribute.amountHigh) * rarityMod;
-                }
+                newAttr.amount = UnityEngine.Random.Range((float)attribute.amountLow + (float)attrBonus, (float)attribute.amountHigh) * rarityMod;
             }
             this.attributes.Add(newAttr);
         }
@@ -388,7 +386,8 @@ public class Item
 
             float randomMinOrMax = UnityEngine.Random.Range(0f, 1f);
 
-            SpecialProperty newProperty = new SpecialProperty(data.defaultMods[propertyChoiceRoll], data.defaultModTypes[propertyChoiceRoll], data.defaultModValues[propertyChoiceRoll]);
+            int modIndex = propertyChoiceRoll == 42 ? 0 : propertyChoiceRoll;
+            SpecialProperty newProperty = new SpecialProperty(data.defaultMods[modIndex], data.defaultModTypes[modIndex], data.defaultModValues[modIndex]);
             //if "minimum property" is set, make sure it rolls the max possible value.
             if (data.guaranteedPropertySlots > 0)
             {
