@@ -175,11 +175,12 @@ public class ExploreTests
         GameManager GM = game.GM;
         Hero hero = GM.player.heroes[0];
         Play(game, 300, () => Fight(game) != null);
+        double before = GM.player.GetResource(ResourceType.mullets).amount;  // 10 from a new game, and what an event before the fight gave
         Play(game, 120, () => GM.exploreManager.activeEvent?.rewardWindowActive == true);
         Assert.True(hero.exp > 0);
         Assert.True(hero.currentClass.exp > 0);
         Resource mullets = GM.exploreManager.activeEvent.rewardResources.First(r => r.type == ResourceType.mullets);
-        Assert.Equal(10 + mullets.amount, GM.player.GetResource(ResourceType.mullets).amount, 6);  // a new game starts with 10
+        Assert.Equal(before + mullets.amount, GM.player.GetResource(ResourceType.mullets).amount, 6);
         Assert.True(GM.combat.combatRewardBoxes[0].gameObject.activeSelf);
         Assert.Equal(DisplayConversions.ConvertNumberForDisplay(mullets.amount), GM.combat.combatRewardBoxes[0].quantityText.text);
         game.NoExceptions();

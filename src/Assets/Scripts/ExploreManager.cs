@@ -1072,6 +1072,11 @@ public class ExploreManager : MonoBehaviour
     //Apply a big old nerf when you have more than one character exploring
     public double CalcMultipleExplorerNerf(int numExplorers)
     {
+        if (numExplorers <= 1)
+        {
+            return 1;
+        }
+
         if (numExplorers == 2)
         {
             return 0.60;
