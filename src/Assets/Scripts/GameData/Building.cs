@@ -215,10 +215,6 @@ public class Building
             if (randNum < rareChance)
             {
                 howManyGains = 1;
-                if (doubled)
-                {
-                    howManyGains *= 2;
-                }
                 gainType = GM.player.GetResource(data.resourceProduced).GetRareType();
             }
             if (doubled)
