@@ -29,14 +29,14 @@ public class BuildingUpgrade
 
         for(int i = 1; i < level; i++)
         {
-            double upgradeAmount = data.GetUpgradeCost(level).increaseAmount;
+            double upgradeAmount = data.GetUpgradeCost(i + 1).increaseAmount;
             if (data.increaseType == IncreaseType.linear)
             {
                 newCorrectAmount += upgradeAmount;
             }
             else if (data.increaseType == IncreaseType.exponential)
             {
-                newCorrectAmount = System.Math.Pow(effectAmount, upgradeAmount);
+                newCorrectAmount = System.Math.Pow(newCorrectAmount, upgradeAmount);
             }
             else if (data.increaseType == IncreaseType.multiplicative)
             {
