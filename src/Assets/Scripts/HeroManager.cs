@@ -705,11 +705,25 @@ public class HeroManager : MonoBehaviour
 
     public void FireHero()
     {
+        GetParty(selectedHero.activity).RemovePartyMember(selectedHero);
         GM.player.availableHeroes.Add(selectedHero);
         GM.player.heroes.Remove(selectedHero);
         GM.PopUpBox("You fired " + selectedHero.name + "! They've gone back into the available pool for hiring.", 3, GM.heroesGroup);
         GM.tavern.UpdateHeroesAvailableForHirePanel();
-        SetUpOnStartup();
+        for (int i = 0; i < GM.player.heroes.Count; i++)
+        {
+            heroSlots[i].LoadHero(GM.player.heroes[i]);
+            if (i == GM.player.heroes.Count - 1)
+            {
+                heroSlots[i].DisableSwapButton();
+            }
+        }
+        for (int j = GM.player.heroes.Count; j < maxHeroes.level; j++)
+        {
+            heroSlots[j].gameObject.SetActive(true);
+            heroSlots[j].ClearSlot();
+        }
+        CloseHeroDetails();
     }
 
     public void GenerateNewHeroID()
@@ -883,6 +897,10 @@ public class HeroManager : MonoBehaviour
         }
         else
         {
+            if (currentParty != null)
+            {
+                currentParty.AddPartyMember(selectedHero);
+            }
             GM.PopUpBox("That activity party has too many people in it, choose another activity for this hero!", 3, GM.heroesGroup);
             return false;
         }
