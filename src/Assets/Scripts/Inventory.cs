@@ -604,7 +604,7 @@ public class Inventory : MonoBehaviour
             RemoveItem(itemToBeMoved, false);
         }
        
-        foreach (Item item in GM.player.exploreBag) {
+        foreach (Item item in GM.player.exploreBag.ToList()) {
             if (item.quantity == 0) {
                 GM.player.exploreBag.Remove(item);
             }
@@ -890,6 +890,10 @@ public class Inventory : MonoBehaviour
             }
            
             if (!itemExistsInInventory) {
+                if (GM.player.consumableInventory.Count >= GM.player.GetMaxItemSlots(ItemType.consumable, false)) {
+                    GM.PopUpBox("Your consumable inventory is full!  " + RandomGenerators.GetRejection(), 1, GM.inventoryGroup);
+                    return;
+                }
                 if (maxMoveAmount < item.quantity) {
                     Item newInventoryItem = new Item(GetItemData(item.id), maxMoveAmount);
                     AddItem(newInventoryItem, true, Feature.inventory);
