@@ -245,6 +245,9 @@ public class Party {
             partyMembers = heroes;
         }
 
+        if (partyMembers.Count == 0)
+            return heroes[0];
+
         //if weighted, pick counting heavily towards front line
         if (weightToFront == true) {
             float roll = UnityEngine.Random.Range(0f, 1f);
