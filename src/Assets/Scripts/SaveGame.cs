@@ -29,6 +29,11 @@ public class SaveGame : MonoBehaviour, IPointerDownHandler
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        if (Application.platform != RuntimePlatform.WebGLPlayer)
+        {
+            return;
+        }
+
         Save data = gameManager.CreateSaveGame();
 
         FileStream stream = new FileStream("ATI-save-" + gameManager.player.gameTimer.ToString("f0") + ".dat", FileMode.Create);
