@@ -129,6 +129,7 @@ public class SaveLoadController
         catch (Exception e)
         {
             PlatformSafeMessage("Failed to Save: " + e.Message);
+            throw;
         }
 
     }
