@@ -46,7 +46,7 @@ public class ScrollingBackground : MonoBehaviour
             DeactiveateScrolling();
             scrollingActive = false;
         }
-        else if (inExploreTab && transform.localScale.y < 1 && scrollingActive)
+        else if (inExploreTab && transform.localScale.y < 1 && scrollingActive && explore.activeEvent == null)
         {
             ActivateScrolling();
         }
