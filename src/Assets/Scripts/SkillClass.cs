@@ -45,7 +45,7 @@ public class Skill {
         exp += totalGainedExp;
         while (exp > expForNextLevel) {
             expForLastLevel = expForNextLevel;
-            expForNextLevel += expForNextLevel * data.expLevelMult;
+            expForNextLevel *= data.expLevelMult;
             GainSkillLevel();
         }
         return totalGainedExp;
