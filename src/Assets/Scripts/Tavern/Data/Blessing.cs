@@ -439,7 +439,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineRandomResourceBonus(int addlUpgBuildingLevel) {
         //modifies bonusType and bonusAmount
@@ -500,10 +500,10 @@ public class Blessing
         } else if (bonusType == GlobalModTypes.mapFragments) {
             floor = 6f + (level / 4f);
             ceiling = 15f + (level / 2f);
-        } else if (bonusType == GlobalModTypes.platMullets) {
+        } else if (bonusType == GlobalModTypes.platMulletChance) {
             floor = 3f + (level / 5f);
             ceiling = 7f + (level / 3f);
-        } else if (bonusType == GlobalModTypes.rareEnemyChance) {
+        } else if (bonusType == GlobalModTypes.rareResourceChance) {
             floor = 3f + (level / 4f);
             ceiling = 8f + (level / 2f);
         } else if (bonusType == GlobalModTypes.blacksmithResources) {
@@ -517,7 +517,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineDamageBonus(int addlUpgBuildingLevel) {
         //modifies bonusType and bonusAmount
@@ -569,7 +569,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineDamageReductionBonus(int addlUpgBuildingLevel) {
         //modifies bonusType and bonusAmount
@@ -608,7 +608,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineAdvancedCombatBonus(int addlUpgBuildingLevel) {
         //modifies bonusType and bonusAmount
@@ -676,7 +676,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineAirshipBonus() {
         //modifies bonusType and bonusAmount
@@ -694,7 +694,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineHPregenAmount() {
         //modifies bonusType and bonusAmount
@@ -710,7 +710,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineAPregenAmount() {
         //modifies bonusType and bonusAmount
@@ -726,7 +726,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineFeatureBonus(GameManager GM) {
         //modifies bonusType and bonusAmount
@@ -793,7 +793,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineEventBoostAmount() {
         //modifies bonusType and bonusAmount
@@ -807,7 +807,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineXPbonus(GameManager GM) {
         //modifies bonusType and bonusAmount
@@ -852,7 +852,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineBattleStartChance() {
         //modifies bonusType and bonusAmount
@@ -864,7 +864,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineDropRateBonusChance() {
         //modifies bonusType and bonusAmount
@@ -901,7 +901,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     public void DetermineRarityBonusChance() {
         //modifies bonusType and bonusAmount
@@ -927,7 +927,7 @@ public class Blessing
         bonusAmount = DetermineBonusAmount(floor, ceiling);
 
         //affects cost
-        costMod = Mathf.Pow(5, (float)((bonusAmount - floor) / (ceiling - floor)));
+        costMod = Mathf.Pow(5, (float)((bonusAmount * 100 - floor) / (ceiling - floor)));
     }
     //DETERMINING SPECIAL COST STUFF
     public void DetermineBlessingCostType(GameManager GM) {
