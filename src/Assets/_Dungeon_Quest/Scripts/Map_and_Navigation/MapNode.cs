@@ -51,8 +51,8 @@ public class MapNode : MonoBehaviour {
         dungeonMapData = dungeonData;
 
         if (dungeonMap == null) {
-            dungeonButton.interactable = true;
-            dungeonLockImage.gameObject.SetActive(false);
+            dungeonButton.interactable = false;
+            dungeonLockImage.gameObject.SetActive(true);
             return;
         }
 
