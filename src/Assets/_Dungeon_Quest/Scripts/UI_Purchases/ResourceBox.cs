@@ -63,7 +63,7 @@ public class ResourceBox : MonoBehaviour {
             return;
         }
 
-        if (hidden == false && resource.amount > 0) {
+        if (hidden == true && resource.amount > 0) {
             ShowThis(1);
         }
 
