@@ -207,7 +207,6 @@ public class Event
                             {
                                 double oreAmount2 = CustomFunctions.GetRandomNumber(1, eventLevel);
                                 ResourceType basicResourceType = CustomFunctions.GetRandomBasicResourceType();
-                                oreAmount2 = GM.player.GainResource(basicResourceType, oreAmount2, GM);
                                 AddResourceToRewards(basicResourceType, oreAmount2);
                             }
                         }
@@ -579,7 +578,6 @@ public class Event
                 }
 
                 AddResourceToRewards(partType, partAmount);
-                GM.player.GainResource(partType, partAmount, GM);
 
                 exploreMessage = party.RandomHeroName() + " went to find a napping nook and found " + partAmount.ToString("n0") + " " + partType.ToString() + " in a corner!  Lucky!";
                 exploreMessageImage = "Icons/Resources/" + partType.ToString();
