@@ -45,7 +45,7 @@ public class UseItem : MonoBehaviour
                             int i = 0;
                             foreach (Character enemyOrder in enemyHPSort)
                             {
-                                if (enemyOrder.GetStat(Stats.maxHP).CurrentPercentage() < curHP)
+                                if (enemyOrder.GetStat(Stats.maxHP).CurrentPercentage() > curHP)
                                 {
                                     enemyHPSort.Insert(i, character);
                                     break;
@@ -112,7 +112,7 @@ public class UseItem : MonoBehaviour
                             int i = 0;
                             foreach (Character enemyOrder in enemyHPSort)
                             {
-                                if (enemyOrder.GetStat(Stats.maxAP).CurrentPercentage() < curHP)
+                                if (enemyOrder.GetStat(Stats.maxAP).CurrentPercentage() > curHP)
                                 {
                                     enemyHPSort.Insert(i, character);
                                     break;
@@ -306,7 +306,7 @@ public class UseItem : MonoBehaviour
 
         int targetsMax = targets;
 
-        if (availableTarget.Count > targetsMax)
+        if (targets == -1 || availableTarget.Count < targetsMax)
         {
             targetsMax = availableTarget.Count;
         }
@@ -499,7 +499,7 @@ public class UseItem : MonoBehaviour
                 itemDamageModifier = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.itemDamage, GM).calcMultValue;
                 foreach (Character aTarget in target)
                 {
-                    CalcItemDamage(hero, aTarget, itemUsed, effectDiv * fishyTechMult * itemDamageModifier);
+                    CalcItemDamage(hero, aTarget, itemUsed, effectDiv * fishyTechMult);
                 }
             }
             else if (uE == ItemUseEffect.cureStatus)
