@@ -101,7 +101,7 @@ public class Battle
             {
                 for(int cnt2 = 1; cnt2 < 3; cnt2++)
                 {
-                    Enemy minion = GenerateNewRandomEnemy(EnemyType.minion, cnt, GM.exploreManager.curMapData, GM.enemyDB.GetEnemy(enemy.id).minionID, GM.exploreManager.curMapData.minionMultFactor);
+                    Enemy minion = GenerateNewRandomEnemy(EnemyType.minion, cnt2, GM.exploreManager.curMapData, GM.enemyDB.GetEnemy(enemy.id).minionID, GM.exploreManager.curMapData.minionMultFactor);
                     minion.enemyType = EnemyType.minion; //Refreshing the minion type after it messes with it in the Enemy constructor
                     battleEnemies.Add(minion);
                 }
