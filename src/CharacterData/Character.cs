@@ -713,7 +713,7 @@ public class Character
         }
         else if (type == CombatantType.Enemy)
         {
-            if (enemyType == EnemyType.boss)
+            if (enemyType != EnemyType.normal)
             {
                 exploreUI.bossBattleSlots[battleSlot].Rez();
             }
@@ -756,7 +756,7 @@ public class Character
         }
         else
         {
-            calc = hp.amountLeft * (amount + Math.Abs((logCalc * 4) - 4 ));
+            calc = hp.calculatedValue * (amount + Math.Abs((logCalc * 4) - 4 ));
             calc = RestoreHP(calc);
         }
         return calc;
@@ -849,7 +849,7 @@ public class Character
 
                 if (damage < amountLost)
                 {
-                    double remaining = (amountLost - damage) / talentBonus;
+                    double remaining = damage / talentBonus;
                     ap.DrainOrUseAP(remaining);
                     damage = 0;
                 }
