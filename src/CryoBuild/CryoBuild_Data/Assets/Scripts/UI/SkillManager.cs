@@ -70,6 +70,7 @@ public class SkillManager : MonoBehaviour
         //balance the percentages
         float totalPercent = 0f;
         int equippedSkills = 0;
+        int adjustableSkills = 0;
 
         foreach (EquippedSkillHolder holder in GM.heroManager.selectedHero.combatSkills)
         {
@@ -77,6 +78,10 @@ public class SkillManager : MonoBehaviour
             {
                 totalPercent += holder.castPercentage;
                 equippedSkills++;
+                if (!holder.locked && holder.skill.id != adjustedSkill)
+                {
+                    adjustableSkills++;
+                }
             }
         }
 
@@ -96,7 +101,7 @@ public class SkillManager : MonoBehaviour
         }
         else if (totalPercent > 1)
         {
-            float amountToAdjust = (totalPercent - 1) / (equippedSkills - 1);
+            float amountToAdjust = (totalPercent - 1) / adjustableSkills;
 
             //adjust everything
             foreach(EquippedSkillHolder holder in GM.heroManager.selectedHero.combatSkills)
@@ -121,7 +126,7 @@ public class SkillManager : MonoBehaviour
         }
         else
         {
-            float amountToAdjust = (1f - totalPercent) / (equippedSkills - 1);
+            float amountToAdjust = (1f - totalPercent) / adjustableSkills;
 
             //adjust everything
             foreach (EquippedSkillHolder holder in GM.heroManager.selectedHero.combatSkills)
