@@ -105,7 +105,7 @@ public class Drop
     public bool CheckForDrop(double dropChanceBonus)
     {
         if (theftItem) return false;
-        if (CustomFunctions.GetRandomNumber(0, 1) * dropChanceBonus < dropChance) 
+        if (CustomFunctions.GetRandomNumber(0, 1) < dropChance * dropChanceBonus) 
         {
             return true;
         }
@@ -116,6 +116,7 @@ public class Drop
     public int CheckForMassDrops(double dropChanceBonus, int numKills)
     {
         int amount = 0;
+        if (theftItem) return amount;
         double massRollChance = dropChance * dropChanceBonus * numKills;
         while (massRollChance > 1)
         {
