@@ -93,7 +93,7 @@ public class ForemanUpgrade
                 upg.upgradeTimeLeft /= (newAbilityVal / oldAbilityVal); //This should bne the same in this case - if this gets us ahead to the next level, we want to hold onto that progress that was made, doesn't it baby
             }
 
-            DetermineUpgradeTime(value);
+            DetermineUpgradeTime(newAbilityVal);
         }
         else
         {
