@@ -575,10 +575,9 @@ public class Hero : Character
     if (!ignoreBonuses)
     {
       double expMult = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.xp, GM).calcMultValue;
-      expMult *= this.GetBuffValue(GlobalModTypes.xp);
 
-      expGained += this.GetPropertyValue(GlobalModTypes.xp, ModType.flat);
-      expGained *= 1 + this.GetPropertyValue(GlobalModTypes.xp, ModType.percent); //EQUIP
+      expGained += this.GetPropertyValue(GlobalModTypes.xp, ModType.flat) - 1;
+      expGained *= this.GetPropertyValue(GlobalModTypes.xp, ModType.percent); //EQUIP
       expGained *= this.GetBuffValue(GlobalModTypes.xp);
       expGained *= this.GetTalent(94).GetTalentBonus(this, (bool)GM, 0);
       expGained *= expMult;
@@ -733,7 +732,7 @@ public class Hero : Character
       baseAmount *= 1 + this.passiveAbility.value;
     }
 
-    double expMult = 1 + this.GetPropertyValue(GlobalModTypes.activityXP, ModType.percent);
+    double expMult = 1;
 
     expMult += this.GetTalent(99).calculatedValue - 1;
 
@@ -1309,7 +1308,7 @@ public class Hero : Character
       {
         if (holder.skill != null)
         {
-          holder.castPercentage = (100 / count);
+          holder.castPercentage = (1f / count);
         }
       }
     }
