@@ -1053,7 +1053,7 @@ public class GameManager : MonoBehaviour
         }
         double elapsedTime = difference.TotalSeconds;
 
-        if (elapsedTime > 100000000)
+        if (elapsedTime > 100000000 || elapsedTime < 0)
         {
             elapsedTime = 5;  // fires when we make massive changes and things break and we try to calculate a backlog in the millions of days
         }
