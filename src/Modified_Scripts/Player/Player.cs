@@ -213,8 +213,8 @@ public class Player {
 		}
 		// Attempt to correct the apothecary credits mistake from 1.2.5a
 		if (apothecary.apothecaryCredits.amount > 0) {
-			GetResource(ResourceType.marketplaceCredits);
-			new Resource(apothecary.apothecaryCredits.type, apothecary.apothecaryCredits.amount).gainedAllTime = apothecary.apothecaryCredits.gainedAllTime;
+			GetResource(ResourceType.marketplaceCredits).amount += apothecary.apothecaryCredits.amount;
+			GetResource(ResourceType.marketplaceCredits).gainedAllTime += apothecary.apothecaryCredits.gainedAllTime;
 			apothecary.apothecaryCredits.amount = 0;
 		}
 
