@@ -28,7 +28,7 @@ public class Stat
 	{
 		if (amount >= 1.0)
 		{
-			this.fromEquipmentMult += amount;
+			this.fromEquipmentMult += amount - 1.0;
 		}
 		else
 		{
