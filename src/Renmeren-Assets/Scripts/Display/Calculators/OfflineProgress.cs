@@ -384,7 +384,7 @@ public class OfflineProgress : MonoBehaviour
                         {
                             if (building.level > 0)
                             {
-                                float currentProductionValue = (float)(effectiveGatherDuration * GM.fortress.overallGatherSpeedBonusMult / building.productionTime);
+                                float currentProductionValue = (float)(effectiveGatherDuration / building.productionTime);
                                 foreach (Resource res in building.ProcessOfflineGains(bd, GM, currentProductionValue))
                                 {
                                     AddResourceToGains(res);
@@ -819,8 +819,8 @@ public class OfflineProgress : MonoBehaviour
                     }
                     else
                     {
-                        effectiveBuildDuration = effectiveBuildDuration - building.buildTimeToGo;
-                        building.buildTimeToGo = 0;
+                        effectiveBuildDuration = effectiveBuildDuration - bldng.buildTimeToGo;
+                        bldng.buildTimeToGo = 0;
                         buildingsCompleted++;
                         return effectiveBuildDuration;
                     }
