@@ -274,7 +274,7 @@ public class ResearchTeam
         bool shouldCheckRemove = false;
         foreach(Resource res in assignedResources)
         {
-            effortMade += GenerateProgressAmount(GM, data, res, duration, speedMods, efficiencyMods * stackingNerf);
+            effortMade += GenerateProgressAmount(GM, data, res, duration, speedMods, efficiencyMods * stackingNerf, freeProgress);
             if(res.amount <= 0)
             {
                 shouldCheckRemove = true;
