@@ -684,6 +684,12 @@ public class ResearchManager : MonoBehaviour
 	{
 		foreach(ResourceBox resBox in teamAssignedResourceBoxes)
 		{
+			double stock = GM.player.GetResource(selectedResourceToLoad).amount;
+			if (stock <= 0)
+			{
+				break;
+			}
+			loadResourceAmountInput.SetTextWithoutNotify(System.Math.Min(double.Parse(loadResourceAmountInput.text), stock).ToString());
 			selectedAssignedResourceBox = resBox;
 			LoadIntoAssignedResources(true);
 		}
@@ -720,7 +726,7 @@ public class ResearchManager : MonoBehaviour
 		//Gets the maximum the slot can hold
 		double maxAmount = selectedTeam.GetUpgradeValue(0);
 		//Get the amount that is being loaded
-		double curAmount = double.Parse(loadResourceAmountInput.text);
+		double curAmount = System.Math.Min(double.Parse(loadResourceAmountInput.text), GM.player.GetResource(selectedResourceToLoad).amount);
 
 		//Check if the box is empty or has no resource set yet
 		if (selectedAssignedResourceBox.resource == null || selectedAssignedResourceBox.resource.amount == 0)
