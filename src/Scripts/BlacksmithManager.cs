@@ -1493,7 +1493,7 @@ public class BlacksmithManager : MonoBehaviour
         {
             foreach (Resource res in rerollResourceCosts)
             {
-                GM.player.SpendResource(res.type, res.amount);
+                GM.player.SpendResource(res.type, res.amount / blacksmithCostReduxBonus);
             }
         }
         else
@@ -2376,11 +2376,11 @@ public class BlacksmithManager : MonoBehaviour
             // subtract the costs
             foreach (Resource res in selectedItemData.craftingResourceCosts)
             {
-                GM.player.SpendResource(res.type, res.amount);
+                GM.player.SpendResource(res.type, res.amount / blacksmithCostReduxBonus);
             }
             foreach (Item item in selectedItemData.craftingMatCosts)
             {
-                GM.inventoryScript.DestroyMaterial(item.id, item.quantity, Feature.blacksmith);
+                GM.inventoryScript.DestroyMaterial(item.id, Convert.ToInt32(Math.Ceiling(item.quantity / blacksmithCostReduxBonus)), Feature.blacksmith);
             }
             
             // check if we have a forge slot available
@@ -2640,11 +2640,11 @@ public class BlacksmithManager : MonoBehaviour
         // spend the costs
         foreach (Resource res in upgradeResourceCosts)
         {
-            GM.player.SpendResource(res.type, res.amount);
+            GM.player.SpendResource(res.type, res.amount / blacksmithCostReduxBonus);
         }
         foreach (Item item in upgradeMaterialCosts)
         {
-            GM.inventoryScript.DestroyMaterial(item.id, item.quantity, Feature.blacksmith);
+            GM.inventoryScript.DestroyMaterial(item.id, Convert.ToInt32(Math.Ceiling(item.quantity / blacksmithCostReduxBonus)), Feature.blacksmith);
         }
 
         GM.player.GainResource(ResourceType.particles, 1d, GM, false, false);
