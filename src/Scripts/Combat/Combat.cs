@@ -184,7 +184,7 @@ public class Combat : MonoBehaviour
                     {
                         Hero randomHero = GM.heroManager.GetParty(Activities.explore).RandomPartyHero();
                         Enemy randomEnemy = GetRandomEnemyToAttack();
-                        double roamerDamage = CalculateDamage(randomHero.GetEffectiveStat(Stats.attack, GM),
+                        double roamerDamage = randomEnemy == null ? 0 : CalculateDamage(randomHero.GetEffectiveStat(Stats.attack, GM),
                             randomEnemy.GetEffectiveStat(Stats.defense, GM));
 
                         foreach(Enemy enemy in GM.exploreManager.activeEvent.battle.battleEnemies)
@@ -457,8 +457,8 @@ public class Combat : MonoBehaviour
                                                 {
                                                     if (currentTargetedEnemy != null) target = currentTargetedEnemy;
                                                     else if (GM.player.combatPriority == CombatPriority.LowHP) target = FindLowestHPEnemy(false, false);
-                                                    else if (GM.player.combatPriority == CombatPriority.AOE) target = FindLowestHPEnemy(true, false);
-                                                    else if (GM.player.combatPriority == CombatPriority.Buffer) target = FindLowestHPEnemy(false, true);
+                                                    else if (GM.player.combatPriority == CombatPriority.AOE) target = FindLowestHPEnemy(true, false) ?? FindLowestHPEnemy(false, false);
+                                                    else if (GM.player.combatPriority == CombatPriority.Buffer) target = FindLowestHPEnemy(false, true) ?? FindLowestHPEnemy(false, false);
                                                     else target = FindStrongestEnemy(GM);
                                                 }
                                                 else
@@ -894,7 +894,6 @@ public class Combat : MonoBehaviour
                         }
                     }
                     critStrength *= attacker.GetTalent(49).calculatedValue;
-                    critStrength *= GM.player.GetModifier(GlobalModTypes.critDamage, GM).calcMultValue;
                     attacker.attacksSinceLastCrit = 0;
                 }
             }
@@ -1882,7 +1881,7 @@ public class Combat : MonoBehaviour
                     lowestHPEnemy = enemy;
                     lowestHP = enemy.GetStat(Stats.maxHP).amountLeft;
                 }
-                else
+                else if(!aoe && !buffer)
                 {
                     lowestHPEnemy = enemy;
                     lowestHP = enemy.GetStat(Stats.maxHP).amountLeft;
@@ -1900,7 +1899,7 @@ public class Combat : MonoBehaviour
 
         foreach (Enemy enemy in GM.exploreManager.activeEvent.battle.battleEnemies)
         {
-            if (enemy.GetEffectiveStat(enemy.attackStat, GM) > val)
+            if (enemy.status != CombatStatus.dead && enemy.GetEffectiveStat(enemy.attackStat, GM) > val)
             {
                 target = enemy;
                 val = enemy.GetEffectiveStat(enemy.attackStat, GM);
@@ -2401,7 +2400,8 @@ public class Combat : MonoBehaviour
     public void QueueIntervention()
     {
         queuedIntervention = selectedIntervention;
-        interventionCountdownMax = queuedIntervention.baseDelay;
+        interventionCountdownMax = (float)(queuedIntervention.baseDelay /
+            GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.interventionExecutionSpeed, GM).calcMultValue);
         interventionCountdown = interventionCountdownMax;
         CustomFunctions.HideObject(interventionPanel);
         CustomFunctions.ShowObject(queuedInterventionPanel);
