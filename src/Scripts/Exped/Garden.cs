@@ -342,7 +342,7 @@ public class GardenPlot
             }
         }
 
-        growthRate += lastMultUsed * (quantGrow - 1);
+        growthRate += lastMultUsed * (quantGrow - System.Math.Floor(quantGrow));
         return growthRate;
     }
 
