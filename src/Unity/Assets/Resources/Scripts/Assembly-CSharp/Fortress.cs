@@ -512,7 +512,7 @@ public class Fortress : MonoBehaviour
             Item displayItem = new Item(cost.id, 1, cost.rarity, cost.quantity);
             ItemData data = GM.inventoryScript.GetItemData(cost.id);
 
-            displayItem.quantity = Convert.ToInt32(displayItem.quantity / overallBuildEfficiencyMult); // Adjust cost by efficiency rating
+            displayItem.quantity = Convert.ToInt32(Math.Ceiling(displayItem.quantity / overallBuildEfficiencyMult)); // Adjust cost by efficiency rating
             if (displayItem.quantity < 1)
                 displayItem.quantity =1;
 
@@ -1281,7 +1281,7 @@ public class Fortress : MonoBehaviour
                 if (whichUpgrade.level >= 1)
                 {
                     Research research = GM.player.GetResearch(24);
-                    if (research.unlocked)
+                    if (!research.unlocked)
                     {
                         research.Unlock(GM);
                     }
@@ -1289,7 +1289,7 @@ public class Fortress : MonoBehaviour
                 if (whichUpgrade.level >= 2)
                 {
                     Research research = GM.player.GetResearch(25);
-                    if (research.unlocked)
+                    if (!research.unlocked)
                     {
                         research.Unlock(GM);
                     }
@@ -1297,7 +1297,7 @@ public class Fortress : MonoBehaviour
                 if (whichUpgrade.level >= 3)
                 {
                     Research research = GM.player.GetResearch(39);
-                    if (research.unlocked)
+                    if (!research.unlocked)
                     {
                         research.Unlock(GM);
                     }
@@ -1305,7 +1305,7 @@ public class Fortress : MonoBehaviour
                 if (whichUpgrade.level >= 4)
                 {
                     Research research = GM.player.GetResearch(41);
-                    if (research.unlocked)
+                    if (!research.unlocked)
                     {
                         research.Unlock(GM);
                     }
@@ -1313,7 +1313,7 @@ public class Fortress : MonoBehaviour
                 if (whichUpgrade.level >= 5)
                 {
                     Research research = GM.player.GetResearch(40);
-                    if (research.unlocked)
+                    if (!research.unlocked)
                     {
                         research.Unlock(GM);
                     }
@@ -1998,7 +1998,7 @@ public class Fortress : MonoBehaviour
         }
         
         //If there are available queue queues
-        if (!buildCrewAvailable && !alreadyInQueue && availableBuildingQueues > 0)
+        if (!buildCrewAvailable && !alreadyInQueue && availableBuildingQueues > 0 && canAfford && hasSpace)
         {
             upgradeButton.interactable = true;
             upgradeButtonText.text = "Add to Build Queue";
