@@ -543,6 +543,7 @@ public class MapSelectionManager : MonoBehaviour
                     }
                     unlockThresholdText[j].text = "Wave " + selectedMapData.waveThresholds[j] + ": " + selectedMapData.thresholdDescription[j];
                 }
+                enterAreaButton.gameObject.SetActive(true);
                 enterAreaButtonText.text = "Probe Infinity";
                 double mapCost = selectedMap.ConvertToInfinityPortal().GetCostToEnter(selectedMapData, GM);
                 costToEnterText.text = mapCost.ToString("n0");
