@@ -423,7 +423,7 @@ public class ArtifactManager : MonoBehaviour
             detailsReadyOrNotText.text = "Ready to upgrade!";
 
             //display cost
-            var cost = data.GetUpgradeCost(artifact.level + 1);
+            var cost = ArtifactDatabase.GetArtifactData(data.id).GetUpgradeCost(artifact.level + 1);
 
             var num = 0; //counts which slot we're on
 
@@ -544,7 +544,7 @@ public class ArtifactManager : MonoBehaviour
     public void UpgradeArtifact()
     {
         //check upgrade cost
-        var cost = selectedArtifactData.GetUpgradeCost(selectedArtifact.level + 1);
+        var cost = ArtifactDatabase.GetArtifactData(selectedArtifactData.id).GetUpgradeCost(selectedArtifact.level + 1);
 
         //can the player afford it?
         var canAfford = true;
