@@ -384,4 +384,33 @@ public class AlchemyTests
         Assert.Equal(GardenPlotFunction.grow, GM.player.garden.gardenPlots[0].currentActivity);
         game.NoExceptions();
     }
+
+    void LoadWood(int vat, int amount)
+    {
+        alchemy.SelectVat(vat);
+        alchemy.SelectThisRes(0);  // wood
+        alchemy.resLoadInputText.text = amount.ToString();
+        alchemy.ChangeAmountToLoadButton(0);
+        alchemy.LoadVat();
+        alchemy.ChooseResourceTarget(vat);
+        alchemy.SelectThisRes(1);  // into ore
+        alchemy.StartConversion();
+    }
+
+    [Fact]
+    public void AVatFinishingDoesNotShortenTheOtherVats()
+    {
+        OpenAlchemist();
+        GM.player.alchemist.UnlockNextVat();  // the second vat, as an alchemy level-up gives it
+        alchemy.SetupOnStartup();
+        Give(ResourceType.wood, 200);
+        Give(ResourceType.mullets, 10000);
+        LoadWood(0, 1);  // done in about 6 s, inside the second 5 s tick
+        LoadWood(1, 100);
+        double perSecond = alchemy.currentExchangeSpeed / 3600;
+        game.Wait(10.01f);  // two ticks
+        Assert.Null(GM.player.alchemist.alchemyVats[0].contents);
+        Assert.Equal(100 - 10 * perSecond, GM.player.alchemist.alchemyVats[1].contents.amount, 0.2);
+        game.NoExceptions();
+    }
 }

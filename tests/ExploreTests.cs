@@ -355,4 +355,18 @@ public class ExploreTests
         Assert.Equal(before - 2, hp.amountLeft, 6);
         game.NoExceptions();
     }
+
+    [Fact]
+    public void AirshipEventPaysItsPartsOnce()
+    {
+        Game game = EnterMap();
+        GameManager GM = game.GM;
+        Play(game, 300, () => GM.exploreManager.activeEvent == null);
+        GM.exploreManager.StartEvent(EventType.airship);
+        Event airship = GM.exploreManager.activeEvent;
+        Play(game, 120, () => GM.exploreManager.activeEvent == null);
+        Resource part = airship.rewardResources.Single();
+        Assert.Equal(part.amount, GM.player.GetResource(part.type).amount, 6);
+        game.NoExceptions();
+    }
 }

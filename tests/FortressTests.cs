@@ -263,4 +263,48 @@ public class FortressTests
         Assert.True(training.upgradeTimeLeft < left);
         game.NoExceptions();
     }
+
+    [Fact]
+    public void ResearchBuildingUpgradeUnlocksItsResearch()
+    {
+        OpenFortress();
+        fortress.FinishConstruction(Building(35));
+        Building(35).GetBuildingUpgrade(3).level = 0;
+        Building(35).currentlyUpgrading = 3;  // as its timer runs out (BuildingSlot.cs:129)
+        Building(35).FinishUpgrading(fortress.GetBuildingData(35), fortress);
+        Assert.True(GM.player.GetResearch(24).unlocked);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void QueueButtonNeedsTheCosts()
+    {
+        OpenFortress();
+        UnlockMulletFarm();
+        GM.player.GetFeature(Feature.queuedBuilds).Unlock(GM);
+        Build(10);
+        Build(1);
+        fortress.UnlockBuilding(Building(15), fortress.GetBuildingData(15));
+        fortress.GetBuildingSlot(Building(15)).PressManageButton();
+        foreach (Resource cost in fortress.GetBuildingData(15).GetUpgradeCost(5, 1).resourceCost)  // its construction
+            GM.player.SpendResource(cost.type, Amount(cost.type));
+        fortress.GetBuildingSlot(Building(15)).PressManageButton();
+        Assert.False(fortress.upgradeButton.interactable);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void OfflineProductionCountsTheGatherSpeedBonusOnce()
+    {
+        OpenFortress();
+        UnlockMulletFarm();
+        Build(1);
+        Play(60);
+        GM.player.GetFeature(Feature.fortress).unlocked = true;  // offline progress gathers for an unlocked fortress
+        fortress.overallGatherSpeedBonusMult = 2;
+        double mullets = Amount(ResourceType.mullets);
+        GM.InstantOfflineProgress(800);  // 8 s a cycle, 1 mullet a cycle, twice as fast
+        Assert.InRange(Amount(ResourceType.mullets) - mullets, 190, 210);
+        game.NoExceptions();
+    }
 }

@@ -373,4 +373,91 @@ public class HeroTests
         Assert.True(animal.GetStat(Stats.maxHP).amountLeft < animal.GetStat(Stats.maxHP).calculatedValue);
         game.NoExceptions();
     }
+
+    // Three equipped skills, the third from a third skill slot (as research 103 gives), then slots 2 and 3 at 30 %
+    EquippedSkillSlot[] ThreeSkills()
+    {
+        ClassLevelUp();
+        Play(0);
+        ClassLevelUp();
+        GM.player.GetFeature(Feature.skills).LevelUp(GM);
+        First.LearnSkill(GM.combat.GetSkillData(9));
+        Details(First, "skills");
+        EquippedSkillSlot[] slots = GM.skillManager.equippedSkillSlots;
+        SkillSlot[] available = GM.skillManager.AvailableSkillSlotsBox.GetComponentsInChildren<SkillSlot>();
+        for (int i = 1; i < 3; i++)
+        {
+            available[i - 1].ClickSkillButton();
+            slots[i].EquipSelectedSkillToHere();
+            slots[i].castPercentSlider.value = 0.3f;
+            slots[i].UpdateCastPercentage();
+        }
+        return slots;
+    }
+
+    float CastTotal() => First.combatSkills.Where(h => h.skill != null && h.skill.id > 0).Sum(h => h.castPercentage);
+
+    [Fact]
+    public void CastChancesStayWholeWithALockedSkill()
+    {
+        EquippedSkillSlot[] slots = ThreeSkills();
+        slots[1].LockOrUnlockCastPercentage();
+        float locked = First.GetEquippedSkillHolder(1).castPercentage;
+        slots[2].castPercentSlider.value = 0.5f;
+        slots[2].UpdateCastPercentage();
+        Assert.Equal(1f, CastTotal(), 3);
+        Assert.Equal(locked, First.GetEquippedSkillHolder(1).castPercentage);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void ExperienceWithoutGearOrBuffsIsTheAmountGiven()
+    {
+        double mult = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.xp, GM).calcMultValue * First.GetTalent(94).GetTalentBonus(First, true, 0);
+        if (First.passiveAbility.passiveType == HeroPassiveType.moreXP)
+            mult *= 1 + First.passiveAbility.value;
+        Assert.Equal(10 * mult, First.GainExp(10, GM), 6);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void PercentHealingSkillHealsAShareOfMaxHP()
+    {
+        Stat hp = First.GetStat(Stats.maxHP);
+        hp.amountLeft = hp.calculatedValue * 0.1;
+        Assert.Equal(hp.calculatedValue * 0.25, First.RestoreHPviaSkill(0.25, ModType.percent, 10), 6);  // intelligence 10 adds nothing
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void SelectingAHeroWithMorePlatinumThanAnIntHolds()
+    {
+        BuildTavern();
+        GM.player.GainResource(ResourceType.platinumMullets, 3e9, GM);
+        GM.tavern.SelectHero(0);
+        Assert.True(GM.tavern.HireHeroButton.interactable);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void FiredHeroLeavesItsParty()
+    {
+        BuildTavern();
+        GM.player.GainResource(ResourceType.platinumMullets, 100, GM, false, true);
+        Hero hero = Hire();
+        Details(hero, "overview");
+        int parties = heroManager.parties.Count;
+        heroManager.FireHero();
+        Assert.DoesNotContain(hero, heroManager.GetParty(Activities.idle).heroes);
+        Assert.Equal(parties, heroManager.parties.Count);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void AutoEquippedClassSkillIsCastEveryTime()
+    {
+        ClassLevelUp();
+        Assert.Equal(1f, First.GetEquippedSkillHolder(0).castPercentage);
+        game.NoExceptions();
+    }
 }

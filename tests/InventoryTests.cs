@@ -365,4 +365,59 @@ public class InventoryTests
         Assert.Equal(1, smith.forgeSpeedBonus);
         game.NoExceptions();
     }
+
+    [Fact]
+    public void CraftingSpendsTheReducedCost()
+    {
+        Game game = Smith(2000);
+        GameManager GM = game.GM;
+        BlacksmithManager smith = GM.blacksmithManager;
+        BuildingUpgrade redux = GM.player.GetBuilding(20).GetBuildingUpgrade(3);
+        redux.level = 1;
+        redux.effectAmount = 1;  // costs halved
+        smith.UpdateBlacksmithBonuses();
+        GM.player.GainResource(ResourceType.ore, 1000, GM);
+        GM.player.GainResource(ResourceType.wood, 1000, GM);
+        Give(game, 2002, 50);
+        Give(game, 2003, 50);
+        smith.EnterCraftMode();
+        SmithSlot(game).UseItem();
+        smith.ProcConfirmationBox();
+        smith.ConfirmAction();
+        Assert.Equal(1000 - 30 / 2, Amount(game, ResourceType.ore));
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void BagItemStaysInTheBagWhenConsumableSlotsAreFull()
+    {
+        Game game = new Game();
+        GameManager GM = game.GM;
+        Inventory inventory = GM.inventoryScript;
+        Give(game, 300, 5);
+        GM.ChangeTabs(GM.inventoryGroup);
+        inventory.AdjustConsumeMoveAmount(100);
+        Slots(GM.inventoryUI.consumableItemsParent)[0].UseItem();  // all 5 into the bag
+        int slots = GM.player.GetMaxItemSlots(ItemType.consumable, false);
+        foreach (ItemData data in inventory.itemData.Where(d => d.type == ItemType.consumable && d.id != 300).Take(slots))
+            Give(game, data.id);
+        Slots(GM.inventoryUI.exploreBagItemsParent)[0].UseItem();  // no room: stays in the bag
+        Assert.Equal(5, GM.player.exploreBag.Single().quantity);
+        Assert.DoesNotContain(GM.player.consumableInventory, i => i.id == 300);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void RerollWithAStatBoostRollsEveryStatWithinItsRange()
+    {
+        Game game = new Game();
+        GameManager GM = game.GM;
+        Item cap;
+        do cap = new Item(8, GM, GM.inventoryScript, 1); while (cap.rarity != Rarity.rare);  // Leather Cap: defense 1-3, intelligence 1-2
+        double rarityMod = CustomFunctions.GetAttributeRarityMod(Rarity.rare);
+        cap.RerollAttributes(GM, 1);  // as BlacksmithManager.RerollItem passes a rerollStatsBoost above 1
+        foreach (EquipMod attr in cap.attributes)
+            Assert.InRange(attr.amount, Math.Min(attr.amountLow + 1, attr.amountHigh) * rarityMod - 1e-4, attr.amountHigh * rarityMod + 1e-4);
+        game.NoExceptions();
+    }
 }

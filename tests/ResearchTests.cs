@@ -274,4 +274,56 @@ public class ResearchTests
         Assert.True(GM.player.GetArtifact(124).unlocked);
         game.NoExceptions();
     }
+
+    [Fact]
+    public void LoadIntoAllBoxesSpendsNoMoreThanTheStock()
+    {
+        Game game = new Game();
+        GameManager GM = game.GM;
+        ResearchManager research = game.Get<ResearchManager>();
+        GM.fortress.FinishConstruction(GM.player.GetBuilding(35));
+        Give(GM, ResourceType.mullets, 3000);
+        double stock = GM.player.GetResource(ResourceType.mullets).amount;
+        ResearchTeam team = GM.player.researchTeams[0];
+        team.upgradeLevels[1] = 2;  // three boxes
+        research.currentResearchSlots[0].ShowTeamDetailsPanel();
+        research.ChooseResBoxToLoad(0);
+        research.ChooseWhichResourceToLoad(0);
+        research.ChangeAmountToLoadButton(99);
+        research.LoadIntoAllResourceBoxes();
+        Assert.Equal(stock, team.assignedResources.Sum(r => r.amount) + GM.player.GetResource(ResourceType.mullets).amount);
+        game.NoExceptions();
+    }
+
+    [Fact]
+    public void BlessingCostGrowsFromOneToFiveTimesWithItsBonus()
+    {
+        for (int i = 0; i < 50; i++)
+        {
+            Blessing blessing = new Blessing { level = 10 };
+            blessing.DetermineHPregenAmount();
+            Assert.InRange(blessing.costMod, 1f, 5f);
+        }
+    }
+
+    [Fact]
+    public void ArtifactUpgradeCostsTheShownDiscountedPrice()
+    {
+        Game game = new Game();
+        GameManager GM = game.GM;
+        ArtifactManager artifacts = game.Get<ArtifactManager>();
+        GM.fortress.FinishConstruction(GM.player.GetBuilding(25));
+        GM.ChangeTabs(GM.artifactsGroup);
+        Artifact bank = GM.player.GetArtifact(90);
+        artifacts.artifactShelfSlots.First(slot => slot.artifact == bank).StartCharging();
+        bank.currentCharge = bank.chargeForNextLevel;
+        Give(GM, ResourceType.mullets, 5000);
+        artifacts.upgCostMult = 2;  // upgrades at half cost
+        artifacts.chargingShelfSlots[0].ShowDetailsPanel();
+        artifacts.chargingShelfSlots[0].ShowDetailsPanel();
+        artifacts.UpgradeArtifact();
+        Assert.Equal(2, bank.level);
+        Assert.Equal(10 + 2500, GM.player.GetResource(ResourceType.mullets).amount);
+        game.NoExceptions();
+    }
 }

@@ -174,4 +174,33 @@ public class SaveLoadTests
         Assert.True(next.GM.gameIsRunning);
         next.NoExceptions();
     }
+
+    [Fact]
+    public void ApothecaryCreditsMoveToMarketplaceCreditsOnLoad()
+    {
+        Game first = new Game();
+        first.GM.player.apothecary.apothecaryCredits.amount = 50;
+        first.Wait(31);
+        double credits = ES3.Load<Save>("auto", "Tester/ATI_save_2.sav").player.GetResource(ResourceType.marketplaceCredits).amount;
+        Game next = new Game(newGame: false, dataPath: first.dataPath);
+        next.Get<Menu>().LoadMostRecent();
+        Assert.Equal(credits + 50, next.GM.player.GetResource(ResourceType.marketplaceCredits).amount);
+        next.GM.CloseOfflineProgress();
+        next.NoExceptions();
+    }
+
+    [Fact]
+    public void UnreadableSaveTimeGivesNoNegativeBoostTime()
+    {
+        Game first = new Game();
+        first.Wait(31);
+        Save save = ES3.Load<Save>("auto", "Tester/ATI_save_2.sav");
+        float boost = save.player.exploreSpeedBoostTimeLeft;
+        save.saveTime = "not a time";
+        Game next = new Game(newGame: false, dataPath: first.dataPath);
+        next.GM.SetUpLoadedGame(save);
+        Assert.True(next.GM.player.exploreSpeedBoostTimeLeft >= boost);
+        next.GM.CloseOfflineProgress();
+        next.NoExceptions();
+    }
 }

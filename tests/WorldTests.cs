@@ -290,4 +290,24 @@ public class WorldTests
         Assert.NotEqual(CombatStatus.dead, GM.player.heroes[0].status);
         game.NoExceptions();
     }
+
+    [Fact]
+    public void InfinityPortalCanBeEnteredAfterViewingAClearedTunnel()
+    {
+        Game game = new Game();
+        GameManager GM = game.GM;
+        GM.player.GetFeature(Feature.fortress).Unlock(GM, false);
+        GM.player.GetFeature(Feature.infinityPortals).Unlock(GM, false);
+        GM.player.GainResource(ResourceType.mapFragments, 500, GM);
+        GM.mapDB.FindTunnelMap(1).ConvertToTunnel().CompleteMap(GM);
+        GM.fortress.ShowClearTunnelsWindow();
+        GM.mapSelectionMgr.tunnelNodes[19].SelectTunnel();
+        Assert.False(GM.mapSelectionMgr.enterAreaButton.gameObject.activeSelf);
+        GM.mapSelectionMgr.LoadMapSelectionWindow();
+        GM.mapSelectionMgr.SwitchToInfinityPortals();
+        GM.mapSelectionMgr.infinityNodes[0].SelectInfinity();
+        Assert.True(GM.mapSelectionMgr.enterAreaButton.gameObject.activeSelf);
+        Assert.True(GM.mapSelectionMgr.enterAreaButton.interactable);
+        game.NoExceptions();
+    }
 }
