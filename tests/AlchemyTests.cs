@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 15: alchemy (the Alchemist's vats), the apothecary (purchase, donation, storage, distilling, brewing, upgrades,
+// Alchemy (the Alchemist's vats), the apothecary (purchase, donation, storage, distilling, brewing, upgrades,
 // database, workers) and the garden (planting, harvest, bioengineering, plot upgrades, trolls, workers).
 public class AlchemyTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 6: a new game, the tabs and header, overview, story, hints, pop-ups, milestones, settings, the debug panel, the wipeout mini-game
+// A new game, the tabs and header, overview, story, hints, pop-ups, milestones, settings, the debug panel, the wipeout mini-game
 public class CoreTests
 {
     static T[] All<T>() where T : Object => Object.FindObjectsOfType<T>();

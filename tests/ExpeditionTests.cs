@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Issue 16: expedition teams, offers, undertaking, travel, claiming, abandoning, workers, feature XP and global bonuses.
+// Expedition teams, offers, undertaking, travel, claiming, abandoning, workers, feature XP and global bonuses.
 public class ExpeditionTests
 {
     readonly Game game = new Game();

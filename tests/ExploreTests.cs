@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: choosing and entering an area, exploring, automatic combat, loot and XP, flee/wipe/auto-rerun, the bestiary.
+// Choosing and entering an area, exploring, automatic combat, loot and XP, flee/wipe/auto-rerun, the bestiary.
 public class ExploreTests
 {
     // Runs game time as a player would leave it running, closing each plot panel that pauses the game.

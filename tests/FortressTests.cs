@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Issue 11: constructing and upgrading buildings, the build queue, production, workers, foremen, the fortress name and
+// Constructing and upgrading buildings, the build queue, production, workers, foremen, the fortress name and
 // the go-to-feature button.
 public class FortressTests
 {

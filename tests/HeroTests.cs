@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 10: the tavern, the hero roster and details, activities, levelling, classes, skills and loadouts, talents,
+// The tavern, the hero roster and details, activities, levelling, classes, skills and loadouts, talents,
 // stances and summons.
 public class HeroTests
 {

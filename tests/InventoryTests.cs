@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 12: the inventory and the blacksmith, through the screens' own handlers.
+// The inventory and the blacksmith, through the screens' own handlers.
 public class InventoryTests
 {
     // An item as a map drop hands it over

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 13: the marketplace, the bazaar, the Dragon Mullet store and achievements.
+// The marketplace, the bazaar, the Dragon Mullet store and achievements.
 public class MarketTests
 {
     readonly Game game = new Game();

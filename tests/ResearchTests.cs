@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Issue 14: research, the library, blessings, artifacts and factions. Each feature is unlocked as the fortress
+// Research, the library, blessings, artifacts and factions. Each feature is unlocked as the fortress
 // unlocks it (Fortress.FinishConstruction) and then played through the handlers its buttons call.
 public class ResearchTests
 {

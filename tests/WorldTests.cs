@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 9: dungeons, tunnels, secret maps, infinity portals, the cartographer, progress through the world.
+// Dungeons, tunnels, secret maps, infinity portals, the cartographer, progress through the world.
 public class WorldTests
 {
     // A new game whose hero is far above the early maps, as levels and equipment would make it (keeps the runs short)
