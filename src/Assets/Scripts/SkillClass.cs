@@ -56,27 +56,22 @@ public class Skill {
     public string GenerateTooltip(SkillData data, GameManager GM) {
         string jobName = ClassDatabase.GetClass(data.classID).className;
         string name = data.skillName;
-        string tooltip = name + " (" + GetCost(data, GM).ToString("n0") + ")\n" + jobName + " tier " + data.tier + " skill";
-        return tooltip;
+        return name + " (" + GetCost(data, GM).ToString("n0") + ")\n" + jobName + " tier " + data.tier + " skill";
     }
     public float GetAfterSkillDelay(SkillData data, GameManager GM) {
-        double GMApMult = GM.player.GetModifier(GlobalModTypes.skillRecovery, GM).calcMultValue;
-        float result = (float)(data.afterSkillDelayMult / GMApMult);
-        return result;
+        double GMRecoveryMult = GM.player.GetModifier(GlobalModTypes.skillRecovery, GM).calcMultValue;
+        return (float)(data.afterSkillDelayMult / GMRecoveryMult);
     }
     public double GetCost(SkillData data, GameManager GM) {
         double GMApMult = GM.player.GetModifier(GlobalModTypes.skillApCost, GM).calcMultValue;
-        double result = (data.baseCost * Math.Pow(data.costLevelMult, level - 1) / GMApMult);
-        return result;
+        return (data.baseCost * Math.Pow(data.costLevelMult, level - 1) / GMApMult);
     }
     public double GetPowerMult(SkillData data) {
-        double result = Math.Pow(data.levelPowerMult, level - 1);
-        return result;
+        return Math.Pow(data.levelPowerMult, level - 1);
     }
     public float GetWindupDelay(SkillData data, GameManager GM) {
-        double GMApMult = GM.player.GetModifier(GlobalModTypes.skillSpeed, GM).calcMultValue;
-        float result = (float)(data.baseWindUpDelay * Math.Pow(data.levelWindupMult, level - 1) / GMApMult);
-        return result;
+        double GMSpeedMult = GM.player.GetModifier(GlobalModTypes.skillSpeed, GM).calcMultValue;
+        return (float)(data.baseWindUpDelay * Math.Pow(data.levelWindupMult, level - 1) / GMSpeedMult);
     }
     public float SetCooldown(SkillData data, GameManager GM, bool justGetValue = false) {
         double GMCooldownMult = GM.player.GetModifier(GlobalModTypes.skillCooldown, GM).calcMultValue;

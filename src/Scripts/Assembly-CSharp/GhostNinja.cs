@@ -53,12 +53,12 @@ public class GhostNinja : MonoBehaviour
 
         if(tickTime >= tickPeriod)
         {
-            Color shoopshoop = ghostNinja.color;//lateBoi
-            shoopshoop.a -= tickTime / timeToFade;;//change alpha value
-            ghostNinja.color = shoopshoop;//apply
+            Color color = ghostNinja.color;//lateBoi
+            color.a -= tickTime / timeToFade;;//change alpha value
+            ghostNinja.color = color;//apply
 
             //we will disappear
-            if(shoopshoop.a <= 0f)
+            if(color.a <= 0f)
             {
                 Destroy(ghostNinja.gameObject);
             }

@@ -564,8 +564,8 @@ public class Combat : MonoBehaviour
                                 //Attack
                                 if (helper.curBattleTimer <= 0)
                                 {
-                                    Enemy randomHeroToAttack = GetRandomEnemyToAttack();
-                                    if (randomHeroToAttack != null) AttackWithCombatHelper(helper, randomHeroToAttack);
+                                    Enemy randomEnemyToAttack = GetRandomEnemyToAttack();
+                                    if (randomEnemyToAttack != null) AttackWithCombatHelper(helper, randomEnemyToAttack);
                                 }
                             }
                             else if (helper.type == CombatantType.Turret)
@@ -577,8 +577,8 @@ public class Combat : MonoBehaviour
                                 turret.timeUntilNextAction -= combatIterationTic;
                                 if (turret.timeUntilNextAction <= 0)
                                 {
-                                    Enemy randomHeroToAttack = GetRandomEnemyToAttack();
-                                    AttackWithCombatHelper(helper, randomHeroToAttack);
+                                    Enemy randomEnemyToAttack = GetRandomEnemyToAttack();
+                                    AttackWithCombatHelper(helper, randomEnemyToAttack);
                                 }
 
                                 if (turret.outOfAmmo)
@@ -968,11 +968,11 @@ public class Combat : MonoBehaviour
                 damageMult += attacker.GetTalent(124).calculatedValue - 1;
 
                 double libraryMult = 0;
-                Book heroAlghorigook = attacker.ConvertToHero().GetBook(510);
-                if (heroAlghorigook.chaptersComplete > 0)
+                Book damageBook = attacker.ConvertToHero().GetBook(510);
+                if (damageBook.chaptersComplete > 0)
                 {
-                    BookData alghorigook = BookDatabase.GetBookData(510);
-                    libraryMult = heroAlghorigook.DetermineBonus(alghorigook, GM.libraryManager.globalStudyEffectBonus);
+                    BookData damageBookData = BookDatabase.GetBookData(510);
+                    libraryMult = damageBook.DetermineBonus(damageBookData, GM.libraryManager.globalStudyEffectBonus);
                 }
 
                 dmgDealt *= damageMult + libraryMult;
@@ -1034,12 +1034,12 @@ public class Combat : MonoBehaviour
                     dmgDealt /= 1 + defender.ConvertToHero().passiveAbility.value;
                 }
 
-                Book alghorigock = defender.ConvertToHero().GetBook(511);
+                Book punishmentBook = defender.ConvertToHero().GetBook(511);
 
-                if (alghorigock.chaptersComplete > 0)
+                if (punishmentBook.chaptersComplete > 0)
                 {
-                    BookData al = BookDatabase.GetBookData(510);
-                    double redux = alghorigock.DetermineBonus(al, GM.libraryManager.globalStudyEffectBonus);
+                    BookData bookData = BookDatabase.GetBookData(510);
+                    double redux = punishmentBook.DetermineBonus(bookData, GM.libraryManager.globalStudyEffectBonus);
                     dmgDealt /= 1 + redux;
                 }
 
@@ -1119,8 +1119,8 @@ public class Combat : MonoBehaviour
 
                 if (classRoll < chanceToTrigger)
                 {
-                    StatusEffect dazed = new StatusEffect(StatusEffects.stupidified, (float)5f + (attacker.currentClass.level * .2f));
-                    defender.ApplyStatusEffect(dazed, attacker.GetEffectiveStat(Stats.mulletude, GM), GM);
+                    StatusEffect stupidified = new StatusEffect(StatusEffects.stupidified, (float)5f + (attacker.currentClass.level * .2f));
+                    defender.ApplyStatusEffect(stupidified, attacker.GetEffectiveStat(Stats.mulletude, GM), GM);
                     attacker.GetBattleSlot(GM.exploreUI).PassiveTrigger(classData);
                 }
             }
@@ -2305,9 +2305,9 @@ public class Combat : MonoBehaviour
                     hero.GetBattleSlot(GM.exploreUI).StatusTrigger(daze.statusEffect);
 
                     //AND DELAY
-                    double icemalla = hero.DelayAction(Math.Pow(amount, .25), 0, GM);
+                    double delay = hero.DelayAction(Math.Pow(amount, .25), 0, GM);
 
-                    hero.GetBattleSlot(GM.exploreUI).Delayed((float)icemalla);
+                    hero.GetBattleSlot(GM.exploreUI).Delayed((float)delay);
                 }
             }
         }

@@ -261,8 +261,8 @@ public class BazaarMgr : MonoBehaviour
 
         if (this.bazaarFeature.assignedWorkers > 0)
         {
-            double gmTemp = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.workerEffectiveness, this.GM).calcMultValue;
-            this.workerEffect = 1 + this.bazaarFeature.assignedWorkers * .1f * (float)gmTemp;
+            double GMWorkerMult = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.workerEffectiveness, this.GM).calcMultValue;
+            this.workerEffect = 1 + this.bazaarFeature.assignedWorkers * .1f * (float)GMWorkerMult;
         }
         else
         {

@@ -827,8 +827,8 @@ public class ExecuteSkills: MonoBehaviour {
                 ResearchTeam team = GM.researchManager.GetRandomCurrentResearchTeam();
                 if(team != null)
                 {
-                    ResearchData data_1 = GM.researchDB.GetResearchData(team.research.id);
-                    team.AdvanceResearch((float)advancedResearchMethods.calculatedValue, data_1, GM, GM.researchManager.overallSpeedMod, GM.researchManager.overallEfficiencyMod);
+                    ResearchData researchData = GM.researchDB.GetResearchData(team.research.id);
+                    team.AdvanceResearch((float)advancedResearchMethods.calculatedValue, researchData, GM, GM.researchManager.overallSpeedMod, GM.researchManager.overallEfficiencyMod);
                 }
             }
         }

@@ -846,12 +846,12 @@ public class Event
                 break;
             case EventType.dungeon:
 
-                Map revealedDunraju = GM.mapDB.FindDungeonMap(GM.player.curMap.mapLevel);
+                Map revealedDungeon = GM.mapDB.FindDungeonMap(GM.player.curMap.mapLevel);
 
-                MapData dunraju = GM.mapDB.FindDungeonMapData(revealedDunraju.mapLevel);
-                revealedDunraju.unlocked = true;
+                MapData dungeonData = GM.mapDB.FindDungeonMapData(revealedDungeon.mapLevel);
+                revealedDungeon.unlocked = true;
 
-                exploreMessage = "The entrance to the dungeon, " + dunraju.mapName + " has been found!";
+                exploreMessage = "The entrance to the dungeon, " + dungeonData.mapName + " has been found!";
                 exploreMessageImage = "Icons/MapEvents/dungeon";
 
                 GM.exploreManager.dungeonImage.color = Color.white;
