@@ -55,8 +55,8 @@ public class Stat
 
 	public void CalculateStat(double talentPercentMod, double classPercentMod, double equipmentBoostTalent, double additiveBonus, double multiplicativeBonus = 1.0)
 	{
-		double num = this.fromEquipment * equipmentBoostTalent;
-		this.calculatedValue = this.baseValue * talentPercentMod * classPercentMod * this.fromEquipmentMult * multiplicativeBonus + num + additiveBonus;
+		double equipmentBonus = this.fromEquipment * equipmentBoostTalent;
+		this.calculatedValue = this.baseValue * talentPercentMod * classPercentMod * this.fromEquipmentMult * multiplicativeBonus + equipmentBonus + additiveBonus;
 		if (this.calculatedValue < 1.0)
 		{
 			this.calculatedValue = 1.0;
@@ -118,73 +118,73 @@ public class Stat
 
 	public double LevelupStatGain(Hero hero, HeroPassive passive)
 	{
-		double num = 1.0;
+		double growthMult = 1.0;
 		if (passive.passiveType == HeroPassiveType.growthAllStats)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.agility && passive.passiveType == HeroPassiveType.growthAgi)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.aptitude && passive.passiveType == HeroPassiveType.growthApt)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.attack && passive.passiveType == HeroPassiveType.growthAtt)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.defense && passive.passiveType == HeroPassiveType.growthDef)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.intelligence && passive.passiveType == HeroPassiveType.growthInt)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.luck && passive.passiveType == HeroPassiveType.growthLuck)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.maxAP && passive.passiveType == HeroPassiveType.growthAP)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.maxHP && passive.passiveType == HeroPassiveType.growthHP)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.mulletude && passive.passiveType == HeroPassiveType.growthMul)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.perception && passive.passiveType == HeroPassiveType.growthPer)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
 		else if (this.stat == Stats.spirit && passive.passiveType == HeroPassiveType.growthSpt)
 		{
-			num += passive.value;
+			growthMult += passive.value;
 		}
-		double num3;
+		double statGain;
 		if (this.stat == Stats.maxHP)
 		{
-			double num2 = Math.Pow(this.baseValue, 0.32) + Math.Pow(this.initialValue, 0.4) + (double)hero.level + this.HeroRarityStatAdjust(hero.heroRarity) * 1.3;
-			num3 = num2 * CustomFunctions.GetRandomNumber(0.98, 1.02) * num;
+			double baseGain = Math.Pow(this.baseValue, 0.32) + Math.Pow(this.initialValue, 0.4) + (double)hero.level + this.HeroRarityStatAdjust(hero.heroRarity) * 1.3;
+			statGain = baseGain * CustomFunctions.GetRandomNumber(0.98, 1.02) * growthMult;
 		}
 		else if (this.stat == Stats.maxAP)
 		{
-			double num2 = Math.Pow(this.baseValue, 0.24) + Math.Pow(this.initialValue, 0.3) + Math.Sqrt((double)hero.level) + this.HeroRarityStatAdjust(hero.heroRarity) * 0.4;
-			num3 = num2 * CustomFunctions.GetRandomNumber(0.98, 1.02) * num;
+			double baseGain = Math.Pow(this.baseValue, 0.24) + Math.Pow(this.initialValue, 0.3) + Math.Sqrt((double)hero.level) + this.HeroRarityStatAdjust(hero.heroRarity) * 0.4;
+			statGain = baseGain * CustomFunctions.GetRandomNumber(0.98, 1.02) * growthMult;
 		}
 		else
 		{
-			double num2 = Math.Pow(this.baseValue, 0.29) + Math.Pow(this.initialValue, 0.33) + Math.Log((double)hero.level) + this.HeroRarityStatAdjust(hero.heroRarity);
-			num3 = num2 * CustomFunctions.GetRandomNumber(0.98, 1.02) * num;
+			double baseGain = Math.Pow(this.baseValue, 0.29) + Math.Pow(this.initialValue, 0.33) + Math.Log((double)hero.level) + this.HeroRarityStatAdjust(hero.heroRarity);
+			statGain = baseGain * CustomFunctions.GetRandomNumber(0.98, 1.02) * growthMult;
 		}
-		this.GainBaseStats(num3);
-		return num3;
+		this.GainBaseStats(statGain);
+		return statGain;
 	}
 
 	public void ResetEquipmentStats()

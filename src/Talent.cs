@@ -21,61 +21,61 @@ public class Talent
 	public string GetBonusDisplayString(GameManager GM, TalentData data, Hero hero, bool nextLevel = false)
 	{
 		string text = data.talentDesc;
-		string text2 = "";
-		int num = 0;
+		string replaced = "";
+		int bonusIndex = 0;
 		if (nextLevel)
 		{
 			text = "";
-			foreach (double num2 in data.bonusBase)
+			foreach (double bonus in data.bonusBase)
 			{
-				if (num > 0)
+				if (bonusIndex > 0)
 				{
 					text += " | ";
 				}
-				text = text + "[" + num.ToString() + "]";
-				num++;
+				text = text + "[" + bonusIndex.ToString() + "]";
+				bonusIndex++;
 			}
 		}
-		num = 0;
+		bonusIndex = 0;
 		if (data.bonusBase != null)
 		{
-			foreach (double num3 in data.bonusBase)
+			foreach (double bonus in data.bonusBase)
 			{
 				if (nextLevel)
 				{
-					if (num > 0)
+					if (bonusIndex > 0)
 					{
-						text2 += " | ";
+						replaced += " | ";
 					}
 				}
-				string oldValue = "[" + num.ToString() + "]";
-				double talentBonus = this.GetTalentBonus(hero, nextLevel, num, true);
-				string text3;
-				if (data.bonusModType[num] == ModType.flat)
+				string oldValue = "[" + bonusIndex.ToString() + "]";
+				double talentBonus = this.GetTalentBonus(hero, nextLevel, bonusIndex, true);
+				string bonusText;
+				if (data.bonusModType[bonusIndex] == ModType.flat)
 				{
-					text3 = talentBonus.ToString("n" + data.decimalPlaces[num].ToString());
+					bonusText = talentBonus.ToString("n" + data.decimalPlaces[bonusIndex].ToString());
 				}
 				else
 				{
-					text3 = ((talentBonus - 1.0) * 100.0).ToString("n" + data.decimalPlaces[num].ToString()) + "%";
+					bonusText = ((talentBonus - 1.0) * 100.0).ToString("n" + data.decimalPlaces[bonusIndex].ToString()) + "%";
 				}
-				text2 = text.Replace(oldValue, text3);
-				text = text2;
-				num++;
+				replaced = text.Replace(oldValue, bonusText);
+				text = replaced;
+				bonusIndex++;
 			}
 			if (data.bonusMetric != MetricType.none)
 			{
-				string text4 = ((this.calculatedValue - 1.0) * 100.0).ToString("n" + data.decimalPlaces[0].ToString()) + "%";
-				string oldValue2 = "[*]";
-				text2 = text.Replace(oldValue2, text4);
-				text = text2;
+				string valueText = ((this.calculatedValue - 1.0) * 100.0).ToString("n" + data.decimalPlaces[0].ToString()) + "%";
+				string oldValue = "[*]";
+				replaced = text.Replace(oldValue, valueText);
+				text = replaced;
 			}
 			if (data.id == 68)
 			{
-				string text4 = "+" + (GM.player.GetFeature(Feature.blacksmith).level * this.calculatedValue).ToString("n1");
-				string oldValue2 = "[*]";
-				text2 = text.Replace(oldValue2, text4);
-				text = text2;
+				string valueText = "+" + (GM.player.GetFeature(Feature.blacksmith).level * this.calculatedValue).ToString("n1");
+				string oldValue = "[*]";
+				replaced = text.Replace(oldValue, valueText);
+				text = replaced;
 			}
 			return text;
 		}
@@ -85,8 +85,8 @@ public class Talent
 	public double GetTalentBonus(Hero hero, bool checkNextLevel = false, int whichBonus = 0, bool noMetrics = false)
 	{
 		TalentData talentData = TalentDatabase.GetTalentData(this.id);
-		double num = 1.0;
-		bool flag = false;
+		double bonus = 1.0;
+		bool useBaseValue = false;
 		if (talentData == null)
 		{
 			this.calculatedValue = 1.0;
@@ -99,7 +99,7 @@ public class Talent
 		}
 		if (this.level == -1)
 		{
-			flag = true;
+			useBaseValue = true;
 		}
 		if (this.id == 999)
 		{
@@ -108,54 +108,54 @@ public class Talent
 		}
 		if (this.level <= 0 && !checkNextLevel)
 		{
-			flag = true;
+			useBaseValue = true;
 		}
-		if (flag)
+		if (useBaseValue)
 		{
 			if (talentData.bonusModType[whichBonus] == ModType.flat)
 			{
-				num = 0.0;
+				bonus = 0.0;
 			}
 			else
 			{
-				num = 1.0;
+				bonus = 1.0;
 			}
 		}
 		else
 		{
-			int num2 = this.level;
+			int cappedLevel = this.level;
 			if (checkNextLevel)
 			{
-				num2++;
+				cappedLevel++;
 			}
-			int num3;
-			if (num2 <= talentData.softcapLevel[whichBonus])
+			int levelsPastSoftcap;
+			if (cappedLevel <= talentData.softcapLevel[whichBonus])
 			{
-				num3 = 0;
+				levelsPastSoftcap = 0;
 			}
 			else
 			{
-				num3 = num2 - talentData.softcapLevel[whichBonus];
-				num2 = talentData.softcapLevel[whichBonus];
+				levelsPastSoftcap = cappedLevel - talentData.softcapLevel[whichBonus];
+				cappedLevel = talentData.softcapLevel[whichBonus];
 			}
 			if (talentData.bonusModType[whichBonus] == ModType.flat)
 			{
-				num = 0.0;
+				bonus = 0.0;
 			}
-			num += talentData.bonusBase[whichBonus] * (double)num2 * Math.Pow(talentData.bonusReduxFactor[whichBonus], (double)(num2 - 1));
-			if (num3 > 0)
+			bonus += talentData.bonusBase[whichBonus] * (double)cappedLevel * Math.Pow(talentData.bonusReduxFactor[whichBonus], (double)(cappedLevel - 1));
+			if (levelsPastSoftcap > 0)
 			{
-				num += talentData.afterSoftCapIncrease[whichBonus] * (double)num3;
+				bonus += talentData.afterSoftCapIncrease[whichBonus] * (double)levelsPastSoftcap;
 			}
-			if (num <= 0.0)
+			if (bonus <= 0.0)
 			{
 				if (talentData.bonusModType[whichBonus] == ModType.flat)
 				{
-					num = 0.0;
+					bonus = 0.0;
 				}
 				else
 				{
-					num = 1.0;
+					bonus = 1.0;
 				}
 			}
 		}
@@ -163,16 +163,16 @@ public class Talent
 		{
 			if (noMetrics)
 			{
-				return num;
+				return bonus;
 			}
 			double metricValue = Math.Max(1.0, hero.metrics.GetMetricValue(talentData.bonusMetric));
-			num = (num - 1.0) * Math.Log(metricValue, 10.0) + 1.0;
+			bonus = (bonus - 1.0) * Math.Log(metricValue, 10.0) + 1.0;
 		}
 		if (!checkNextLevel && whichBonus == 0)
 		{
-			this.calculatedValue = num;
+			this.calculatedValue = bonus;
 		}
-		return num;
+		return bonus;
 	}
 
 	public bool TalentRollSuccess(Hero hero, int whichBonus = 0)
@@ -186,8 +186,8 @@ public class Talent
 		{
 			this.level = talentData.maxLevel;
 		}
-		float num = (float)this.GetTalentBonus(hero, false, whichBonus, false) - 1f;
-		return UnityEngine.Random.Range(0f, 1f) < num;
+		float successChance = (float)this.GetTalentBonus(hero, false, whichBonus, false) - 1f;
+		return UnityEngine.Random.Range(0f, 1f) < successChance;
 	}
 
 	public void Unlock()
