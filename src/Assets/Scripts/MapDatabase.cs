@@ -2065,617 +2065,617 @@ public class MapDatabase : MonoBehaviour
 //tunnels-------------
 
 //-----1
-        MapData apple1 = new MapData();
+        MapData tunnel1 = new MapData();
         //Basic
-        apple1.mapLevel = 1;
-        apple1.mapType = MapType.tunnel;
-        apple1.mapName = "Main Tunnel";
-        apple1.mapDesc = "The main tunnel leading deeper into the tunnel complex from the initial main cavern.";
-        apple1.terrainType = MapTerrainType.cave;
+        tunnel1.mapLevel = 1;
+        tunnel1.mapType = MapType.tunnel;
+        tunnel1.mapName = "Main Tunnel";
+        tunnel1.mapDesc = "The main tunnel leading deeper into the tunnel complex from the initial main cavern.";
+        tunnel1.terrainType = MapTerrainType.cave;
         //Path
-        apple1.waves = 3;
-        apple1.baseWaveEffort = 500;
-        apple1.baseEnemyStats = 10;
-        apple1.minibossMultFactor = 1.7;
-        apple1.bossMultFactor = 2.3;
-        apple1.minionMultFactor = 1.35;
+        tunnel1.waves = 3;
+        tunnel1.baseWaveEffort = 500;
+        tunnel1.baseEnemyStats = 10;
+        tunnel1.minibossMultFactor = 1.7;
+        tunnel1.bossMultFactor = 2.3;
+        tunnel1.minionMultFactor = 1.35;
         //Exploration
-        apple1.enemiesEncountered = new List<int> { 1, 2, 3, 4, 5, 6, 7,  10, 11, 12, 13, 14, 15, 16, 17, 18, 19}; //map 2 encounters
-        apple1.miniBossesEncountered = new List<int> { 500,501, 508 };
-        apple1.boss = 1000;
-        apple1.rareEnemeis = new List<int> { 5000 };
-        apple1.rareEnemyChance = 0.002;
+        tunnel1.enemiesEncountered = new List<int> { 1, 2, 3, 4, 5, 6, 7,  10, 11, 12, 13, 14, 15, 16, 17, 18, 19}; //map 2 encounters
+        tunnel1.miniBossesEncountered = new List<int> { 500,501, 508 };
+        tunnel1.boss = 1000;
+        tunnel1.rareEnemeis = new List<int> { 5000 };
+        tunnel1.rareEnemyChance = 0.002;
         //Bostur characteristics
-        apple1.spaceAwarded = 50;
+        tunnel1.spaceAwarded = 50;
         //Droptable
-        apple1.consumableDroptable.AddDrop(240,0.01,1);
-        apple1.consumableDroptable.AddDrop(250,0.01,1);
-        apple1.consumableDroptable.AddDrop(260,0.01,1);
-        apple1.consumableDroptable.AddDrop(300,0.01,1);
-        apple1.consumableDroptable.AddDrop(310,0.01,1);
+        tunnel1.consumableDroptable.AddDrop(240,0.01,1);
+        tunnel1.consumableDroptable.AddDrop(250,0.01,1);
+        tunnel1.consumableDroptable.AddDrop(260,0.01,1);
+        tunnel1.consumableDroptable.AddDrop(300,0.01,1);
+        tunnel1.consumableDroptable.AddDrop(310,0.01,1);
 
-        apple1.equipmentDroptable.AddDrop(40,0.2,1);
+        tunnel1.equipmentDroptable.AddDrop(40,0.2,1);
         
-        GM.exploreManager.tunnelData.Add(apple1);
+        GM.exploreManager.tunnelData.Add(tunnel1);
 
 
 //-----2
-        MapData apple2 = new MapData();
+        MapData tunnel2 = new MapData();
         //Basic
-        apple2.mapLevel = 2;
-        apple2.mapType = MapType.tunnel;
-        apple2.mapName = "Adjacent Cavern";
-        apple2.mapDesc = "Another sizeable cavern just off the main tunnel shaft.  LOL, shaft.";
-        apple2.terrainType = MapTerrainType.cave;
+        tunnel2.mapLevel = 2;
+        tunnel2.mapType = MapType.tunnel;
+        tunnel2.mapName = "Adjacent Cavern";
+        tunnel2.mapDesc = "Another sizeable cavern just off the main tunnel shaft.  LOL, shaft.";
+        tunnel2.terrainType = MapTerrainType.cave;
         //Path
-        apple2.waves = 4;
-        apple2.baseWaveEffort = 600;
-        apple2.baseEnemyStats = 22;
-        apple2.minibossMultFactor = 1.7;
-        apple2.bossMultFactor = 2.1;
-        apple2.minionMultFactor = 1.35;
+        tunnel2.waves = 4;
+        tunnel2.baseWaveEffort = 600;
+        tunnel2.baseEnemyStats = 22;
+        tunnel2.minibossMultFactor = 1.7;
+        tunnel2.bossMultFactor = 2.1;
+        tunnel2.minionMultFactor = 1.35;
         //Exploration
-        apple2.enemiesEncountered = new List<int> { 12, 14, 16, 18, 30, 33, 37, 200, 600};
-        apple2.miniBossesEncountered = new List<int> { 500, 501, 502, 503, 508 };
-        apple2.boss = 1016;
-        apple2.rareEnemeis = new List<int> { 5000 };
-        apple2.rareEnemyChance = 0.005;
+        tunnel2.enemiesEncountered = new List<int> { 12, 14, 16, 18, 30, 33, 37, 200, 600};
+        tunnel2.miniBossesEncountered = new List<int> { 500, 501, 502, 503, 508 };
+        tunnel2.boss = 1016;
+        tunnel2.rareEnemeis = new List<int> { 5000 };
+        tunnel2.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple2.spaceAwarded = 70;
+        tunnel2.spaceAwarded = 70;
         //Droptable
-        apple2.consumableDroptable.AddDrop(241,0.01,1);
-        apple2.consumableDroptable.AddDrop(251,0.01,1);
-        apple2.consumableDroptable.AddDrop(261,0.01,1);
-        apple2.consumableDroptable.AddDrop(301,0.01,1);
-        apple2.consumableDroptable.AddDrop(311,0.01,1);
+        tunnel2.consumableDroptable.AddDrop(241,0.01,1);
+        tunnel2.consumableDroptable.AddDrop(251,0.01,1);
+        tunnel2.consumableDroptable.AddDrop(261,0.01,1);
+        tunnel2.consumableDroptable.AddDrop(301,0.01,1);
+        tunnel2.consumableDroptable.AddDrop(311,0.01,1);
 
-        apple2.equipmentDroptable.AddDrop(50,0.15,1);
-        apple2.equipmentDroptable.AddDrop(51,0.15,1);
+        tunnel2.equipmentDroptable.AddDrop(50,0.15,1);
+        tunnel2.equipmentDroptable.AddDrop(51,0.15,1);
         
-        GM.exploreManager.tunnelData.Add(apple2);
+        GM.exploreManager.tunnelData.Add(tunnel2);
 
 //-----3
-        MapData apple3 = new MapData();
+        MapData tunnel3 = new MapData();
         //Basic
-        apple3.mapLevel = 3;
-        apple3.mapType = MapType.tunnel;
-        apple3.mapName = "Deep Shaft";
-        apple3.mapDesc = "A shaft that goes deep into the mountain... real deep.";
-        apple3.terrainType = MapTerrainType.cave;
+        tunnel3.mapLevel = 3;
+        tunnel3.mapType = MapType.tunnel;
+        tunnel3.mapName = "Deep Shaft";
+        tunnel3.mapDesc = "A shaft that goes deep into the mountain... real deep.";
+        tunnel3.terrainType = MapTerrainType.cave;
         //Path
-        apple3.waves = 6;
-        apple3.baseWaveEffort = 700;
-        apple3.baseEnemyStats = 45;
-        apple3.minibossMultFactor = 1.7;
-        apple3.bossMultFactor = 2f;
-        apple3.minionMultFactor = 1.35;
+        tunnel3.waves = 6;
+        tunnel3.baseWaveEffort = 700;
+        tunnel3.baseEnemyStats = 45;
+        tunnel3.minibossMultFactor = 1.7;
+        tunnel3.bossMultFactor = 2f;
+        tunnel3.minionMultFactor = 1.35;
         //Exploration
-        apple3.enemiesEncountered = new List<int> { 31, 34, 38, 44, 51, 56, 103, 201, 301, 307, 600 };
-        apple3.miniBossesEncountered = new List<int> { 500, 501, 502, 503, 504, 505, 508 };
-        apple3.boss = 1002;
-        apple3.rareEnemeis = new List<int> { 5000 };
-        apple3.rareEnemyChance = 0.005;
+        tunnel3.enemiesEncountered = new List<int> { 31, 34, 38, 44, 51, 56, 103, 201, 301, 307, 600 };
+        tunnel3.miniBossesEncountered = new List<int> { 500, 501, 502, 503, 504, 505, 508 };
+        tunnel3.boss = 1002;
+        tunnel3.rareEnemeis = new List<int> { 5000 };
+        tunnel3.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple3.spaceAwarded = 75;
+        tunnel3.spaceAwarded = 75;
         //Droptable
-        apple3.consumableDroptable.AddDrop(242,0.01,1);
-        apple3.consumableDroptable.AddDrop(252,0.01,1);
-        apple3.consumableDroptable.AddDrop(261,0.01,1);
-        apple3.consumableDroptable.AddDrop(280,0.01,1);
-        apple3.consumableDroptable.AddDrop(291,0.01,1);
-        apple3.consumableDroptable.AddDrop(302,0.01,1);
-        apple3.consumableDroptable.AddDrop(312,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(242,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(252,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(261,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(280,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(291,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(302,0.01,1);
+        tunnel3.consumableDroptable.AddDrop(312,0.01,1);
 
-        apple3.equipmentDroptable.AddDrop(61,0.15,1);
-        apple3.equipmentDroptable.AddDrop(62,0.15,1);
+        tunnel3.equipmentDroptable.AddDrop(61,0.15,1);
+        tunnel3.equipmentDroptable.AddDrop(62,0.15,1);
         
-        GM.exploreManager.tunnelData.Add(apple3);
+        GM.exploreManager.tunnelData.Add(tunnel3);
 
 //-----4
-        MapData apple4 = new MapData();
+        MapData tunnel4 = new MapData();
         //Basic
-        apple4.mapLevel = 4;
-        apple4.mapType = MapType.tunnel;
-        apple4.mapName = "Infested Cavern";
-        apple4.mapDesc = "A newly discovered cavern that is crawing with gross monsters, including tax attourneys.";
-        apple4.terrainType = MapTerrainType.cave;
+        tunnel4.mapLevel = 4;
+        tunnel4.mapType = MapType.tunnel;
+        tunnel4.mapName = "Infested Cavern";
+        tunnel4.mapDesc = "A newly discovered cavern that is crawing with gross monsters, including tax attourneys.";
+        tunnel4.terrainType = MapTerrainType.cave;
         //Path
-        apple4.waves = 8;
-        apple4.baseWaveEffort = 700;
-        apple4.baseEnemyStats = 80;
-        apple4.minibossMultFactor = 1.7;
-        apple4.bossMultFactor = 2f;
-        apple4.minionMultFactor = 1.35;
+        tunnel4.waves = 8;
+        tunnel4.baseWaveEffort = 700;
+        tunnel4.baseEnemyStats = 80;
+        tunnel4.minibossMultFactor = 1.7;
+        tunnel4.bossMultFactor = 2f;
+        tunnel4.minionMultFactor = 1.35;
         //Exploration
-        apple4.enemiesEncountered = new List<int> { 32, 35, 46, 52, 102, 106, 302, 308, 600, 601};
-        apple4.miniBossesEncountered = new List<int> {  501, 502, 503, 504, 505, 506, 508, 509, 1000, 1002 };
-        apple4.boss = 1004;
-        apple4.rareEnemeis = new List<int> { 5000 };
-        apple4.rareEnemyChance = 0.005;
+        tunnel4.enemiesEncountered = new List<int> { 32, 35, 46, 52, 102, 106, 302, 308, 600, 601};
+        tunnel4.miniBossesEncountered = new List<int> {  501, 502, 503, 504, 505, 506, 508, 509, 1000, 1002 };
+        tunnel4.boss = 1004;
+        tunnel4.rareEnemeis = new List<int> { 5000 };
+        tunnel4.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple4.spaceAwarded = 80;
+        tunnel4.spaceAwarded = 80;
         //Droptable
-        apple4.consumableDroptable.AddDrop(243,0.01,1);
-        apple4.consumableDroptable.AddDrop(280,0.01,1);
-        apple4.consumableDroptable.AddDrop(291,0.01,1);
-        apple4.consumableDroptable.AddDrop(303,0.01,1);
-        apple4.consumableDroptable.AddDrop(313,0.01,1);
+        tunnel4.consumableDroptable.AddDrop(243,0.01,1);
+        tunnel4.consumableDroptable.AddDrop(280,0.01,1);
+        tunnel4.consumableDroptable.AddDrop(291,0.01,1);
+        tunnel4.consumableDroptable.AddDrop(303,0.01,1);
+        tunnel4.consumableDroptable.AddDrop(313,0.01,1);
 
-        apple4.equipmentDroptable.AddDrop(80,0.1,1);
-        apple4.equipmentDroptable.AddDrop(81,0.1,1);
-        apple4.equipmentDroptable.AddDrop(82,0.1,1);
-        apple4.equipmentDroptable.AddDrop(79,0.1,1);
+        tunnel4.equipmentDroptable.AddDrop(80,0.1,1);
+        tunnel4.equipmentDroptable.AddDrop(81,0.1,1);
+        tunnel4.equipmentDroptable.AddDrop(82,0.1,1);
+        tunnel4.equipmentDroptable.AddDrop(79,0.1,1);
         
-        GM.exploreManager.tunnelData.Add(apple4);
+        GM.exploreManager.tunnelData.Add(tunnel4);
 
 //-----5
-        MapData apple5 = new MapData();
+        MapData tunnel5 = new MapData();
         //Basic
-        apple5.mapLevel = 5;
-        apple5.mapType = MapType.tunnel;
-        apple5.mapName = "Turdy Tunnels";
-        apple5.mapDesc = "These stinky tunnels would be perfect for more buildings... once cleaned out, of course.";
-        apple5.terrainType = MapTerrainType.cave;
+        tunnel5.mapLevel = 5;
+        tunnel5.mapType = MapType.tunnel;
+        tunnel5.mapName = "Turdy Tunnels";
+        tunnel5.mapDesc = "These stinky tunnels would be perfect for more buildings... once cleaned out, of course.";
+        tunnel5.terrainType = MapTerrainType.cave;
         //Path
-        apple5.waves = 9;
-        apple5.baseWaveEffort = 750;
-        apple5.baseEnemyStats = 120;
-        apple5.minibossMultFactor = 1.7;
-        apple5.bossMultFactor = 2f;
-        apple5.minionMultFactor = 1.35;
+        tunnel5.waves = 9;
+        tunnel5.baseWaveEffort = 750;
+        tunnel5.baseEnemyStats = 120;
+        tunnel5.minibossMultFactor = 1.7;
+        tunnel5.bossMultFactor = 2f;
+        tunnel5.minionMultFactor = 1.35;
         //Exploration
-        apple5.enemiesEncountered = new List<int> { 36, 39, 42, 54, 57, 107, 309, 600, 604, 702, 715 };
-        apple5.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 508, 509, 1000, 1002, 1004 };
-        apple5.boss = 1006;
-        apple5.rareEnemeis = new List<int> { 5000 };
-        apple5.rareEnemyChance = 0.005;
+        tunnel5.enemiesEncountered = new List<int> { 36, 39, 42, 54, 57, 107, 309, 600, 604, 702, 715 };
+        tunnel5.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 508, 509, 1000, 1002, 1004 };
+        tunnel5.boss = 1006;
+        tunnel5.rareEnemeis = new List<int> { 5000 };
+        tunnel5.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple5.spaceAwarded = 85;
+        tunnel5.spaceAwarded = 85;
         //Droptable
-        apple5.consumableDroptable.AddDrop(244,0.01,1);
-        apple5.consumableDroptable.AddDrop(281,0.01,1);
-        apple5.consumableDroptable.AddDrop(292,0.01,1);
-        apple5.consumableDroptable.AddDrop(304,0.01,1);
-        apple5.consumableDroptable.AddDrop(314,0.01,1);
+        tunnel5.consumableDroptable.AddDrop(244,0.01,1);
+        tunnel5.consumableDroptable.AddDrop(281,0.01,1);
+        tunnel5.consumableDroptable.AddDrop(292,0.01,1);
+        tunnel5.consumableDroptable.AddDrop(304,0.01,1);
+        tunnel5.consumableDroptable.AddDrop(314,0.01,1);
         
-        GM.exploreManager.tunnelData.Add(apple5);
+        GM.exploreManager.tunnelData.Add(tunnel5);
 
 //-----6
-        MapData apple6 = new MapData();
+        MapData tunnel6 = new MapData();
         //Basic
-        apple6.mapLevel = 6;
-        apple6.mapType = MapType.tunnel;
-        apple6.mapName = "Crappy Caverns";
-        apple6.mapDesc = "This is where all the monsters go to poop.  Better not put any important buildings here.";
-        apple6.terrainType = MapTerrainType.cave;
+        tunnel6.mapLevel = 6;
+        tunnel6.mapType = MapType.tunnel;
+        tunnel6.mapName = "Crappy Caverns";
+        tunnel6.mapDesc = "This is where all the monsters go to poop.  Better not put any important buildings here.";
+        tunnel6.terrainType = MapTerrainType.cave;
         //Path
-        apple6.waves = 10;
-        apple6.baseWaveEffort = 820;
-        apple6.baseEnemyStats = 150;
-        apple6.minibossMultFactor = 1.7;
-        apple6.bossMultFactor = 2f;
-        apple6.minionMultFactor = 1.35;
+        tunnel6.waves = 10;
+        tunnel6.baseWaveEffort = 820;
+        tunnel6.baseEnemyStats = 150;
+        tunnel6.minibossMultFactor = 1.7;
+        tunnel6.bossMultFactor = 2f;
+        tunnel6.minionMultFactor = 1.35;
         //Exploration
-        apple6.enemiesEncountered = new List<int> { 40, 50, 108, 202, 304, 306, 600, 703, 707, 802 };
-        apple6.miniBossesEncountered = new List<int> { 501, 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006 };
-        apple6.boss = 1008;
-        apple6.rareEnemeis = new List<int> { 5000 };
-        apple6.rareEnemyChance = 0.005;
+        tunnel6.enemiesEncountered = new List<int> { 40, 50, 108, 202, 304, 306, 600, 703, 707, 802 };
+        tunnel6.miniBossesEncountered = new List<int> { 501, 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006 };
+        tunnel6.boss = 1008;
+        tunnel6.rareEnemeis = new List<int> { 5000 };
+        tunnel6.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple6.spaceAwarded = 90;
+        tunnel6.spaceAwarded = 90;
         //Droptable
-        apple6.consumableDroptable.AddDrop(244,0.01,1);
-        apple6.consumableDroptable.AddDrop(253,0.01,1);
-        apple6.consumableDroptable.AddDrop(262,0.01,1);
-        apple6.consumableDroptable.AddDrop(281,0.01,1);
-        apple6.consumableDroptable.AddDrop(293,0.01,1);
-        apple6.consumableDroptable.AddDrop(304,0.01,1);
-        apple6.consumableDroptable.AddDrop(314,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(244,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(253,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(262,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(281,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(293,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(304,0.01,1);
+        tunnel6.consumableDroptable.AddDrop(314,0.01,1);
         
-        GM.exploreManager.tunnelData.Add(apple6);
+        GM.exploreManager.tunnelData.Add(tunnel6);
 
 //-----7
-        MapData apple7 = new MapData();
+        MapData tunnel7 = new MapData();
         //Basic
-        apple7.mapLevel = 7;
-        apple7.mapType = MapType.tunnel;
-        apple7.mapName = "Guano Gulley";
-        apple7.mapDesc = "Lots of bats around here, and they must feast because the ground is like a Jackson Pollack (who?) painting.";
-        apple7.terrainType = MapTerrainType.cave;
+        tunnel7.mapLevel = 7;
+        tunnel7.mapType = MapType.tunnel;
+        tunnel7.mapName = "Guano Gulley";
+        tunnel7.mapDesc = "Lots of bats around here, and they must feast because the ground is like a Jackson Pollack (who?) painting.";
+        tunnel7.terrainType = MapTerrainType.cave;
         //Path
-        apple7.waves = 12;
-        apple7.baseWaveEffort = 900;
-        apple7.baseEnemyStats = 200;
-        apple7.minibossMultFactor = 1.7;
-        apple7.bossMultFactor = 2f;
-        apple7.minionMultFactor = 1.35;
+        tunnel7.waves = 12;
+        tunnel7.baseWaveEffort = 900;
+        tunnel7.baseEnemyStats = 200;
+        tunnel7.minibossMultFactor = 1.7;
+        tunnel7.bossMultFactor = 2f;
+        tunnel7.minionMultFactor = 1.35;
         //Exploration
-        apple7.enemiesEncountered = new List<int> { 49, 55, 59, 104, 108, 204, 300, 305, 310, 600 };
-        apple7.miniBossesEncountered = new List<int> { 500, 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008 };
-        apple7.boss = 1010;
-        apple7.rareEnemeis = new List<int> { 5000 };
-        apple7.rareEnemyChance = 0.005;
+        tunnel7.enemiesEncountered = new List<int> { 49, 55, 59, 104, 108, 204, 300, 305, 310, 600 };
+        tunnel7.miniBossesEncountered = new List<int> { 500, 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008 };
+        tunnel7.boss = 1010;
+        tunnel7.rareEnemeis = new List<int> { 5000 };
+        tunnel7.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple7.spaceAwarded = 95;
+        tunnel7.spaceAwarded = 95;
         //Droptable
-        apple7.consumableDroptable.AddDrop(245,0.01,1);
-        apple7.consumableDroptable.AddDrop(253,0.01,1);
-        apple7.consumableDroptable.AddDrop(262,0.01,1);
-        apple7.consumableDroptable.AddDrop(282,0.01,1);
-        apple7.consumableDroptable.AddDrop(293,0.01,1);
-        apple7.consumableDroptable.AddDrop(305,0.01,1);
-        apple7.consumableDroptable.AddDrop(315,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(245,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(253,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(262,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(282,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(293,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(305,0.01,1);
+        tunnel7.consumableDroptable.AddDrop(315,0.01,1);
         
-        GM.exploreManager.tunnelData.Add(apple7);
+        GM.exploreManager.tunnelData.Add(tunnel7);
 
 //-----8
-        MapData apple8 = new MapData();
+        MapData tunnel8 = new MapData();
         //Basic
-        apple8.mapLevel = 8;
-        apple8.mapType = MapType.tunnel;
-        apple8.mapName = "Diarrhea Depths";
-        apple8.mapDesc = "It is like a river of liquid turd down here.  Good luck draining that and getting the smell out.";
-        apple8.terrainType = MapTerrainType.cave;
+        tunnel8.mapLevel = 8;
+        tunnel8.mapType = MapType.tunnel;
+        tunnel8.mapName = "Diarrhea Depths";
+        tunnel8.mapDesc = "It is like a river of liquid turd down here.  Good luck draining that and getting the smell out.";
+        tunnel8.terrainType = MapTerrainType.cave;
         //Path
-        apple8.waves = 13;
-        apple8.baseWaveEffort = 950;
-        apple8.baseEnemyStats = 240;
-        apple8.minibossMultFactor = 1.7;
-        apple8.bossMultFactor = 2f;
-        apple8.minionMultFactor = 1.35;
+        tunnel8.waves = 13;
+        tunnel8.baseWaveEffort = 950;
+        tunnel8.baseEnemyStats = 240;
+        tunnel8.minibossMultFactor = 1.7;
+        tunnel8.bossMultFactor = 2f;
+        tunnel8.minionMultFactor = 1.35;
         //Exploration
-        apple8.enemiesEncountered = new List<int> { 45, 52, 60, 103, 109, 205, 311, 600, 602, 802 };
-        apple8.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008, 1010 };
-        apple8.boss = 1012;
-        apple8.rareEnemeis = new List<int> { 5000 };
-        apple8.rareEnemyChance = 0.005;
+        tunnel8.enemiesEncountered = new List<int> { 45, 52, 60, 103, 109, 205, 311, 600, 602, 802 };
+        tunnel8.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008, 1010 };
+        tunnel8.boss = 1012;
+        tunnel8.rareEnemeis = new List<int> { 5000 };
+        tunnel8.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple8.spaceAwarded = 100;
+        tunnel8.spaceAwarded = 100;
         //Droptable
-        apple8.consumableDroptable.AddDrop(245,0.01,1);
-        apple8.consumableDroptable.AddDrop(253,0.01,1);
-        apple8.consumableDroptable.AddDrop(263,0.01,1);
-        apple8.consumableDroptable.AddDrop(282,0.01,1);
-        apple8.consumableDroptable.AddDrop(293,0.01,1);
-        apple8.consumableDroptable.AddDrop(305,0.01,1);
-        apple8.consumableDroptable.AddDrop(315,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(245,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(253,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(263,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(282,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(293,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(305,0.01,1);
+        tunnel8.consumableDroptable.AddDrop(315,0.01,1);
         
-        GM.exploreManager.tunnelData.Add(apple8);
+        GM.exploreManager.tunnelData.Add(tunnel8);
 
 //-----9
-        MapData apple9 = new MapData();
+        MapData tunnel9 = new MapData();
         //Basic
-        apple9.mapLevel = 9;
-        apple9.mapType = MapType.tunnel;
-        apple9.mapName = "Buttstench Burrow";
-        apple9.mapDesc = "An area that monsters seem to have dug out and used mostly as a toilet.";
-        apple9.terrainType = MapTerrainType.cave;
+        tunnel9.mapLevel = 9;
+        tunnel9.mapType = MapType.tunnel;
+        tunnel9.mapName = "Buttstench Burrow";
+        tunnel9.mapDesc = "An area that monsters seem to have dug out and used mostly as a toilet.";
+        tunnel9.terrainType = MapTerrainType.cave;
         //Path
-        apple9.waves = 14;
-        apple9.baseWaveEffort = 1050;
-        apple9.baseEnemyStats = 300;
-        apple9.minibossMultFactor = 1.7;
-        apple9.bossMultFactor = 2f;
-        apple9.minionMultFactor = 1.35;
+        tunnel9.waves = 14;
+        tunnel9.baseWaveEffort = 1050;
+        tunnel9.baseEnemyStats = 300;
+        tunnel9.minibossMultFactor = 1.7;
+        tunnel9.bossMultFactor = 2f;
+        tunnel9.minionMultFactor = 1.35;
         //Exploration
-        apple9.enemiesEncountered = new List<int> { 36, 40, 45, 55, 62, 105, 110, 311, 600, 605, 704 };
-        apple9.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008, 1010, 1012 };
-        apple9.boss = 1014;
-        apple9.rareEnemeis = new List<int> { 5000 };
-        apple9.rareEnemyChance = 0.005;
+        tunnel9.enemiesEncountered = new List<int> { 36, 40, 45, 55, 62, 105, 110, 311, 600, 605, 704 };
+        tunnel9.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008, 1010, 1012 };
+        tunnel9.boss = 1014;
+        tunnel9.rareEnemeis = new List<int> { 5000 };
+        tunnel9.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple9.spaceAwarded = 105;
+        tunnel9.spaceAwarded = 105;
         //Droptable
-        apple9.consumableDroptable.AddDrop(246,0.01,1);
-        apple9.consumableDroptable.AddDrop(253,0.01,1);
-        apple9.consumableDroptable.AddDrop(263,0.01,1);
-        apple9.consumableDroptable.AddDrop(282,0.01,1);
-        apple9.consumableDroptable.AddDrop(294,0.01,1);
-        apple9.consumableDroptable.AddDrop(306,0.01,1);
-        apple9.consumableDroptable.AddDrop(316,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(246,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(253,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(263,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(282,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(294,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(306,0.01,1);
+        tunnel9.consumableDroptable.AddDrop(316,0.01,1);
         
-        GM.exploreManager.tunnelData.Add(apple9);
+        GM.exploreManager.tunnelData.Add(tunnel9);
 
 //-----10
-        MapData apple10 = new MapData();
+        MapData tunnel10 = new MapData();
         //Basic
-        apple10.mapLevel = 10;
-        apple10.mapType = MapType.tunnel;
-        apple10.mapName = "Turd Tunnels of Poopy Doomturds";
-        apple10.mapDesc = "The turds in this tunnel are so powerful it could spell your doom, so get some noseplugs or something, sheesh.";
-        apple10.terrainType = MapTerrainType.cave;
+        tunnel10.mapLevel = 10;
+        tunnel10.mapType = MapType.tunnel;
+        tunnel10.mapName = "Turd Tunnels of Poopy Doomturds";
+        tunnel10.mapDesc = "The turds in this tunnel are so powerful it could spell your doom, so get some noseplugs or something, sheesh.";
+        tunnel10.terrainType = MapTerrainType.cave;
         //Path
-        apple10.waves = 15;
-        apple10.baseWaveEffort = 1100;
-        apple10.baseEnemyStats = 350;
-        apple10.minibossMultFactor = 1.7;
-        apple10.bossMultFactor = 2f;
-        apple10.minionMultFactor = 1.35;
+        tunnel10.waves = 15;
+        tunnel10.baseWaveEffort = 1100;
+        tunnel10.baseEnemyStats = 350;
+        tunnel10.minibossMultFactor = 1.7;
+        tunnel10.bossMultFactor = 2f;
+        tunnel10.minionMultFactor = 1.35;
         //Exploration
-        apple10.enemiesEncountered = new List<int> { 600, 705, 706, 707, 708, 709, 710, 713, 714, 715, 716 };
-        apple10.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008, 1010, 1012, 1014 };
-        apple10.boss = 1016;
-        apple10.rareEnemeis = new List<int> { 5000 };
-        apple10.rareEnemyChance = 0.005;
+        tunnel10.enemiesEncountered = new List<int> { 600, 705, 706, 707, 708, 709, 710, 713, 714, 715, 716 };
+        tunnel10.miniBossesEncountered = new List<int> { 502, 503, 504, 505, 506, 509, 1000, 1002, 1004, 1006, 1008, 1010, 1012, 1014 };
+        tunnel10.boss = 1016;
+        tunnel10.rareEnemeis = new List<int> { 5000 };
+        tunnel10.rareEnemyChance = 0.005;
         //Bostur characteristics
-        apple10.spaceAwarded = 115;
+        tunnel10.spaceAwarded = 115;
         //Droptable
-        apple10.consumableDroptable.AddDrop(247,0.01,1);
-        apple10.consumableDroptable.AddDrop(253,0.01,1);
-        apple10.consumableDroptable.AddDrop(263,0.01,1);
-        apple10.consumableDroptable.AddDrop(282,0.01,1);
-        apple10.consumableDroptable.AddDrop(295,0.01,1);
-        apple10.consumableDroptable.AddDrop(307,0.01,1);
-        apple10.consumableDroptable.AddDrop(317,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(247,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(253,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(263,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(282,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(295,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(307,0.01,1);
+        tunnel10.consumableDroptable.AddDrop(317,0.01,1);
         
-        GM.exploreManager.tunnelData.Add(apple10);
+        GM.exploreManager.tunnelData.Add(tunnel10);
 
 
 
 
 //-----3
-        MapData apple11 = new MapData();
+        MapData tunnel11 = new MapData();
         //Basic
-        apple11.mapLevel = 11;
-        apple11.mapType = MapType.tunnel;
-        apple11.mapName = "TBD";
-        apple11.mapDesc = "TBD";
-        apple11.terrainType = MapTerrainType.cave;
-        apple11.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple11);
+        tunnel11.mapLevel = 11;
+        tunnel11.mapType = MapType.tunnel;
+        tunnel11.mapName = "TBD";
+        tunnel11.mapDesc = "TBD";
+        tunnel11.terrainType = MapTerrainType.cave;
+        tunnel11.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel11);
         
 //-----12
-        MapData apple12 = new MapData();
+        MapData tunnel12 = new MapData();
         //Basic
-        apple12.mapLevel = 12;
-        apple12.mapType = MapType.tunnel;
-        apple12.mapName = "TBD";
-        apple12.mapDesc = "TBD";
-        apple12.terrainType = MapTerrainType.cave;
-        apple12.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple12);
+        tunnel12.mapLevel = 12;
+        tunnel12.mapType = MapType.tunnel;
+        tunnel12.mapName = "TBD";
+        tunnel12.mapDesc = "TBD";
+        tunnel12.terrainType = MapTerrainType.cave;
+        tunnel12.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel12);
 
 //-----13
-        MapData apple13 = new MapData();
+        MapData tunnel13 = new MapData();
         //Basic
-        apple13.mapLevel = 13;
-        apple13.mapType = MapType.tunnel;
-        apple13.mapName = "TBD";
-        apple13.mapDesc = "TBD";
-        apple13.terrainType = MapTerrainType.cave;
-        apple13.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple13);
+        tunnel13.mapLevel = 13;
+        tunnel13.mapType = MapType.tunnel;
+        tunnel13.mapName = "TBD";
+        tunnel13.mapDesc = "TBD";
+        tunnel13.terrainType = MapTerrainType.cave;
+        tunnel13.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel13);
 
 //-----14
-        MapData apple14 = new MapData();
+        MapData tunnel14 = new MapData();
         //Basic
-        apple14.mapLevel = 14;
-        apple14.mapType = MapType.tunnel;
-        apple14.mapName = "TBD";
-        apple14.mapDesc = "TBD";
-        apple14.terrainType = MapTerrainType.cave;
-        apple14.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple14);
+        tunnel14.mapLevel = 14;
+        tunnel14.mapType = MapType.tunnel;
+        tunnel14.mapName = "TBD";
+        tunnel14.mapDesc = "TBD";
+        tunnel14.terrainType = MapTerrainType.cave;
+        tunnel14.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel14);
 
 //-----15
-        MapData apple15 = new MapData();
+        MapData tunnel15 = new MapData();
         //Basic
-        apple15.mapLevel = 15;
-        apple15.mapType = MapType.tunnel;
-        apple15.mapName = "TBD";
-        apple15.mapDesc = "TBD";
-        apple15.terrainType = MapTerrainType.cave;
-        apple15.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple15);
+        tunnel15.mapLevel = 15;
+        tunnel15.mapType = MapType.tunnel;
+        tunnel15.mapName = "TBD";
+        tunnel15.mapDesc = "TBD";
+        tunnel15.terrainType = MapTerrainType.cave;
+        tunnel15.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel15);
 
 //-----16
-        MapData apple16 = new MapData();
+        MapData tunnel16 = new MapData();
         //Basic
-        apple16.mapLevel = 16;
-        apple16.mapType = MapType.tunnel;
-        apple16.mapName = "TBD";
-        apple16.mapDesc = "TBD";
-        apple16.terrainType = MapTerrainType.cave;
-        apple16.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple16);
+        tunnel16.mapLevel = 16;
+        tunnel16.mapType = MapType.tunnel;
+        tunnel16.mapName = "TBD";
+        tunnel16.mapDesc = "TBD";
+        tunnel16.terrainType = MapTerrainType.cave;
+        tunnel16.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel16);
 
 //-----17
-        MapData apple17 = new MapData();
+        MapData tunnel17 = new MapData();
         //Basic
-        apple17.mapLevel = 17;
-        apple17.mapType = MapType.tunnel;
-        apple17.mapName = "TBD";
-        apple17.mapDesc = "TBD";
-        apple17.terrainType = MapTerrainType.cave;
-        apple17.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple17);
+        tunnel17.mapLevel = 17;
+        tunnel17.mapType = MapType.tunnel;
+        tunnel17.mapName = "TBD";
+        tunnel17.mapDesc = "TBD";
+        tunnel17.terrainType = MapTerrainType.cave;
+        tunnel17.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel17);
 
 //-----18
-        MapData apple18 = new MapData();
+        MapData tunnel18 = new MapData();
         //Basic
-        apple18.mapLevel = 18;
-        apple18.mapType = MapType.tunnel;
-        apple18.mapName = "TBD";
-        apple18.mapDesc = "TBD";
-        apple18.terrainType = MapTerrainType.cave;
-        apple18.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple18);
+        tunnel18.mapLevel = 18;
+        tunnel18.mapType = MapType.tunnel;
+        tunnel18.mapName = "TBD";
+        tunnel18.mapDesc = "TBD";
+        tunnel18.terrainType = MapTerrainType.cave;
+        tunnel18.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel18);
 
 //-----19
-        MapData apple19 = new MapData();
+        MapData tunnel19 = new MapData();
         //Basic
-        apple19.mapLevel = 19;
-        apple19.mapType = MapType.tunnel;
-        apple19.mapName = "TBD";
-        apple19.mapDesc = "TBD";
-        apple19.terrainType = MapTerrainType.cave;
-        apple19.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple19);
+        tunnel19.mapLevel = 19;
+        tunnel19.mapType = MapType.tunnel;
+        tunnel19.mapName = "TBD";
+        tunnel19.mapDesc = "TBD";
+        tunnel19.terrainType = MapTerrainType.cave;
+        tunnel19.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel19);
 
 //-----20
-        MapData apple20 = new MapData();
+        MapData tunnel20 = new MapData();
         //Basic
-        apple20.mapLevel = 20;
-        apple20.mapType = MapType.tunnel;
-        apple20.mapName = "TBD";
-        apple20.mapDesc = "TBD";
-        apple20.terrainType = MapTerrainType.cave;
-        apple20.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.tunnelData.Add(apple20);
+        tunnel20.mapLevel = 20;
+        tunnel20.mapType = MapType.tunnel;
+        tunnel20.mapName = "TBD";
+        tunnel20.mapDesc = "TBD";
+        tunnel20.terrainType = MapTerrainType.cave;
+        tunnel20.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.tunnelData.Add(tunnel20);
 
 
 //---------infinityPortal
-        MapData berry1 = new MapData();
-        berry1.mapLevel = 1;
-        berry1.mapType = MapType.infinityPortal;
-        berry1.mapName = "Infinite Slime";
-        berry1.mapDesc = "A portal straight into the source of all things slime.  You're going to have to bathe and scrub for hours after this.";
-        berry1.terrainType = MapTerrainType.slime;
-        berry1.baseWaveEffort = 300;
-        berry1.baseEnemyStats = 25;
-        berry1.minibossMultFactor = 1.7;
-        berry1.bossMultFactor = 2f;
-        berry1.minionMultFactor = 1.35;
+        MapData portal1 = new MapData();
+        portal1.mapLevel = 1;
+        portal1.mapType = MapType.infinityPortal;
+        portal1.mapName = "Infinite Slime";
+        portal1.mapDesc = "A portal straight into the source of all things slime.  You're going to have to bathe and scrub for hours after this.";
+        portal1.terrainType = MapTerrainType.slime;
+        portal1.baseWaveEffort = 300;
+        portal1.baseEnemyStats = 25;
+        portal1.minibossMultFactor = 1.7;
+        portal1.bossMultFactor = 2f;
+        portal1.minionMultFactor = 1.35;
         //Exploration
-        berry1.enemiesEncountered = new List<int> { 10, 11, 12, 13, 14, 15, 16, 17, 18, 19 }; //map 2 encounters
-        berry1.miniBossesEncountered = new List<int> { 508, 509 };
-        berry1.boss = 1016;
-        berry1.rareEnemeis = new List<int> { 1017, 5000 };
-        berry1.rareEnemyChance = 0.015;
-        berry1.waveThresholds = new List<int> { 2 , 4, 7, 12, 20};
-        berry1.thresholdDescription = new List<string> {"1,000 Ooze", "100 Vile Ooze", "Unlock the 'Ooze Collector' activity", "1.05x Ooze Gain", "A New Artifact"};
-        berry1.perWaveCompletionBonus = new Resource(ResourceType.platinumMullets,1);
-        berry1.powerIncreasePerMinute = 0.11;
+        portal1.enemiesEncountered = new List<int> { 10, 11, 12, 13, 14, 15, 16, 17, 18, 19 }; //map 2 encounters
+        portal1.miniBossesEncountered = new List<int> { 508, 509 };
+        portal1.boss = 1016;
+        portal1.rareEnemeis = new List<int> { 1017, 5000 };
+        portal1.rareEnemyChance = 0.015;
+        portal1.waveThresholds = new List<int> { 2 , 4, 7, 12, 20};
+        portal1.thresholdDescription = new List<string> {"1,000 Ooze", "100 Vile Ooze", "Unlock the 'Ooze Collector' activity", "1.05x Ooze Gain", "A New Artifact"};
+        portal1.perWaveCompletionBonus = new Resource(ResourceType.platinumMullets,1);
+        portal1.powerIncreasePerMinute = 0.11;
 
         //Droptable
-        berry1.consumableDroptable.AddDrop(417,0.01,1); //dirt sample
-        berry1.consumableDroptable.AddDrop(418,0.0075,1); //wood samples
-        berry1.consumableDroptable.AddDrop(419,0.005,1);
-        berry1.consumableDroptable.AddDrop(420,0.0025,1);
+        portal1.consumableDroptable.AddDrop(417,0.01,1); //dirt sample
+        portal1.consumableDroptable.AddDrop(418,0.0075,1); //wood samples
+        portal1.consumableDroptable.AddDrop(419,0.005,1);
+        portal1.consumableDroptable.AddDrop(420,0.0025,1);
         
-        GM.exploreManager.infinityPortalData.Add(berry1);
+        GM.exploreManager.infinityPortalData.Add(portal1);
 
 //-----2
-        MapData berry2 = new MapData();
+        MapData portal2 = new MapData();
         //Basic
-        berry2.mapLevel = 2;
-        berry2.mapType = MapType.infinityPortal;
-        berry2.mapName = "World War S (for Stupid)";
-        berry2.mapDesc = "There was a war that lasted forever, and idiots developed and released biological weapons that turned everyone into zombies and such.  Now the world goes on forever, too.";
-        berry2.terrainType = MapTerrainType.city;
-        berry2.baseUnlockChance = 0.50f;
-        berry2.baseWaveEffort = 300;
-        berry2.baseEnemyStats = 40;
-        berry2.minibossMultFactor = 1.7;
-        berry2.bossMultFactor = 2f;
-        berry2.minionMultFactor = 1.35;
+        portal2.mapLevel = 2;
+        portal2.mapType = MapType.infinityPortal;
+        portal2.mapName = "World War S (for Stupid)";
+        portal2.mapDesc = "There was a war that lasted forever, and idiots developed and released biological weapons that turned everyone into zombies and such.  Now the world goes on forever, too.";
+        portal2.terrainType = MapTerrainType.city;
+        portal2.baseUnlockChance = 0.50f;
+        portal2.baseWaveEffort = 300;
+        portal2.baseEnemyStats = 40;
+        portal2.minibossMultFactor = 1.7;
+        portal2.bossMultFactor = 2f;
+        portal2.minionMultFactor = 1.35;
         //Exploration
-        berry2.enemiesEncountered = new List<int> { 300, 301, 302, 303, 304, 305, 306, 307, 308, 309, 310, 311 }; //map 2 encounters
-        berry2.miniBossesEncountered = new List<int> { 504 };
-        berry2.boss = 1012;
-        berry2.rareEnemeis = new List<int> { 5001 };
-        berry2.rareEnemyChance = 0.015;
-        berry2.waveThresholds = new List<int> { 2 , 4, 6, 10, 14 };
-        berry2.thresholdDescription = new List<string> {"100 Brimstone", "1.05x Wood Gain", "New Expedition Type", "New Research Project", "New Book"};
-        berry2.perWaveCompletionBonus = new Resource(ResourceType.platinumMullets,1);
-        berry2.powerIncreasePerMinute = 0.15;
-        GM.exploreManager.infinityPortalData.Add(berry2);
+        portal2.enemiesEncountered = new List<int> { 300, 301, 302, 303, 304, 305, 306, 307, 308, 309, 310, 311 }; //map 2 encounters
+        portal2.miniBossesEncountered = new List<int> { 504 };
+        portal2.boss = 1012;
+        portal2.rareEnemeis = new List<int> { 5001 };
+        portal2.rareEnemyChance = 0.015;
+        portal2.waveThresholds = new List<int> { 2 , 4, 6, 10, 14 };
+        portal2.thresholdDescription = new List<string> {"100 Brimstone", "1.05x Wood Gain", "New Expedition Type", "New Research Project", "New Book"};
+        portal2.perWaveCompletionBonus = new Resource(ResourceType.platinumMullets,1);
+        portal2.powerIncreasePerMinute = 0.15;
+        GM.exploreManager.infinityPortalData.Add(portal2);
 
 //-----3
-        MapData berry3 = new MapData();
+        MapData portal3 = new MapData();
         //Basic
-        berry3.mapLevel = 3;
-        berry3.mapType = MapType.infinityPortal;
-        berry3.mapName = "TBD";
-        berry3.mapDesc = "TBD";
-        berry3.terrainType = MapTerrainType.swamp;
-        berry3.baseUnlockChance = 0.40f;
-        berry3.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry3);
+        portal3.mapLevel = 3;
+        portal3.mapType = MapType.infinityPortal;
+        portal3.mapName = "TBD";
+        portal3.mapDesc = "TBD";
+        portal3.terrainType = MapTerrainType.swamp;
+        portal3.baseUnlockChance = 0.40f;
+        portal3.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal3);
 
 //-----5
-        MapData berry4 = new MapData();
+        MapData portal4 = new MapData();
         //Basic
-        berry4.mapLevel = 4;
-        berry4.mapType = MapType.infinityPortal;
-        berry4.mapName = "TBD";
-        berry4.mapDesc = "TBD";
-        berry4.terrainType = MapTerrainType.swamp;
-        berry4.baseUnlockChance = 0.30f;
-        berry4.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry4);
+        portal4.mapLevel = 4;
+        portal4.mapType = MapType.infinityPortal;
+        portal4.mapName = "TBD";
+        portal4.mapDesc = "TBD";
+        portal4.terrainType = MapTerrainType.swamp;
+        portal4.baseUnlockChance = 0.30f;
+        portal4.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal4);
 
 //-----5
-        MapData berry5 = new MapData();
+        MapData portal5 = new MapData();
         //Basic
-        berry5.mapLevel = 5;
-        berry5.mapType = MapType.infinityPortal;
-        berry5.mapName = "TBD";
-        berry5.mapDesc = "TBD";
-        berry5.terrainType = MapTerrainType.swamp;
-        berry5.baseUnlockChance = 0.20f;
-        berry5.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry5);
+        portal5.mapLevel = 5;
+        portal5.mapType = MapType.infinityPortal;
+        portal5.mapName = "TBD";
+        portal5.mapDesc = "TBD";
+        portal5.terrainType = MapTerrainType.swamp;
+        portal5.baseUnlockChance = 0.20f;
+        portal5.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal5);
 
 //-----5
-        MapData berry6 = new MapData();
+        MapData portal6 = new MapData();
         //Basic
-        berry6.mapLevel = 6;
-        berry6.mapType = MapType.infinityPortal;
-        berry6.mapName = "TBD";
-        berry6.mapDesc = "TBD";
-        berry6.terrainType = MapTerrainType.swamp;
-        berry6.baseUnlockChance = 0.15f;
-        berry6.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry6);
+        portal6.mapLevel = 6;
+        portal6.mapType = MapType.infinityPortal;
+        portal6.mapName = "TBD";
+        portal6.mapDesc = "TBD";
+        portal6.terrainType = MapTerrainType.swamp;
+        portal6.baseUnlockChance = 0.15f;
+        portal6.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal6);
 
 //-----5
-        MapData berry7 = new MapData();
+        MapData portal7 = new MapData();
         //Basic
-        berry7.mapLevel = 7;
-        berry7.mapType = MapType.infinityPortal;
-        berry7.mapName = "TBD";
-        berry7.mapDesc = "TBD";
-        berry7.terrainType = MapTerrainType.swamp;
-        berry7.baseUnlockChance = 0.12f;
-        berry7.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry7);
+        portal7.mapLevel = 7;
+        portal7.mapType = MapType.infinityPortal;
+        portal7.mapName = "TBD";
+        portal7.mapDesc = "TBD";
+        portal7.terrainType = MapTerrainType.swamp;
+        portal7.baseUnlockChance = 0.12f;
+        portal7.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal7);
 
 //-----5
-        MapData berry8 = new MapData();
+        MapData portal8 = new MapData();
         //Basic
-        berry8.mapLevel = 8;
-        berry8.mapType = MapType.infinityPortal;
-        berry8.mapName = "TBD";
-        berry8.mapDesc = "TBD";
-        berry8.terrainType = MapTerrainType.swamp;
-        berry8.baseUnlockChance = 0.10f;
-        berry8.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry8);
+        portal8.mapLevel = 8;
+        portal8.mapType = MapType.infinityPortal;
+        portal8.mapName = "TBD";
+        portal8.mapDesc = "TBD";
+        portal8.terrainType = MapTerrainType.swamp;
+        portal8.baseUnlockChance = 0.10f;
+        portal8.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal8);
 
 //-----5
-        MapData berry9 = new MapData();
+        MapData portal9 = new MapData();
         //Basic
-        berry9.mapLevel = 9;
-        berry9.mapType = MapType.infinityPortal;
-        berry9.mapName = "TBD";
-        berry9.mapDesc = "TBD";
-        berry9.terrainType = MapTerrainType.swamp;
-        berry9.baseUnlockChance = 0.08f;
-        berry9.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry9);
+        portal9.mapLevel = 9;
+        portal9.mapType = MapType.infinityPortal;
+        portal9.mapName = "TBD";
+        portal9.mapDesc = "TBD";
+        portal9.terrainType = MapTerrainType.swamp;
+        portal9.baseUnlockChance = 0.08f;
+        portal9.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal9);
 
 //-----5
-        MapData berry10 = new MapData();
+        MapData portal10 = new MapData();
         //Basic
-        berry10.mapLevel = 10;
-        berry10.mapType = MapType.infinityPortal;
-        berry10.mapName = "TBD";
-        berry10.mapDesc = "TBD";
-        berry10.terrainType = MapTerrainType.swamp;
-        berry10.baseUnlockChance = 0.07f;
-        berry10.currentlyAvailable = false; //this map isn't done yet...
-        GM.exploreManager.infinityPortalData.Add(berry10);
+        portal10.mapLevel = 10;
+        portal10.mapType = MapType.infinityPortal;
+        portal10.mapName = "TBD";
+        portal10.mapDesc = "TBD";
+        portal10.terrainType = MapTerrainType.swamp;
+        portal10.baseUnlockChance = 0.07f;
+        portal10.currentlyAvailable = false; //this map isn't done yet...
+        GM.exploreManager.infinityPortalData.Add(portal10);
     
     }
 
