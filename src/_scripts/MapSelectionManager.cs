@@ -188,8 +188,7 @@ public class MapSelectionManager : MonoBehaviour
             areaEffort += mapData.baseWaveEffort * (1 + (i * 1.1));
         }
         double num = areaEffort / 200;
-        string numb = num.ToString("n1") + " sq km";
-        return numb;
+        return num.ToString("n1") + " sq km";
     }
 
     public void CloseMapDetails() {
@@ -337,8 +336,7 @@ public class MapSelectionManager : MonoBehaviour
 
 
 
-        string justtext = sb.ToString();
-        return justtext;
+        return sb.ToString();
     }
 
     public void LoadMapSelectionWindow() {

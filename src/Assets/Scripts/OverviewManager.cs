@@ -79,8 +79,7 @@ public class OverviewManager : MonoBehaviour
         {
             fortressXpBar.gameObject.SetActive(true);
             fortressLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            fortressXpBar.value = (float)temp;
+            fortressXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -93,8 +92,7 @@ public class OverviewManager : MonoBehaviour
         {
             blacksmithXpBar.gameObject.SetActive(true);
             blacksmithLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            blacksmithXpBar.value = (float)temp;
+            blacksmithXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -107,8 +105,7 @@ public class OverviewManager : MonoBehaviour
         {
             alchemyXpBar.gameObject.SetActive(true);
             alchemyLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            alchemyXpBar.value = (float)temp;
+            alchemyXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -121,8 +118,7 @@ public class OverviewManager : MonoBehaviour
         {
             apothecaryXpBar.gameObject.SetActive(true);
             apothecaryLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            apothecaryXpBar.value = (float)temp;
+            apothecaryXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -135,8 +131,7 @@ public class OverviewManager : MonoBehaviour
         {
             bazaarXpBar.gameObject.SetActive(true);
             bazaarLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            bazaarXpBar.value = (float)temp;
+            bazaarXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -149,8 +144,7 @@ public class OverviewManager : MonoBehaviour
         {
             artifactXpBar.gameObject.SetActive(true);
             artifactgLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            artifactXpBar.value = (float)temp;
+            artifactXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -163,8 +157,7 @@ public class OverviewManager : MonoBehaviour
         {
             expeditionXpBar.gameObject.SetActive(true);
             expeditionLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            expeditionXpBar.value = (float)temp;
+            expeditionXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -177,8 +170,7 @@ public class OverviewManager : MonoBehaviour
         {
             researchXpBar.gameObject.SetActive(true);
             researchLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            researchXpBar.value = (float)temp;
+            researchXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -191,8 +183,7 @@ public class OverviewManager : MonoBehaviour
         {
             blessingsXpBar.gameObject.SetActive(true);
             blessingLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            blessingsXpBar.value = (float)temp;
+            blessingsXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -205,8 +196,7 @@ public class OverviewManager : MonoBehaviour
         {
             libraryXpBar.gameObject.SetActive(true);
             libraryLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            libraryXpBar.value = (float)temp;
+            libraryXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
@@ -219,8 +209,7 @@ public class OverviewManager : MonoBehaviour
         {
             gardenXpBar.gameObject.SetActive(true);
             gardenLevelText.text = tmpFeature.level.ToString("n0");
-            double temp = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
-            gardenXpBar.value = (float)temp;
+            gardenXpBar.value = CustomFunctions.PercentToNextLevel(tmpFeature.XPforLastLevel, tmpFeature.XPforNextLevel, tmpFeature.XP);
         }
         else
         {
