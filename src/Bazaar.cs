@@ -502,11 +502,11 @@ public class TradeOption
 
         if(tradeExchangeAdjustment > 1) //The trade would be too good as stands, means the item given in a trade is more valuable than the item received
         {
-            itemReceived.quantity = Convert.ToInt32((double)itemReceived.quantity * Math.Pow(tradeExchangeAdjustment, 2) * exchangeRateUpgValue * globalExchangeMod); //Squared for magnitude of tradeExchangeAdjust, scaled by the exchange rate modifiers
+            itemReceived.quantity = Convert.ToInt32(itemReceived.quantity * Math.Pow(tradeExchangeAdjustment, 2) * exchangeRateUpgValue * globalExchangeMod); //Squared for magnitude of tradeExchangeAdjust, scaled by the exchange rate modifiers
         }
         else //The trade would be too good for the opposite reason
         {
-            itemGiven.quantity = Convert.ToInt32((double)itemGiven.quantity * Math.Pow(tradeExchangeAdjustment, 2) / exchangeRateUpgValue / globalExchangeMod); //Squared for magnitude of tradeExchangeAdjust, scaled by the exchange rate modifiers
+            itemGiven.quantity = Convert.ToInt32(itemGiven.quantity * Math.Pow(tradeExchangeAdjustment, 2) / exchangeRateUpgValue / globalExchangeMod); //Squared for magnitude of tradeExchangeAdjust, scaled by the exchange rate modifiers
             if (itemGiven.quantity < 1)
             { itemGiven.quantity = 1; }
         }

@@ -215,7 +215,6 @@ public enum SkillLoudoutMode { none }
 
 public enum ResourceSuperType { basic, rare, salvage, airship, plant, premium }
 
-// team = 0: ResearchSlot.cs:73, 115, 151, 163 test (int)slotType == 0 for a research team slot.
 public enum ResearchSlotType { team = 0, available = 1 }
 
 public enum PurchaseType { dragonMullet }

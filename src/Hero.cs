@@ -1500,7 +1500,7 @@ public class Hero : Character
     otherTalentBonus = this.GetTalent(46).calculatedValue;
     talentBonus = this.GetTalent(3).calculatedValue;
     attackStat_.CalculateStat(talentBonus, classData.GetModValue(Stats.attack, this.currentClass.level), otherTalentBonus,
-        (double)intTemp.baseValue * intToAttack + blacksmithingBonus + bookBonus, 1);
+        intTemp.baseValue * intToAttack + blacksmithingBonus + bookBonus, 1);
 
     bookBonus = GetBookBonus(513, GM.libraryManager.globalStudyEffectBonus);
     stat = this.GetStat(Stats.defense); //DEFENSE
@@ -1513,7 +1513,7 @@ public class Hero : Character
     otherTalentBonus = this.GetTalent(113).calculatedValue;
     talentBonus = this.GetTalent(2).calculatedValue;
     intTemp.CalculateStat(talentBonus, classData.GetModValue(Stats.intelligence, this.currentClass.level),
-        otherTalentBonus, (double)attackStat_.baseValue * intToAttack + blacksmithingBonus + bookBonus, 1);
+        otherTalentBonus, attackStat_.baseValue * intToAttack + blacksmithingBonus + bookBonus, 1);
 
     bookBonus = GetBookBonus(515, GM.libraryManager.globalStudyEffectBonus);
     gardenBonus = GM.player.garden.GetUpgradeBonusValue(GlobalModTypes.spirit); //SPIRIT

@@ -70,7 +70,7 @@ public class ResearchSlot : MonoBehaviour {
         GM.tooltipPopup.tooltips[researchImage.name] = "<size=22>" +
             data.name + "</size>\n" + data.desc;
 
-        if ((int)slotType == 0) { //team viewer
+        if (slotType == ResearchSlotType.team) { //team viewer
             if (research.id == 0) {
                 ClearResearch();
                 return;
@@ -112,7 +112,7 @@ public class ResearchSlot : MonoBehaviour {
 
     //position of active research team slot in research tab needs to match team.slotNumber
     public void SetUpOnStart() {  
-        if ((int)slotType == 0) { //if this is a team in the research tab with button to manage team (open manage window)
+        if (slotType == ResearchSlotType.team) { //if this is a team in the research tab with button to manage team (open manage window)
             if (researchTeam.unlocked == false) {
                 CustomFunctions.HideObject(researchSlot, 0f);
             } else {
@@ -148,7 +148,7 @@ public class ResearchSlot : MonoBehaviour {
     }
 
     public void ShowResearchDetailsPanel() {
-        if ((int)slotType == 0) {
+        if (slotType == ResearchSlotType.team) {
             GM.researchManager.ShowResearchDetailsPanel(researchTeam.research);
         } else {
             GM.researchManager.ShowResearchDetailsPanel(research);
@@ -160,7 +160,7 @@ public class ResearchSlot : MonoBehaviour {
     }
 
     public void UpdateTeamDisplay() {
-        if ((int)slotType == 0) { //if this is an active research team
+        if (slotType == ResearchSlotType.team) { //if this is an active research team
             if (researchTeam.research == null) { //if no research assigned
                 researchImage.color = Color.clear;
                 levelText.text = "--/--";

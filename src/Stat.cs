@@ -170,17 +170,17 @@ public class Stat
 		double statGain;
 		if (this.stat == Stats.maxHP)
 		{
-			double baseGain = Math.Pow(this.baseValue, 0.32) + Math.Pow(this.initialValue, 0.4) + (double)hero.level + this.HeroRarityStatAdjust(hero.heroRarity) * 1.3;
+			double baseGain = Math.Pow(this.baseValue, 0.32) + Math.Pow(this.initialValue, 0.4) + hero.level + this.HeroRarityStatAdjust(hero.heroRarity) * 1.3;
 			statGain = baseGain * CustomFunctions.GetRandomNumber(0.98, 1.02) * growthMult;
 		}
 		else if (this.stat == Stats.maxAP)
 		{
-			double baseGain = Math.Pow(this.baseValue, 0.24) + Math.Pow(this.initialValue, 0.3) + Math.Sqrt((double)hero.level) + this.HeroRarityStatAdjust(hero.heroRarity) * 0.4;
+			double baseGain = Math.Pow(this.baseValue, 0.24) + Math.Pow(this.initialValue, 0.3) + Math.Sqrt(hero.level) + this.HeroRarityStatAdjust(hero.heroRarity) * 0.4;
 			statGain = baseGain * CustomFunctions.GetRandomNumber(0.98, 1.02) * growthMult;
 		}
 		else
 		{
-			double baseGain = Math.Pow(this.baseValue, 0.29) + Math.Pow(this.initialValue, 0.33) + Math.Log((double)hero.level) + this.HeroRarityStatAdjust(hero.heroRarity);
+			double baseGain = Math.Pow(this.baseValue, 0.29) + Math.Pow(this.initialValue, 0.33) + Math.Log(hero.level) + this.HeroRarityStatAdjust(hero.heroRarity);
 			statGain = baseGain * CustomFunctions.GetRandomNumber(0.98, 1.02) * growthMult;
 		}
 		this.GainBaseStats(statGain);

@@ -142,10 +142,10 @@ public class Talent
 			{
 				bonus = 0.0;
 			}
-			bonus += talentData.bonusBase[whichBonus] * (double)cappedLevel * Math.Pow(talentData.bonusReduxFactor[whichBonus], (double)(cappedLevel - 1));
+			bonus += talentData.bonusBase[whichBonus] * cappedLevel * Math.Pow(talentData.bonusReduxFactor[whichBonus], cappedLevel - 1);
 			if (levelsPastSoftcap > 0)
 			{
-				bonus += talentData.afterSoftCapIncrease[whichBonus] * (double)levelsPastSoftcap;
+				bonus += talentData.afterSoftCapIncrease[whichBonus] * levelsPastSoftcap;
 			}
 			if (bonus <= 0.0)
 			{

@@ -242,7 +242,7 @@ public class Expedition
 	
 		public void AddCost (ResourceType resType, double low, double high, double exponent, double rarityCostMult, double costMod)
 	{
-		double baseAmount = UnityEngine.Random.Range((float)low, (float)high) * Math.Pow((double)level, exponent) * rarityCostMult * costMod;
+		double baseAmount = UnityEngine.Random.Range((float)low, (float)high) * Math.Pow(level, exponent) * rarityCostMult * costMod;
 
 		if (baseAmount < 1d)
 			baseAmount = 1d;
@@ -611,7 +611,7 @@ public class Expedition
 		
 					for (int i = 0; i < rewardMult; i++)
 					{
-						float itemLevel = Mathf.Pow((float)level, 0.25f);
+						float itemLevel = Mathf.Pow(level, 0.25f);
 						int id = map2Data.equipmentDroptable.GetRandomDropFromTable();
 		
 						ItemData itemData = GM.inventoryScript.GetItemData(id);
@@ -760,7 +760,7 @@ public class Expedition
 					for (int i = 0; i < rewardMult; i++)
 					{
 
-						double levBonus = -0.5 + (Math.Pow((double)level, 1.4) / 20);
+						double levBonus = -0.5 + (Math.Pow(level, 1.4) / 20);
 		
 						double roll2 = CustomFunctions.GetRandomNumber(0d, 1d + levBonus);
 						

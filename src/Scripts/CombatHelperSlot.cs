@@ -65,13 +65,13 @@ public class CombatHelperSlot : MonoBehaviour
         else if(combatHelper.type == CombatantType.MedicTent)
         {
             MedicalTent combatHelperTent = combatHelper.ConvertToMedicalTent();
-            hpBar.value = (float)combatHelperTent.usesLeft / (float)combatHelperTent.maxUses;
+            hpBar.value = (float)combatHelperTent.usesLeft / combatHelperTent.maxUses;
             GM.tooltipPopup.tooltips[this.name] = "Healing Power: " + combatHelperTent.conversionStrength.ToString("n2") + "\nUses: " + combatHelperTent.usesLeft.ToString() + "/" + combatHelperTent.maxUses.ToString();
         }
         else if(combatHelper.type == CombatantType.Turret)
         {
             Turret turret = combatHelper.ConvertToTurret();
-            hpBar.value = (float)turret.roundsLeft / (float)turret.roundsPerSalvo;
+            hpBar.value = (float)turret.roundsLeft / turret.roundsPerSalvo;
             GM.tooltipPopup.tooltips[this.name] = turret.name + "\nSalvos Remaining: " + turret.salvosLeft.ToString() + "\nRounds per Salvo: " + turret.roundsPerSalvo.ToString();
             float maxTimer;
             if(turret.roundsLeft == turret.roundsPerSalvo)

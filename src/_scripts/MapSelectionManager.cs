@@ -796,11 +796,11 @@ public class MapSelectionManager : MonoBehaviour
         }
         if (GM.exploreManager.selectedMap.ConvertToOverworld().autoRerun == false) {
             autoRerunButton.gameObject.SetActive(true);
-            CustomFunctions.SetButtonColor((Button)autoRerunButton, Color.red);
+            CustomFunctions.SetButtonColor(autoRerunButton, Color.red);
             autoRerunButtonText.text = "OFF";
         } else {
             autoRerunButton.gameObject.SetActive(true);
-            CustomFunctions.SetButtonColor((Button)autoRerunButton, Color.green);
+            CustomFunctions.SetButtonColor(autoRerunButton, Color.green);
             autoRerunButtonText.text = "ON";
         }
     }

@@ -134,7 +134,7 @@ public class GardenMgr : MonoBehaviour
         }
 
         //garden upgrade panel pages
-        totalUpgradePages = System.Convert.ToInt16(Math.Ceiling((float)GardenUpgradeData.GetUpgradeIdList().Count / 12f));
+        totalUpgradePages = System.Convert.ToInt16(Math.Ceiling(GardenUpgradeData.GetUpgradeIdList().Count / 12f));
 
         AdjustWorkers(0);
         UpdateGardenXpBar();
@@ -674,7 +674,7 @@ public class GardenMgr : MonoBehaviour
 
     public void UpdateBonuses()
     {
-        double talentBonus = 1 + (double)gardenFeature.level * 0.01; //+1% harvest per level
+        double talentBonus = 1 + gardenFeature.level * 0.01; //+1% harvest per level
         double assignedWorkerBonus = gardenFeature.GetWorkerBonus(0.02, GM); //+2% speed per worker assigned
         double partyBonus = gardeningParty.CalculatePartyEffect();
         double talentEffect = GM.player.TalentBonusRollUp(gardeningParty.heroes, 128, 1, 1);
@@ -788,7 +788,7 @@ public class GardenMgr : MonoBehaviour
                 currentHarvestPerHourText.text = "";
                 break;
             case GardenPlotFunction.replant:
-                currentActivityDurationText.text = DisplayConversions.FormatTime_D_H_M_S((float)selectedPlot.duration / (float)GM.gardenMgr.regrowRedutionMult * (float)selectedPlot.GetUpgradeValue(3), 2) + " left";
+                currentActivityDurationText.text = DisplayConversions.FormatTime_D_H_M_S(selectedPlot.duration / (float)GM.gardenMgr.regrowRedutionMult * (float)selectedPlot.GetUpgradeValue(3), 2) + " left";
                 currentHarvestQtyText.text = "";
                 currentHarvestPerHourText.text = "";
                 if (selectedPlot.duration < 0)
@@ -798,7 +798,7 @@ public class GardenMgr : MonoBehaviour
                 }
                 break;
             case GardenPlotFunction.transition:
-                currentActivityDurationText.text = DisplayConversions.FormatTime_D_H_M_S((float)selectedPlot.duration / (float)GM.gardenMgr.prepRedutionMult * (float)selectedPlot.GetUpgradeValue(3), 2) + " left";
+                currentActivityDurationText.text = DisplayConversions.FormatTime_D_H_M_S(selectedPlot.duration / (float)GM.gardenMgr.prepRedutionMult * (float)selectedPlot.GetUpgradeValue(3), 2) + " left";
                 currentHarvestQtyText.text = "";
                 currentHarvestPerHourText.text = "";
                 if (selectedPlot.duration < 0)

@@ -248,7 +248,7 @@ public class OverviewManager : MonoBehaviour
     public GameObject GeneratePlotButtonPrefab()
     {
         Vector3 pos = new Vector3(0, 0, 1);
-        GameObject tooltip = Instantiate(plotButtonPrefab, pos, Quaternion.identity) as GameObject;
+        GameObject tooltip = Instantiate(plotButtonPrefab, pos, Quaternion.identity);
         tooltip.transform.SetParent(plotButtonBox.transform, false);
         return tooltip;
     }

@@ -1350,10 +1350,10 @@ public class Combat : MonoBehaviour
 
         if (attacker.type == CombatantType.Hero)
         {
-            critChance *= (double)attacker.GetTalent(4).calculatedValue;
+            critChance *= attacker.GetTalent(4).calculatedValue;
             critChance *= GM.player.GetModifier(GlobalModTypes.critChance, GM).calcMultValue;
 
-            double critsFromMisses = (float)attacker.attacksSinceLastCrit * (float)(attacker.GetTalent(62).calculatedValue - 1) + 1;
+            double critsFromMisses = attacker.attacksSinceLastCrit * (float)(attacker.GetTalent(62).calculatedValue - 1) + 1;
 
             critChance *= critsFromMisses;
 

@@ -614,7 +614,7 @@ public class ExecuteSkills: MonoBehaviour {
                                         double bombDamage = 0;
                                         if(se.statusEffect.statusEffect == StatusEffects.bomb)
                                         {
-                                            bombDamage = GM.combat.CalculateDamage(character.GetEffectiveStat(Stats.aptitude, GM), charTargetList[i].GetEffectiveStat(data.defenseStat, GM)) * (double)se.statusEffect.bombDamage;
+                                            bombDamage = GM.combat.CalculateDamage(character.GetEffectiveStat(Stats.aptitude, GM), charTargetList[i].GetEffectiveStat(data.defenseStat, GM)) * se.statusEffect.bombDamage;
                                         }
                                         StatusEffect s = new StatusEffect(se.statusEffect.statusEffect, se.statusEffect.durationLeft * (float)OverallStatusPowerBonus, bombDamage);
                                         charTargetList[i].ApplyStatusEffect(s, character.GetEffectiveStat(Stats.mulletude, GM) * OverallSkillPowerBonus, GM, 1d);
@@ -711,7 +711,7 @@ public class ExecuteSkills: MonoBehaviour {
                     case SkillEffectType.summonAnimal:
                         OverallSkillPowerBonus *= character.GetTalent(61).calculatedValue;
                         bool BoostedExisting = false;
-                        Animal animal = (Animal)character.ConvertToHero().GetOwnedAnimal(GM.player);
+                        Animal animal = character.ConvertToHero().GetOwnedAnimal(GM.player);
                         if (animal != null)
                         {
                             animal.ConvertToAnimal().BoostExistingAnimal(se.baseEffect * OverallSkillPowerBonus);
@@ -729,7 +729,7 @@ public class ExecuteSkills: MonoBehaviour {
                         break;
                     case SkillEffectType.summonMedical:
                         bool BoostedExistingTent = false;
-                        MedicalTent tent = (MedicalTent)character.ConvertToHero().GetOwnedTent(GM.player);
+                        MedicalTent tent = character.ConvertToHero().GetOwnedTent(GM.player);
                         if (tent != null)
                         {
                             tent.BoostTent(character.ConvertToHero());
@@ -881,9 +881,9 @@ public class ExecuteSkills: MonoBehaviour {
             }
         }
 
-        double stats = (attacker.GetEffectiveStat(Stats.aptitude, GM) * (double)data.percentAptEffect)
+        double stats = (attacker.GetEffectiveStat(Stats.aptitude, GM) * data.percentAptEffect)
  + (attacker.GetEffectiveStat(Stats.intelligence, GM) * (1 - (double)data.percentAptEffect) * ArcanistIntBonus);
-        double damage = GM.combat.CalculateDamage(stats, defender.GetEffectiveStat(data.defenseStat, GM)) * (double)effect.baseEffect * powerMod * dmgBoost;
+        double damage = GM.combat.CalculateDamage(stats, defender.GetEffectiveStat(data.defenseStat, GM)) * effect.baseEffect * powerMod * dmgBoost;
 
         //hero passive abilities
         if(defender.type == CombatantType.Hero)
@@ -942,7 +942,7 @@ public class ExecuteSkills: MonoBehaviour {
     public void GenerateTurret(Character owner, SkillData data, SkillEffect effect, double talentPowerBonus)
     {
         bool BoostedExistingTurret = false;
-        Turret turret = (Turret)owner.ConvertToHero().GetOwnedTurret(GM.player);
+        Turret turret = owner.ConvertToHero().GetOwnedTurret(GM.player);
         if (turret != null)
         {
             if(data.id == 121) //tinkerbell
@@ -965,7 +965,7 @@ public class ExecuteSkills: MonoBehaviour {
             GM.player.combatHelpers.Add(turret);
 
             double turretSpeedBonus = GM.player.TalentBonusRollUp(GM.player.heroes, 40, 0, 1f);
-            turret.roundsPerSalvo = (int)Math.Ceiling((double)turret.roundsPerSalvo * turretSpeedBonus);
+            turret.roundsPerSalvo = (int)Math.Ceiling(turret.roundsPerSalvo * turretSpeedBonus);
         }
     }
 

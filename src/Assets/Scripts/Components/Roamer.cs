@@ -462,7 +462,7 @@ public class Roamer : MonoBehaviour
         }
         else if (type == RoamerType.exploreSpeed)
         {
-            float exploreSpeed = UnityEngine.Random.Range(10f, (18f + (float)GM.player.curMap.mapLevel));
+            float exploreSpeed = UnityEngine.Random.Range(10f, (18f + GM.player.curMap.mapLevel));
             GM.exploreManager.CheckExploreBoost(exploreSpeed);
             imageToShow = this.exploreSpeed;
             message = "+" + exploreSpeed.ToString("n0") + " seconds of faster exploring - " + RandomGenerators.GetExclamation();

@@ -15,7 +15,7 @@ public class Metrics {
         int Id = (int)type;
         Metric metric = metrics.Find(m => m.id == Id);
         if (metric == null) {
-            metric = new Metric((int)Id, 0);
+            metric = new Metric(Id, 0);
             metrics.Add(metric);
         }
         return metric;

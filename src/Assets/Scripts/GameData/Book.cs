@@ -33,7 +33,7 @@ public class Book
         currentChapterProgress = 0;
         GM.player.GainResource(ResourceType.particles, 1, GM, false, false);
 
-        double masteryModifier = System.Math.Ceiling((double)chaptersComplete / (double)data.numChapters);
+        double masteryModifier = System.Math.Ceiling((double)chaptersComplete / data.numChapters);
         currentChapterRequired = data.baseTimePerChapter * (1 + chaptersComplete / 10) * masteryModifier;
     }
 

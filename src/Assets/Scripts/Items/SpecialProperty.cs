@@ -80,12 +80,12 @@ public class SpecialProperty
 			if(rP < 0.6)
 			{
 				modType = ModType.percent;
-				value = CustomFunctions.WeightedRange(0.008f, ((double)data.level / 100), 1.6);
+				value = CustomFunctions.WeightedRange(0.008f, (data.level / 100), 1.6);
 			}
 			else
 			{
 				modType = ModType.flat;
-				value = CustomFunctions.WeightedRange((double)data.level + 1, (double)data.level * 12, 1.1);
+				value = CustomFunctions.WeightedRange(data.level + 1, data.level * 12, 1.1);
 			}
 		}
 		else if (r < 0.5)
@@ -119,7 +119,7 @@ public class SpecialProperty
 			bonus = options[whichOption];
 			
 			modType = ModType.percent;
-			value = CustomFunctions.WeightedRange(0.006f, ((double)data.level / 100), 1.6);
+			value = CustomFunctions.WeightedRange(0.006f, (data.level / 100), 1.6);
 		}
 		else if (r < 0.7)
 		{
@@ -159,7 +159,7 @@ public class SpecialProperty
 			bonus = options[whichOption];
 			
 			modType = ModType.percent;
-			value = CustomFunctions.WeightedRange(0.006f, ((double)data.level / 100), 1.6);
+			value = CustomFunctions.WeightedRange(0.006f, (data.level / 100), 1.6);
 		}
 		else if (r < 0.9)
 		{
@@ -195,7 +195,7 @@ public class SpecialProperty
 			bonus = options[whichOption];
 			
 			modType = ModType.percent;
-			value = CustomFunctions.WeightedRange(0.006f, ((double)data.level / 100), 1.6);
+			value = CustomFunctions.WeightedRange(0.006f, (data.level / 100), 1.6);
 		}
 		else
 		{
@@ -256,7 +256,7 @@ public class SpecialProperty
 			bonus = options[whichOption];
 			
 			modType = ModType.percent;
-			value = CustomFunctions.WeightedRange(0.006f, ((double)data.level / 100), 1.6);
+			value = CustomFunctions.WeightedRange(0.006f, (data.level / 100), 1.6);
 		}
 		
 		value *= CustomFunctions.GetPropertyRarityMod(rarity);

@@ -91,7 +91,7 @@ public class InfinityMap : Map
 	
 	public double GetCostToEnter(MapData data, GameManager GM)
 	{
-		return Math.Ceiling((float)(data.mapLevel * 100) * (1 + highestWaveCompleted * 0.1) * GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.infPortalEntryCost, GM).calcMultValue);
+		return Math.Ceiling((data.mapLevel * 100) * (1 + highestWaveCompleted * 0.1) * GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.infPortalEntryCost, GM).calcMultValue);
 	}
 	
 	public double GetEnemyPowerBoost(MapData data)

@@ -454,7 +454,7 @@ public class Tavern : MonoBehaviour
         GM.tooltipPopup.tooltips[passiveImage.name] = selectedHero.passiveAbility.GenerateTooltipDisplayString();
         UpdateHireHeroCost();
         hireHeroButtonCost.text = heroHireCost.ToString("n0");
-        if ((double)heroHireCost > Convert.ToDouble(GM.player.GetResource(ResourceType.platinumMullets).amount)) {
+        if (heroHireCost > Convert.ToDouble(GM.player.GetResource(ResourceType.platinumMullets).amount)) {
             HireHeroButton.interactable = false;
             hireHeroButtonLabel.text = "You cannot afford this hero";
         }
@@ -534,7 +534,7 @@ public class Tavern : MonoBehaviour
         }
 
         double bonus = GM.player.UpdateSpecificGlobalModifier(GlobalModTypes.heroHireCost, GM).calcMultValue;
-        heroHireCost = (Math.Pow(2, GM.player.heroes.Count - 1) * (double)HireHeroCostBase) * (heroBuildingBonus / bonus) * GetRarityHireMult(selectedHero.heroRarity);
+        heroHireCost = (Math.Pow(2, GM.player.heroes.Count - 1) * HireHeroCostBase) * (heroBuildingBonus / bonus) * GetRarityHireMult(selectedHero.heroRarity);
         if (selectedHero.passiveAbility.passiveType == HeroPassiveType.cheaperToHire) {
             heroHireCost *= 1 - selectedHero.passiveAbility.value;
         }

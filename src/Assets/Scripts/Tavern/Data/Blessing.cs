@@ -56,11 +56,11 @@ public class Blessing
         slot = whichSlot;
         autoRenew = false;
         double widthOfRange = blessingsLevel / 3;
-        level = UnityEngine.Random.Range((float)widthOfRange, (float)(blessingsLevel));
+        level = UnityEngine.Random.Range((float)widthOfRange, blessingsLevel);
         if (blessingsLevel == 0)
             levelMod = 1f;
         else
-            levelMod = level / (float)blessingsLevel;
+            levelMod = level / blessingsLevel;
         modType = ModType.percent;
 
         DetermineRandomBlessingBonusType(GM);
@@ -379,7 +379,7 @@ public class Blessing
         //cost represents the resource cost chosen during star up procedure which does vary
 
         float randomJitter = UnityEngine.Random.Range(0.8f, 1.2f); //small range
-        totalDuration = (level + 15) * (Mathf.Sqrt(slot + 1)) * levelMod * (Mathf.Sqrt((float)costMod)) * 1400 * randomJitter * (float)buildingBonus;
+        totalDuration = (level + 15) * (Mathf.Sqrt(slot + 1)) * levelMod * (Mathf.Sqrt(costMod)) * 1400 * randomJitter * (float)buildingBonus;
         durationRemaining = totalDuration;
     }
     public double DetermineBonusAmount(double floor, double ceiling) {

@@ -1482,7 +1482,7 @@ public class Fortress : MonoBehaviour
             }
         }
 
-        GM.player.GetFeature(Feature.fortress).GainXP((long)(whichUpgrade.level * (whichUpgrade.upgradeID + 1)), GM, buildParty);
+        GM.player.GetFeature(Feature.fortress).GainXP(whichUpgrade.level * (whichUpgrade.upgradeID + 1), GM, buildParty);
         GM.PopUpBox("The upgrade for " + buildingData.buildingName + " has been completed.  " + unlockstring, 3, GM.fortressGroup, 2f, "Icons/UI/exclamation");
         GM.player.GainResource(ResourceType.particles, 1, GM);
 
