@@ -684,12 +684,10 @@ public class ResearchManager : MonoBehaviour
 	{
 		foreach(ResourceBox resBox in teamAssignedResourceBoxes)
 		{
-			double stock = GM.player.GetResource(selectedResourceToLoad).amount;
-			if (stock <= 0)
+			if (GM.player.GetResource(selectedResourceToLoad).amount <= 0)
 			{
 				break;
 			}
-			loadResourceAmountInput.SetTextWithoutNotify(System.Math.Min(double.Parse(loadResourceAmountInput.text), stock).ToString());
 			selectedAssignedResourceBox = resBox;
 			LoadIntoAssignedResources(true);
 		}

@@ -416,7 +416,8 @@ public class HeroManager : MonoBehaviour
     {
         foreach (Activities activity in Enum.GetValues(typeof(Activities)))
         {
-            parties.Add(new Party(activity));
+            if (!parties.Exists(party => party.activity == activity))
+                parties.Add(new Party(activity));
         }
     }
 
@@ -710,20 +711,7 @@ public class HeroManager : MonoBehaviour
         GM.player.heroes.Remove(selectedHero);
         GM.PopUpBox("You fired " + selectedHero.name + "! They've gone back into the available pool for hiring.", 3, GM.heroesGroup);
         GM.tavern.UpdateHeroesAvailableForHirePanel();
-        for (int i = 0; i < GM.player.heroes.Count; i++)
-        {
-            heroSlots[i].LoadHero(GM.player.heroes[i]);
-            if (i == GM.player.heroes.Count - 1)
-            {
-                heroSlots[i].DisableSwapButton();
-            }
-        }
-        for (int j = GM.player.heroes.Count; j < maxHeroes.level; j++)
-        {
-            heroSlots[j].gameObject.SetActive(true);
-            heroSlots[j].ClearSlot();
-        }
-        CloseHeroDetails();
+        SetUpOnStartup();
     }
 
     public void GenerateNewHeroID()
