@@ -46,11 +46,11 @@ public class AchievementSlot : MonoBehaviour
 
     public void LoadAchievement(AchievementGroupData data)
     {
-        ConfirmCheevIntegrity();
-
         this.data = data;
 
         achievementGroup = GM.player.GetAchievement(data, GM);
+
+        ConfirmCheevIntegrity();
 
         image.sprite = Resources.Load<Sprite>("Icons/UI/cheevs/" + data.groupId.ToString());
 

@@ -225,6 +225,7 @@ public class Event
                         if(itemData == null)
                         {
                             Debug.Log("Drop ID: " + drop.itemID);
+                            continue;
                         }
 
                         if (itemData.type == ItemType.equipment)
